@@ -1,0 +1,14 @@
+using System.Windows.Forms;
+
+
+namespace DorraNia
+{
+    /// <summary>
+    /// Lets helper code push rows into the reservation screen's user and book lists.
+    /// </summary>
+    public interface Interface_Reserve
+    {
+        void InsertUserList(ListViewItem item);
+        void InsertBookList(ListViewItem item);
+    }
+}
