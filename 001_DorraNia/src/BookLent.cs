@@ -574,7 +574,8 @@ namespace DorraNia
                 DbDataReader reader;
                 string query = string.Empty;
                 query = "SELECT A.BARCODE, A.BOOKNAME, A.BOOKNUM, A.AUTHOR, A.PUBLISH, A.LOCATION, A.ATTACH, A.CATEGORY,";
-                query += "(A.EX_CATE + '_' + A.CATEGORY + '_' + A.AUTHOR_CODE + '_' + A.CLAIMNUM + '_' + A.COPYNUM) AS CLAIM,";
+                if (SQLDB.mode == 0) query += "(A.EX_CATE + '_' + A.CATEGORY + '_' + A.AUTHOR_CODE + '_' + A.CLAIMNUM + '_' + A.COPYNUM) AS CLAIM,";
+                else query += "(A.EX_CATE || '_' || A.CATEGORY || '_' || A.AUTHOR_CODE || '_' || A.CLAIMNUM || '_' || A.COPYNUM) AS CLAIM,";
                 query += "(SELECT SUB_NAME FROM CODE_SUB WHERE CODE_NUMBER='001' AND SUB_CODE=B.STATS) AS STAT, B.LENT_DATE, B.RETURN_DATE ";
                 query += "FROM BOOK AS A, BOOK_LENT AS B ";
                 // Spaces are removed from both sides before the LIKE match, so a title fragment
@@ -889,14 +890,16 @@ namespace DorraNia
                     return false;
                 }
 
-                // This copy of the barcode search always uses LEN, whatever SQLDB.mode is.
+                // Mode 0 uses LEN and the other mode uses LENGTH, as in SelectBook.
                 if (iIndex > 0)
                 {
-                    query = "SELECT DISTINCT(LEN(BARCODE)) AS CODE_LEN FROM BOOK WHERE BARCODE LIKE '" + strBarcode.ToUpper().Replace("'", "''") + "%' ORDER BY CODE_LEN";
+                    if (SQLDB.mode == 0) query = "SELECT DISTINCT(LEN(BARCODE)) AS CODE_LEN FROM BOOK WHERE BARCODE LIKE '" + strBarcode.ToUpper().Replace("'", "''") + "%' ORDER BY CODE_LEN";
+                    else query = "SELECT DISTINCT(LENGTH(BARCODE)) AS CODE_LEN FROM BOOK WHERE BARCODE LIKE '" + strBarcode.ToUpper().Replace("'", "''") + "%' ORDER BY CODE_LEN";
                 }
                 else
                 {
-                    query = "SELECT DISTINCT(LEN(BARCODE)) AS CODE_LEN FROM BOOK ORDER BY CODE_LEN";
+                    if (SQLDB.mode == 0) query = "SELECT DISTINCT(LEN(BARCODE)) AS CODE_LEN FROM BOOK ORDER BY CODE_LEN";
+                    else query = "SELECT DISTINCT(LENGTH(BARCODE)) AS CODE_LEN FROM BOOK ORDER BY CODE_LEN";
                 }
                 cmd.CommandText = query;
                 reader = cmd.ExecuteReader();

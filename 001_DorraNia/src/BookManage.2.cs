@@ -19,25 +19,6 @@ namespace DorraNia
         
 
         //Delegate 선언
-        public delegate void AUTHORCallback(string text);
-        public delegate void COPYNUMCallback(string text);
-        public delegate void BARCODECallback(string text);
-        public delegate void EmptyExpertMarcCallback();
-        public delegate void AddExpertMarcCallback(string text);
-        public delegate string GetCategoryCallback();
-        public delegate string GetBookStateTextCallback();
-        public delegate int GetBOokStateCodeCallback();
-        public delegate string GetBookLocationTextCallback();
-        public delegate int GetBookLocationCodeCallback();
-        public delegate string GetBookInTextCallback();
-        public delegate int GetBookInCodeCallback();
-        public delegate void ChageBookListColorCallback(Color color);
-        public delegate string GetBooklistValueCallback(int row, int col);
-        public delegate string GetBooklistColumnHeaderCallback(int index);
-        public delegate string GetBookInfoCallback(string ctlName);
-        public delegate void SetBookInfoCallback(string ctlName, string text);
-        public delegate void ChangeBookListVisibleCallback(bool visible);
-        public delegate int GetBooklistColumnsCountCallback();
 
         public void BookAuthorCode(string text)
         {

@@ -391,7 +391,7 @@ namespace DorraNia
             ISBN(isbn);
             SearchKolisNet(strUrl);
             CreateAuthorCode("", "", true);
-            ModifyMarc(booklist.Rows.Count - 1, bSave: true);
+            ModifyMarc(booklist.Rows.Count - 1, bModify: true);
         }
 
         private bool SearchNLBook(string strUrl, string bIsbn)

@@ -260,7 +260,7 @@ namespace DorraNia
                 // When the exact registration number is missing, it is split into a letter prefix
                 // of numCode characters and a numeric part, and the number is retried at each
                 // zero-padded width already stored under that prefix.
-                int numCode = CheckBookCode.CheckCode(searchCode);
+                int numCode = Common.CheckBookCode.CheckCode(searchCode);
                 List<int> codeLength = new List<int>();
                 string save = string.Empty;
 
@@ -283,7 +283,7 @@ namespace DorraNia
                     return;
                 }
 
-                if (SQLDB.mode == SQLDB.Mode.MSSQL)
+                if (SQLDB.mode == SQL_Mode.SQL)
                 {
                     make = "SELECT DISTINCT(LEN(BARCODE)) AS CODE_LEN FROM BOOK ";
                 }

@@ -540,7 +540,8 @@ namespace DorraNia
 
 				query = "SELECT A.BARCODE, A.BOOKNAME, A.BOOKNUM, A.AUTHOR, A.PUBLISH, A.LOCATION, A.ATTACH, A.CATEGORY,";
 				// CLAIM is built from five columns joined with "_".
-				query += "(A.EX_CATE + '_' + A.CATEGORY + '_' + A.AUTHOR_CODE + '_' + A.CLAIMNUM + '_' + A.COPYNUM) AS CLAIM,";
+				if (SQLDB.mode == 0) query += "(A.EX_CATE + '_' + A.CATEGORY + '_' + A.AUTHOR_CODE + '_' + A.CLAIMNUM + '_' + A.COPYNUM) AS CLAIM,";
+				else query += "(A.EX_CATE || '_' || A.CATEGORY || '_' || A.AUTHOR_CODE || '_' || A.CLAIMNUM || '_' || A.COPYNUM) AS CLAIM,";
 				query += "(SELECT SUB_NAME FROM CODE_SUB WHERE CODE_NUMBER='001' AND SUB_CODE=B.STATS) AS STAT, B.LENT_DATE, B.RETURN_DATE, B.STATS,";
 				query += "(SELECT USER_NAME FROM USERS WHERE USER_CODE=B.USERS AND DELETE_YN='N') AS LENT_USER ";
 				query += "FROM BOOK AS A, BOOK_LENT AS B ";

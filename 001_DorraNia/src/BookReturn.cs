@@ -444,7 +444,8 @@ namespace DorraNia
                 string strQuery = string.Empty;
                 // 도서 정보
                 strQuery = "SELECT A.BARCODE, A.BOOKNAME, A.BOOKNUM, A.AUTHOR, A.PUBLISH, A.LOCATION, A.ATTACH, A.CATEGORY,"; // 등록번호, 서명, 저자, 출판사, 소장위치, 딸림            
-                strQuery += "(A.EX_CATE + '_' + A.CATEGORY + '_' + A.AUTHOR_CODE + '_' + A.CLAIMNUM + '_' + A.COPYNUM) AS CLAIM,"; // 청구기호
+                if (SQLDB.mode == 0) strQuery += "(A.EX_CATE + '_' + A.CATEGORY + '_' + A.AUTHOR_CODE + '_' + A.CLAIMNUM + '_' + A.COPYNUM) AS CLAIM,"; // 청구기호
+                else strQuery += "(A.EX_CATE || '_' || A.CATEGORY || '_' || A.AUTHOR_CODE || '_' || A.CLAIMNUM || '_' || A.COPYNUM) AS CLAIM,";
 
                 strQuery += "(SELECT SUB_NAME FROM CODE_SUB WHERE CODE_NUMBER='001' AND SUB_CODE=B.STATS) AS STAT, B.LENT_DATE, B.RETURN_DATE ";
                 strQuery += "FROM BOOK AS A, BOOK_LENT AS B ";
@@ -736,11 +737,13 @@ namespace DorraNia
 
                 if (flag_length > 0)
                 {
-                    strQuery = "SELECT DISTINCT(LEN(BARCODE)) AS CODE_LEN FROM BOOK WHERE BARCODE LIKE '" + strFixed.ToUpper().Replace("'", "''") + "%' ORDER BY CODE_LEN";
+                    if (SQLDB.mode == 0) strQuery = "SELECT DISTINCT(LEN(BARCODE)) AS CODE_LEN FROM BOOK WHERE BARCODE LIKE '" + strFixed.ToUpper().Replace("'", "''") + "%' ORDER BY CODE_LEN";
+                    else strQuery = "SELECT DISTINCT(LENGTH(BARCODE)) AS CODE_LEN FROM BOOK WHERE BARCODE LIKE '" + strFixed.ToUpper().Replace("'", "''") + "%' ORDER BY CODE_LEN";
                 }
                 else
                 {
-                    strQuery = "SELECT DISTINCT(LEN(BARCODE)) AS CODE_LEN FROM BOOK ORDER BY CODE_LEN";
+                    if (SQLDB.mode == 0) strQuery = "SELECT DISTINCT(LEN(BARCODE)) AS CODE_LEN FROM BOOK ORDER BY CODE_LEN";
+                    else strQuery = "SELECT DISTINCT(LENGTH(BARCODE)) AS CODE_LEN FROM BOOK ORDER BY CODE_LEN";
                 }
                 cmd.CommandText = strQuery;
                 dbRead = cmd.ExecuteReader();
@@ -2108,7 +2111,8 @@ namespace DorraNia
                 for (int i = 0; i < bookcode.Count; i++)
                 {
                     strQuery = "SELECT A.BARCODE, A.BOOKNAME, A.BOOKNUM, A.AUTHOR, A.PUBLISH, A.LOCATION, A.ATTACH, A.CATEGORY,"; // 등록번호, 서명, 저자, 출판사, 소장위치, 딸림            
-                    strQuery += "(A.EX_CATE + '_' + A.CATEGORY + '_' + A.AUTHOR_CODE + '_' + A.CLAIMNUM + '_' + A.COPYNUM) AS CLAIM,"; // 청구기호
+                    if (SQLDB.mode == 0) strQuery += "(A.EX_CATE + '_' + A.CATEGORY + '_' + A.AUTHOR_CODE + '_' + A.CLAIMNUM + '_' + A.COPYNUM) AS CLAIM,"; // 청구기호
+                    else strQuery += "(A.EX_CATE || '_' || A.CATEGORY || '_' || A.AUTHOR_CODE || '_' || A.CLAIMNUM || '_' || A.COPYNUM) AS CLAIM,";
                     strQuery += "(SELECT SUB_NAME FROM CODE_SUB WHERE CODE_NUMBER='001' AND SUB_CODE=B.STATS) AS STAT, B.LENT_DATE, B.RETURN_DATE ";
                     strQuery += "FROM BOOK AS A, BOOK_LENT AS B ";
                     strQuery += "WHERE A.DELETE_YN='N' AND B.DELETE_YN='N' AND B.BARCODE=A.BARCODE AND B.DELETE_YN='N' ";

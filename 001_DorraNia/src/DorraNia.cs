@@ -26,7 +26,7 @@ using DorraNia.Book;
 
 namespace DorraNia
 {
-    public class DorraNia : System.Windows.Forms.Form, interface_Main
+    public class DorraNiaForm : System.Windows.Forms.Form, interface_Main
     {
         private string strProgramName = System.String.Empty;
         private System.Configuration.Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
@@ -74,7 +74,7 @@ namespace DorraNia
 
         #region 초기화 (Init)
 
-        public DorraNia()
+        public DorraNiaForm()
         {
             this.InitializeComponent();
 
@@ -830,7 +830,7 @@ namespace DorraNia
                     }
                 }
 
-                string Backup = path + "\\" + System.DateTime.Now.ToString("yyyyMMdd_hhmmss.bak");
+                string Backup = path + "/" + System.DateTime.Now.ToString("yyyyMMdd_hhmmss.bak");
 
                 DbCommand cmd = SQLDB.GetCmd();
                 if (SQLDB.mode == 0)
@@ -1673,6 +1673,7 @@ namespace DorraNia
                 dir.Create();
 
             FileInfo[] files = dir.GetFiles();
+            Array.Sort(files, (a, b) => string.CompareOrdinal(a.Name, b.Name)); // oldest first, as Windows lists them
 
             if (files.Length >= 20)
             {
@@ -1683,9 +1684,9 @@ namespace DorraNia
             string backup;
 
             if (mode == 0)
-                backup = strdir + "\\" + System.DateTime.Now.ToString("yyyyMMdd") + "_ON.bak";
+                backup = strdir + "/" + System.DateTime.Now.ToString("yyyyMMdd") + "_ON.bak";
             else
-                backup = strdir + "\\" + System.DateTime.Now.ToString("yyyyMMdd") + "_OFF.bak";
+                backup = strdir + "/" + System.DateTime.Now.ToString("yyyyMMdd") + "_OFF.bak";
 
             FileInfo file = new FileInfo(backup);
 
@@ -1991,7 +1992,7 @@ namespace DorraNia
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DorraNia));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DorraNiaForm));
             this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();
             this.MainSplit = new System.Windows.Forms.SplitContainer();
             this.panel1 = new System.Windows.Forms.Panel();

@@ -22,7 +22,7 @@ namespace DorraNia
             AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(ResolveAssembly);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new DorraNia());
+            Application.Run(new DorraNiaForm());
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace DorraNia
 {
-    internal static class SQLDB
+    public static class SQLDB
     {
         public static DbConnection conn = null;
         public static DbCommand cmd = null;
@@ -108,6 +108,21 @@ namespace DorraNia
                 else if (dataType == 1)
                     ((SQLiteCommand)cmd).Parameters.Add(value, System.Data.DbType.Int32);
             }
+        }
+
+        // 문자열 파라미터 SET
+        public static void AddParameter(string value)
+        {
+            AddParameter(value, 0);
+        }
+
+        // DbType으로 파라미터 SET
+        public static void AddParameter(string value, System.Data.DbType dbType)
+        {
+            DbParameter param = cmd.CreateParameter();
+            param.ParameterName = value;
+            param.DbType = dbType;
+            cmd.Parameters.Add(param);
         }
 
         // 파라미터를 초기화한 Command를 반환합니다.

@@ -239,7 +239,7 @@ namespace DorraNia
 
             if (!fi.Exists)
             {
-                FileInfo firstDB = new FileInfo(Application.StartupPath + "\\DRABEZO.db");
+                FileInfo firstDB = new FileInfo(Application.StartupPath + "/DRABEZO.db");
                 firstDB.CopyTo(fi.FullName);
 
                 bUpdateDatabase = CheckPrevVersion();

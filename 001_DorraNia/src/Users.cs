@@ -2055,7 +2055,7 @@ namespace DorraNia
 			e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 			e.Graphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
 			Size size = new Size(printDocument1.DefaultPageSettings.PaperSize.Width, printDocument1.DefaultPageSettings.PaperSize.Height);
-			Bitmap bitmap = new Bitmap(Application.StartupPath + "\\Sample\\Join.jpg");
+			Bitmap bitmap = new Bitmap(Application.StartupPath + "/Sample/Join.jpg");
 			new Bitmap(bitmap, size);
 			e.Graphics.DrawImage(bitmap, new Rectangle(0, 0, printDocument1.DefaultPageSettings.PaperSize.Width, printDocument1.DefaultPageSettings.PaperSize.Height), 0, 0, bitmap.Width, bitmap.Height, GraphicsUnit.Pixel);
 			e.Graphics.PageUnit = GraphicsUnit.Millimeter;

@@ -39,8 +39,9 @@ namespace BraviTec
 
             #region "Config 파일에서 정보 읽기"
             ExeConfigurationFileMap map = new ExeConfigurationFileMap();
-            map.ExeConfigFilename = Application.StartupPath + @"\" + "DRABEZO.exe.Config";
+            map.ExeConfigFilename = Application.StartupPath + "/DRABEZO.exe.config";
             Configuration BConfig = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
+            SQLDB.config = BConfig;
 
             // TYPE 1 and 2 open an RFID reader; TYPE 2 also skips the local database file setup
             // and may rewrite DBCONN with the external IP.
@@ -89,8 +90,7 @@ namespace BraviTec
             #endregion
 
             #region "테이블 Date"
-            // This is set only here, so the timer measures day changes against the day the form
-            // was built.
+            // The timer measures day changes against this day and moves it on when the checks run.
             NowDate = DateTime.Now.ToString("dd");
 
             // Loans are marked overdue first, then expired reservations are handed on, then ended
@@ -127,7 +127,7 @@ namespace BraviTec
             // An existing DRABEZO.db is never overwritten, which keeps local data across restarts.
             if (fileInfo.Exists == false)
             {
-                FileInfo sourceFile = new FileInfo(Application.StartupPath + @"\" + @"DRABEZO.db");
+                FileInfo sourceFile = new FileInfo(Application.StartupPath + "/DRABEZO.db");
                 sourceFile.CopyTo(fileInfo.FullName);
             }
         }
@@ -343,10 +343,10 @@ namespace BraviTec
                 // going from the 31st to the 1st gives -30.
                 int dd = (Convert.ToInt32(DateTime.Now.ToString("dd"))) - (Convert.ToInt32(NowDate));
 
-                // NowDate is not reassigned here, so after the first day change this holds true on
-                // every 60-tick pass.
+                // NowDate is moved to today when the checks run, so they run once per day change.
                 if (dd != 0)
                 {
+                    NowDate = DateTime.Now.ToString("dd");
                     CheckBookDate();
                     CheckReservation();
                     CheckUsers();
@@ -430,7 +430,7 @@ namespace BraviTec
                     // before the loop does not survive into it.
                     dbcmd.Parameters.Clear();
                     SQLDB.AddParameter("@BARCODE", DbType.AnsiString);
-                    SQLDB.AddParameter("@SEQ", DbType.Binary);
+                    SQLDB.AddParameter("@SEQ", DbType.Int32);
                     SQLDB.AddParameter("@USERCODE", DbType.AnsiString);
                     SQLDB.AddParameter("@REG_DATE", DbType.AnsiString);
                     dbcmd.Parameters["@BARCODE"].Value = Books[i];

@@ -42,9 +42,6 @@ namespace BraviTec
             // 폼 넓이 변경 비율
             int W = this.Width - org_width;
 
-            // The height is pinned to 380 whatever size the docked parent gives.
-            this.Height = org_height;
-
             #region "아이콘들 조정"
             // Icons are squares one fifth of the form width. At 680 wide each is 136.
             pic_search.Width = this.Width / 5;
@@ -67,9 +64,8 @@ namespace BraviTec
 
 
             #region "뱅크바 조정"
-            // The title grows by W on every size change, measured from its current width, and its
-            // height keeps a 9:1 ratio.
-            pic_title.Width = pic_title.Width + W;
+            // The title is its design width (600) plus W, and its height keeps a 9:1 ratio.
+            pic_title.Width = 600 + W;
             pic_title.Height = pic_title.Width / 9;
             pic_title.Location = new Point(this.Width / 2 - pic_title.Width / 2, 50);
 

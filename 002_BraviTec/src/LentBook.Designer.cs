@@ -345,7 +345,7 @@ namespace BraviTec
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.Text = "LentBook";
-            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.WindowState = System.Windows.Forms.FormWindowState.Normal;
             this.Load += new System.EventHandler(this.LentBook_Load);
             this.Shown += new System.EventHandler(this.LentBook_Shown);
             this.SizeChanged += new System.EventHandler(this.LentBook_SizeChanged);

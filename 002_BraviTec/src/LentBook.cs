@@ -72,7 +72,7 @@ namespace BraviTec
             // The settings are read from DRABEZO.exe.Config in the startup folder, not from this
             // program's own config file. A missing key throws here, in the constructor.
             ExeConfigurationFileMap fileMap = new ExeConfigurationFileMap();
-            fileMap.ExeConfigFilename = System.Windows.Forms.Application.StartupPath + "\\DRABEZO.exe.Config";
+            fileMap.ExeConfigFilename = System.Windows.Forms.Application.StartupPath + "/DRABEZO.exe.config";
             Configuration config = ConfigurationManager.OpenMappedExeConfiguration(fileMap, ConfigurationUserLevel.None);
 
             type = Convert.ToInt32(config.AppSettings.Settings["TYPE"].Value);
@@ -1103,7 +1103,7 @@ namespace BraviTec
                 }
                 else if (iReader == 1)
                 {
-                    RFID_DATAS = DRADETEC.RFID.ReadBookNo();
+                    RFID_DATAS = RFID.ReadBookNo();
                 }
                 else
                 {
@@ -1268,7 +1268,7 @@ namespace BraviTec
 
         String UnSetEAS(String UID)
         {
-            // The reader is picked by the READER setting: 0 uses Drabezo_RFID, 1 uses DRADETEC, and
+            // The reader is picked by the READER setting: 0 uses Drabezo_RFID, 1 uses RFID (3M), and
             // any other value uses MainForm.
             if (iReader == 0)
             {
@@ -1276,7 +1276,7 @@ namespace BraviTec
             }
             else if (iReader == 1)
             {
-                return DRADETEC.RFID.SetUnsecured(UID, "EAS");
+                return RFID.SetUnsecured(UID, "EAS");
             }
             else
             {

@@ -69,7 +69,7 @@ namespace BraviTec
             ExeConfigurationFileMap map = new ExeConfigurationFileMap();
 
             // Open Application Config File.
-            map.ExeConfigFilename = Application.StartupPath + "\\DRABEZO.exe.Config";
+            map.ExeConfigFilename = Application.StartupPath + "/DRABEZO.exe.config";
             Configuration config = ConfigurationManager
                         .OpenMappedExeConfiguration(map, ConfigurationUserLevel.None);
 
@@ -104,6 +104,7 @@ namespace BraviTec
             // inactivity, the screen returns home.
             if (time >= 60)
             {
+                InitializeValue();
                 frm.Home(); 
             }
         }
@@ -502,6 +503,7 @@ namespace BraviTec
                         qCHARGE = Convert.ToInt32(reader[1].ToString());
 
                     reader.Close();
+                    iCharge = qCHARGE;
 
                     // LENT_OPTION.DELAY selects the penalty mode: 1 suspends lending until a date,
                     // 2 charges a fine, and 0 only updates the member state.
@@ -642,7 +644,7 @@ namespace BraviTec
                     }
 
                     // This runs even in modes 0 and 2, so DISABLE_DATE is cleared to an empty
-                    // string there. The fine is also set to 0 whenever mode 2 did not run.
+                    // string there. Outside mode 2 the member's earlier fine is written back as it was.
                     querystr = "UPDATE USERS SET USER_STATE=" + UserStat.ToString() + ", DISABLE_DATE='" + strDisableDate.Trim() + "', DELAY_CHARGE=" + iCharge.ToString() + " WHERE USER_CODE=@Q_USERCODE AND DELETE_YN='N'";
                     SetQueryParameter(cmd, "@Q_USERCODE", Usercode);
                     cmd.CommandText = querystr;
@@ -1653,7 +1655,7 @@ namespace BraviTec
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.Text = "ReturnBook";
-            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.WindowState = System.Windows.Forms.FormWindowState.Normal;
             this.Load += new System.EventHandler(this.ReturnBook_Load);
             this.SizeChanged += new System.EventHandler(this.ReturnBook_SizeChanged);
             this.VisibleChanged += new System.EventHandler(this.ReturnBook_VisibleChanged);

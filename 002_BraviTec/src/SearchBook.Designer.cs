@@ -272,7 +272,7 @@ namespace BraviTec
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.Text = "SearchBook";
-            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.WindowState = System.Windows.Forms.FormWindowState.Normal;
             this.Load += new System.EventHandler(this.SearchBook_Load);
             this.SizeChanged += new System.EventHandler(this.SearchBook_SizeChanged);
             this.VisibleChanged += new System.EventHandler(this.SearchBook_VisibleChanged);

@@ -145,7 +145,7 @@ namespace BraviTec
             }
             fixWidth = booklist.Width - 20 - fixWidth;
 
-            booklist.Columns[3].Width = fixWidth;
+            booklist.Columns[3].Width = Math.Max(fixWidth, booklist.Columns[3].MinimumWidth);
         }
 
         delegate void ClearBookListCallback();

@@ -12,7 +12,7 @@ using System.Runtime.InteropServices;
 namespace DRADETEC
 {
 	[ClassInterface(ClassInterfaceType.None)]
-	public class RR3036 : IExplicitInterface
+	public partial class RR3036 : IExplicitInterface
 	{
         private int DEFAULT_MAX_READ = 4;  
 		
@@ -491,7 +491,7 @@ namespace DRADETEC
 
 				int ReadByte = this.Reader.BytesToRead;
 				byte[] bRead = new byte[ReadByte];
-				this.Reader.Read(bRead, 0, ReadByte);
+				if (ReadByte > 0) this.Reader.Read(bRead, 0, ReadByte);
 				for (int i = 0; i < ReadByte; i++)
 				{
 					chRead += string.Format("{0:X2}", bRead[i]);
@@ -1006,7 +1006,8 @@ namespace DRADETEC
 
 		public enum TagType
 		{
-			First, Second
+			First, Second,
+			A = First, B = Second
 		}
 
 	}

@@ -19,6 +19,14 @@ namespace DRADETEC
 
         private ReaderType _device = ReaderType.None;
 
+        /// <summary>
+        /// The connected model as IExplicitInterface, or null when none is connected.
+        /// </summary>
+        private IExplicitInterface Model
+        {
+            get { return _device == ReaderType.JALBEVIK100MR ? (IExplicitInterface)_rr9097 : _device == ReaderType.RR3036 ? _rr3036 : null; }
+        }
+
         private bool IsOpen { get; }
         private string ErrorMsg { get; }
 
@@ -425,64 +433,74 @@ namespace DRADETEC
 
 
         /// <summary>
-        /// This and the EAS and book/user methods below do nothing. The int versions always return
-        /// 0 and the string versions return empty.
+        /// This and the EAS and book/user methods below go to the connected model through
+        /// IExplicitInterface. The int versions return -1 and the string versions empty when no
+        /// model is connected.
         /// </summary>
         public int SetEAS()
         {
-            int retVal = 0;
+            int retVal = -1;
+            if (Model != null) retVal = Model.SetEAS();
 
             return retVal;
         }
 
         public int SetEAS_Select(string uid)
         {
-            int retVal = 0;
+            int retVal = -1;
+            if (Model != null) retVal = Model.SetEAS_Select(uid);
             return retVal;
         }
 
         public int ResetEAS_Select(string uid)
         {
-            int retVal = 0;
+            int retVal = -1;
+            if (Model != null) retVal = Model.ResetEAS_Select(uid);
             return retVal;
         }
 
         public int ResetEAS()
         {
-            int retVal = 0;
+            int retVal = -1;
+            if (Model != null) retVal = Model.ResetEAS();
 
             return retVal;
         }
 
         public int WriteBook(string LibNo, string ReqNo)
         {
-            int retVal = 0;
+            int retVal = -1;
+            if (Model != null) retVal = Model.WriteBook(LibNo, ReqNo);
 
             return retVal;
         }
 
         public int WriteBook_Select(string LibNo, string ReqNo, string uid)
         {
-            int retVal = 0;
+            int retVal = -1;
+            if (Model != null) retVal = Model.WriteBook_Select(LibNo, ReqNo, uid);
 
             return retVal;
         }
 
         public int WriteUser(string LibNo, string UserID)
         {
-            int retVal = 0;
+            int retVal = -1;
+            if (Model != null) retVal = Model.WriteUser(LibNo, UserID);
             return retVal;
         }
 
         public int WriteUser_Select(string LibNo, string UserID, string uid)
         {
-            int retVal = 0;
+            int retVal = -1;
+            if (Model != null) retVal = Model.WriteUser_Select(LibNo, UserID, uid);
             return retVal;
         }
 
         public string ReadBook()
         {
             string retVal = string.Empty;
+            if (Model != null) retVal = Model.ReadBook();
 
             return retVal;
         }
@@ -490,12 +508,14 @@ namespace DRADETEC
         public string ReadBook_Select(string uid)
         {
             string retVal = string.Empty;
+            if (Model != null) retVal = Model.ReadBook_Select(uid);
             return retVal;
         }
 
         public string ReadUser()
         {
             string retVal = string.Empty;
+            if (Model != null) retVal = Model.ReadUser();
 
             return retVal;
         }
@@ -503,6 +523,7 @@ namespace DRADETEC
         public string ReadUser_Select(string uid)
         {
             string retVal = string.Empty;
+            if (Model != null) retVal = Model.ReadUser_Select(uid);
 
             return retVal;
         }

@@ -155,7 +155,9 @@ namespace DRADETEC
         public enum TagType
         {
             First = 0,
-            Second = 1
+            Second = 1,
+            A = First,
+            B = Second
         }
 
         /// <summary>
@@ -1595,7 +1597,7 @@ namespace DRADETEC
                 // pick up.
                 byte[] buffer = new byte[byteRead];
 
-                this.Reader.Read(buffer, 0, byteRead);
+                if (byteRead > 0) this.Reader.Read(buffer, 0, byteRead);
 
                 for (int i = 0; i < byteRead; i++)
                 {

@@ -2051,6 +2051,112 @@ namespace DorraNia.Common
             }
         }
 
+        /// <summary>
+        /// 엑셀(.xls/.xlsx) 회원파일: 첫 시트의 첫 행은 제목, 2행부터 회원번호, 회원명, 전화번호, 주소,
+        /// 이메일, 회원등급 순서의 6열 (CSV 파일과 같은 순서). 저장과 오류 목록은 LoadCsvFile과 같다.
+        /// </summary>
+        private void LoadExcelFile(string FileName)
+        {
+            string[] famd = new string[] { "CODE", "NAME", "PHONE", "ADDRESS", "EMAIL", "LEVEL" };
+            List<string[]> tmp = new List<string[]>();
+
+            Excel.Application excelApp = new Excel.Application();
+            try
+            {
+                Excel.Workbook wb = excelApp.Workbooks.Open(FileName);
+                Excel.Worksheet ws = (Excel.Worksheet)wb.Worksheets[1];
+                int rows = ws.UsedRange.Rows.Count;
+
+                for (int r = 2; r <= rows; r++)
+                {
+                    string[] arCode = new string[6];
+                    bool bEmpty = true;
+                    for (int c = 0; c < 6; c++)
+                    {
+                        arCode[c] = ((Excel.Range)ws.Cells[r, c + 1]).Text.Trim();
+                        if (arCode[c] != "")
+                            bEmpty = false;
+                    }
+                    if (!bEmpty)
+                        tmp.Add(arCode);
+                }
+                wb.Close(false);
+            }
+            finally
+            {
+                excelApp.Quit();
+            }
+
+            MaxCount = tmp.Count;
+
+            this.Invoke((Action)(() =>
+            {
+                progressBar1.Value = 0;
+                progressBar1.Maximum = MaxCount;
+                label_progress.Text = "0 / " + MaxCount.ToString();
+            }));
+
+            foreach (string[] arCode in tmp)
+            {
+                for (int j = 0; j < 6; j++)
+                {
+                    userFrm.SetUserInfo(famd[j], arCode[j]);
+                }
+
+                userFrm.SetUserInfo("STATE", "0");
+                userFrm.SetUserInfo("IMAGE", "");
+
+                string Result = "";
+
+                this.Invoke((Action)(() =>
+                {
+                    Result = userFrm.SaveUsers(true, false);
+                }));
+
+                if (Result != "SUCCESS")
+                {
+                    userFrm.AddUserList();
+
+                    for (int j = 0; j < 6; j++)
+                    {
+                        userFrm.InsertUserListValue(userFrm.GetUserListRowCount(), j, arCode[j]);
+                    }
+
+                    if (Result == "CODE" || Result == "CODE_ERROR")
+                    {
+                        userFrm.InsertUserListValue(userFrm.GetUserListRowCount(), 6, "회원번호 오류");
+                    }
+                    else if (Result == "NAME")
+                    {
+                        userFrm.InsertUserListValue(userFrm.GetUserListRowCount(), 6, "회원명 오류");
+                    }
+                    else if (Result == "LEVEL")
+                    {
+                        userFrm.InsertUserListValue(userFrm.GetUserListRowCount(), 6, "회원등급 오류");
+                    }
+                    else if (Result == "DELETE_CODE")
+                    {
+                        userFrm.InsertUserListValue(userFrm.GetUserListRowCount(), 6, "삭제된 회원번호");
+                    }
+                    else if (Result == "OVERLAP")
+                    {
+                        userFrm.InsertUserListValue(userFrm.GetUserListRowCount(), 6, "사용중인 회원번호");
+                    }
+                }
+
+                this.Invoke((Action)(() =>
+                {
+                    progressBar1.Value++;
+                    label_progress.Text = progressBar1.Value.ToString() + " / " + MaxCount.ToString();
+                }));
+
+                if (!bRun)
+                {
+                    break;
+                }
+            }
+        }
+
         private string[] SplitData(string data)
         {
             string[] arr = new string[6];
@@ -2314,7 +2420,7 @@ namespace DorraNia.Common
 
                 string sql = "select a.*, (select sub_name from code_sub where code_number='001' and sub_code=c.stats) as BOOKSTATE,";
                 sql += "(select sub_name from code_sub where code_number='002' and sub_code=a.LOCATION) as BOOKLOCATION,";
-                sql += "(select sub_name from code_sub where code_number='004' and sub_code=c.stats) as INBOOK,";
+                sql += "(select sub_name from code_sub where code_number='004' and sub_code=a.BOOKIN) as INBOOK,";
                 sql += "c.STATS, b.MARC_DATA ,a.SEQ, a.PUB_YEAR ";
                 sql += "from BOOK as A, MARC as b, BOOK_LENT as c ";
                 sql += "where a.SEQ=b.SEQ and c.SEQ=a.SEQ and a.DELETE_YN='N' and a.BARCODE IN " + barcode + " ORDER BY a.ISBN";

@@ -202,10 +202,12 @@ namespace DorraNia.Lent_Return
                             // The parameter now holds a LIKE pattern. The exact-match query is
                             // rebuilt below before it is used again.
                             cmd.Parameters["@BARCODE"].Value = CheckString.ToUpper() + "%";
-                            strQuery = "SELECT DISTINCT(LEN(BARCODE)) AS CODE_LEN FROM BOOK WHERE BARCODE LIKE @BARCODE ORDER BY CODE_LEN";
+                            if (SQLDB.mode == 0) strQuery = "SELECT DISTINCT(LEN(BARCODE)) AS CODE_LEN FROM BOOK WHERE BARCODE LIKE @BARCODE ORDER BY CODE_LEN";
+                            else strQuery = "SELECT DISTINCT(LENGTH(BARCODE)) AS CODE_LEN FROM BOOK WHERE BARCODE LIKE @BARCODE ORDER BY CODE_LEN";
                         }
                         else {
-                            strQuery = "SELECT DISTINCT(LEN(BARCODE)) AS CODE_LEN FROM BOOK ORDER BY CODE_LEN";
+                            if (SQLDB.mode == 0) strQuery = "SELECT DISTINCT(LEN(BARCODE)) AS CODE_LEN FROM BOOK ORDER BY CODE_LEN";
+                            else strQuery = "SELECT DISTINCT(LENGTH(BARCODE)) AS CODE_LEN FROM BOOK ORDER BY CODE_LEN";
                         }
 
                         cmd.CommandText = strQuery;

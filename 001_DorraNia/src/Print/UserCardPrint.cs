@@ -379,7 +379,7 @@ namespace DorraNia.Print
             Font printFont4 = new Font("고딕", 11, FontStyle.Bold);     //이름, 등록일, User Code
 
             PrivateFontCollection fontcol = new PrivateFontCollection();
-            fontcol.AddFontFile("BarcodeFont\\Code39.ttf");
+            fontcol.AddFontFile("BarcodeFont/Code39.ttf");
             Font BarcodeFont = new Font(fontcol.Families[0], 12);
 
             // Margins come from the text boxes rather than the config, so unsaved edits still

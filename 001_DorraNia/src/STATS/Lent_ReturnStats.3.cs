@@ -209,8 +209,8 @@ namespace DorraNia.STATS
                     else { sql += "OR"; }
 
                     if (combo_index2.SelectedIndex == 0) { sql += " REPLACE(A.USER_CODE,' ','')='" + k[i].Trim().ToUpper().Replace("'","''") + "'"; }
-                    else if (SQLDB.mode == 0) { sql += " REPLACE(A.USER_NAME,' ','') like '%" + k[i].Trim().Replace(" ", "").Replace("'", "''") + "%'"; }
-                    else { sql += " REPLACE(A.USER_NAME,' ','') like N'%" + k[i].Trim().Replace(" ", "").Replace("'", "''") + "%'"; }
+                    else if (SQLDB.mode == 0) { sql += " REPLACE(A.USER_NAME,' ','') like N'%" + k[i].Trim().Replace(" ", "").Replace("'", "''") + "%'"; }
+                    else { sql += " REPLACE(A.USER_NAME,' ','') like '%" + k[i].Trim().Replace(" ", "").Replace("'", "''") + "%'"; }
                 }
 
                 sql += ")";

@@ -294,6 +294,19 @@ namespace DorraNia.STATS
 			numbercnt_Grid.Visible = true;
 		}
 
+		/// <summary>
+		/// 조회된 리스트의 컬럼 크기를 내용에 맞춤
+		/// </summary>
+		private void ChageListColumnSize()
+		{
+			foreach(Control c in this.Controls)
+			{
+				DataGridView grid = c as DataGridView;
+				if(grid == null) continue;
+				grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
+			}
+		}
+
 		private void numbercnt_Grid_SortCompare(object sender, DataGridViewSortCompareEventArgs e)
 		{
 			if(e.Column.Index == 1) SortToInt(e);

@@ -8,6 +8,37 @@ namespace DorraNia.STATS
 {
     public partial class Lent_ReturnStats : Form
     {
+        // 인쇄 상태 (printDocument1_BeginPrint / PrintPage)
+        private DataGridView printGrid;
+        private System.Drawing.StringFormat strFormat, strFormat2;
+        private System.Collections.ArrayList arrColumnLefts = new System.Collections.ArrayList();
+        private System.Collections.ArrayList arrColumnWidths = new System.Collections.ArrayList();
+        private int iCellHeight = 0, iHeaderHeight = 0, iRow = 0, iTotalWidth = 0;
+        private bool bFirstPage = false, bNewPage = false;
+
+        public Lent_ReturnStats()
+        {
+            InitializeComponent();
+
+            dateTimePicker1.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+            dateTimePicker2.Value = DateTime.Now;
+            combo_period.SelectedIndex = 0;
+            combo_lent.SelectedIndex = 0;
+            combo_index.SelectedIndex = 0;
+            combo_index2.SelectedIndex = 0;
+            combo_view.SelectedIndex = 0;
+            totallist.Visible = true;
+        }
+
+        /// <summary>
+        /// SQL Server form of SearchMonthQuery_SQLite: the same 12 columns, with T-SQL text
+        /// casts and + for joining the loan and return counts.
+        /// </summary>
+        private string SearchMonthQuery()
+        {
+            return SearchMonthQuery_SQLite().Replace(" AS TEXT)", " AS NVARCHAR(20))").Replace("||", "+");
+        }
+
         /// <summary>
         /// Builds the SQLite form of the per-month query, used by SearchMonth when SQLDB.mode is
         /// not 0. It returns 12 columns: the total, nine ranges from 000 to 899, the 900 range, and

@@ -267,6 +267,65 @@ namespace DorraNia.Book.RFID
                         
         }
 
+        /// <summary>
+        /// 엑셀(.xls/.xlsx) 태깅파일: 첫 시트의 첫 행은 제목, 2행부터 등록번호, UID 순서 (CSV 파일과 같은
+        /// 순서). 각 행은 CSV 한 줄처럼 LoadBookData로 넘긴다.
+        /// </summary>
+        private void LoadExcelFile()
+        {
+            List<string> linedata = new List<string>();
+
+            Microsoft.Office.Interop.Excel.Application excelApp = new Microsoft.Office.Interop.Excel.Application();
+            try
+            {
+                Microsoft.Office.Interop.Excel.Workbook wb = excelApp.Workbooks.Open(FileName);
+                Microsoft.Office.Interop.Excel.Worksheet ws = (Microsoft.Office.Interop.Excel.Worksheet)wb.Worksheets[1];
+                int rows = ws.UsedRange.Rows.Count;
+
+                for (int r = 2; r <= rows; r++)
+                {
+                    string code = ((Microsoft.Office.Interop.Excel.Range)ws.Cells[r, 1]).Text.Trim();
+                    string uid = ((Microsoft.Office.Interop.Excel.Range)ws.Cells[r, 2]).Text.Trim();
+                    if (code != "" || uid != "")
+                        linedata.Add(code + "," + uid);
+                }
+                wb.Close(false);
+            }
+            catch (Exception ex)
+            {
+                CloseMessageDlg();
+                MessageBox.Show(ex.Message);
+                bRunth = false;
+            }
+            finally
+            {
+                excelApp.Quit();
+            }
+
+            if (bRunth && linedata.Count < 1)
+            {
+                CloseMessageDlg();
+                MessageBox.Show("불러오려는 파일에 내용이 없습니다.");
+                bRunth = false;
+            }
+
+            if (!SQLDB.DBOpen())
+            {
+                return;
+            }
+
+            int i = 0;
+            while (bRunth && i < linedata.Count)
+            {
+                LoadBookData(linedata[i]);
+                i++;
+            }
+            CheckData();
+
+            bRunth = false;
+            CloseMessageDlg();
+        }
+
         private void LoadBookData(string in_data)
         {
 

@@ -42,10 +42,10 @@ namespace DorraNia.User.Batch
 		{
 			// If the database does not open, the combo stays empty and the label keeps its design
 			// text.
-			if(!DorraNia.Common.SQLDB.DBOpen())
+			if(!SQLDB.DBOpen())
 				return ;
 
-			DbCommand cmd=DorraNia.Common.SQLDB.GetCmd();
+			DbCommand cmd=SQLDB.GetCmd();
 			DbDataReader reader;
 			string text;
 			

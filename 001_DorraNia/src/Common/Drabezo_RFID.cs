@@ -1,18 +1,18 @@
 using System;
 
-namespace BraviTec {
+namespace DorraNia.Common {
     /// <summary>
     /// Static wrapper that loads dll\Drabezo_RFID.dll from the startup folder on every call and
     /// invokes the reader methods by name through reflection.
     /// </summary>
-    class Drabezo_RFID {
+    public class Drabezo_RFID {
         public Drabezo_RFID() {
         }
 
         public static bool OpenPort(long PortNo) {
             // Assembly.LoadFile throws when the file is missing rather than returning null, so a
             // missing file surfaces as an exception from this call.
-            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "\\dll\\Drabezo_RFID.dll");
+            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "/dll/Drabezo_RFID.dll");
 
             if (file == null) {
                 System.Windows.Forms.MessageBox.Show("RFID 장치 파일이 존재하지 않습니다.");
@@ -34,7 +34,7 @@ namespace BraviTec {
         }
 
         public static bool ClosePort() {
-            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "\\dll\\Drabezo_RFID.dll");
+            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "/dll/Drabezo_RFID.dll");
 
             if (file == null) {
                 System.Windows.Forms.MessageBox.Show("RFID 장치 파일이 존재하지 않습니다.");
@@ -54,7 +54,7 @@ namespace BraviTec {
         /// null result from the reader throws on ToString.
         /// </summary>
         public static string ReadUID() {
-            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "\\dll\\Drabezo_RFID.dll");
+            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "/dll/Drabezo_RFID.dll");
 
             if (file == null) {
                 return "-1";
@@ -70,7 +70,7 @@ namespace BraviTec {
         /// Reads data blocks 1 through 5 of the tag as a single string.
         /// </summary>
         public static string ReadBookNo() {
-            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "\\dll\\Drabezo_RFID.dll");
+            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "/dll/Drabezo_RFID.dll");
 
             if (file == null) {
                 return "-1";
@@ -102,7 +102,7 @@ namespace BraviTec {
                 lastBlock = 5;
             }
 
-            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "\\dll\\Drabezo_RFID.dll");
+            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "/dll/Drabezo_RFID.dll");
 
             if (file == null) {
                 return "-1";
@@ -119,7 +119,7 @@ namespace BraviTec {
         /// result as text.
         /// </summary>
         public static string SetSecured(string pSerialNumbers) {
-            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "\\dll\\Drabezo_RFID.dll");
+            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "/dll/Drabezo_RFID.dll");
 
             if (file == null) {
                 return "-1";
@@ -135,7 +135,7 @@ namespace BraviTec {
         /// Clears the security flag on the tag with this serial number.
         /// </summary>
         public static string SetUnsecured(string pSerialNumbers) {
-            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "\\dll\\Drabezo_RFID.dll");
+            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "/dll/Drabezo_RFID.dll");
 
             if (file == null) {
                 return "-1";
@@ -152,7 +152,7 @@ namespace BraviTec {
         /// assembly could not be loaded.
         /// </summary>
         public static string ReadSecurity(string pSerialNumbers) {
-            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "\\dll\\Drabezo_RFID.dll");
+            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "/dll/Drabezo_RFID.dll");
 
             if (file == null) {
                 System.Windows.Forms.MessageBox.Show("RFID 장치 파일이 존재하지 않습니다.");
@@ -170,7 +170,7 @@ namespace BraviTec {
         /// exception.
         /// </summary>
         public static bool IsPortOpen() {
-            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "\\dll\\Drabezo_RFID.dll");
+            System.Reflection.Assembly file = System.Reflection.Assembly.LoadFile(System.Windows.Forms.Application.StartupPath + "/dll/Drabezo_RFID.dll");
 
             object objFile = System.Activator.CreateInstance(file.GetExportedTypes()[0]);
             bool strReturn = Convert.ToBoolean(objFile.GetType().GetMethod("RFReaderIsOpen").Invoke(objFile, (object[])new object[] { }));

@@ -1,7 +1,7 @@
 using System;
 
-namespace BraviTec {
-    class CheckBookCode {
+namespace DorraNia.Common {
+    public class CheckBookCode {
         public CheckBookCode() {          
         }
 

@@ -1,0 +1,274 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DorraNia;
+using DorraNia.Book.RFID;
+using DorraNia.Lent_Return;
+using Xunit;
+using Excel = Microsoft.Office.Interop.Excel;
+
+namespace Tests
+{
+    /// <summary>
+    /// RFID in the main program (issue 8): tagging, lending and returning by tag, the security
+    /// check, a silent reader and several tags at once, through the main window's RFID_* methods
+    /// and the screens. READER 2 runs against the serial reader stand-in (stubs/rfid-reader, so
+    /// the tests run under stubs/rfid-reader/with-shim), READER 1 against libRfidDll3M.so whose
+    /// tags are the lines of the DRABEZO_RFID_TAGS file.
+    /// </summary>
+    public class RfidTests : IDisposable
+    {
+        const string UID1 = "E004010012345678";
+        const string UID2 = "E004010087654321";
+
+        readonly string dir = Path.Combine(Path.GetTempPath(), "rfid-test-" + Guid.NewGuid().ToString("N"));
+        readonly string oldDir = Environment.CurrentDirectory;
+        readonly Dictionary<string, string> saved = new Dictionary<string, string>();
+        readonly string tagFile;
+
+        public RfidTests()
+        {
+            Harness.FreshDb();
+            Directory.CreateDirectory(dir);
+            // PORT 7 is "COM7" in the working folder, where the stand-in puts its port.
+            Environment.CurrentDirectory = dir;
+            tagFile = Path.Combine(dir, "rfid-tags.txt");
+            Environment.SetEnvironmentVariable("DRABEZO_RFID_TAGS", tagFile);
+
+            Harness.Exec("INSERT INTO USERS (SEQ, USER_CODE, USER_NAME, USER_LEVEL, USER_STATE, DELETE_YN, PHONE_NUMBER, ADDRESS, EMAIL, REG_DATE, DISABLE_DATE, NOTICE, USER_IMAGE, DELAY_CHARGE, MOD_DATE, DELAY_DAY) " +
+                "VALUES (1, 'U001', '김대출', 0, 0, 'N', '010-1234-5678', '서울', '', '2024-01-02 10:00:00', '', '', '', 0, '', 0)");
+            AddBook(1, "EM0000001", "어린왕자");
+            AddBook(2, "EM0000002", "모모");
+            Harness.Exec("UPDATE LENT_OPTION SET RE_LENT=0");
+        }
+
+        static void AddBook(int seq, string barcode, string title)
+        {
+            Harness.Exec("INSERT INTO BOOK (SEQ,BARCODE,BOOKNAME,BOOKNUM,AUTHOR,PUBLISH,CLAIM,CATEGORY,REG_DATE,PUB_YEAR,LOCATION,ATTACH,EX_CATE,RFID,COPYNUM,AUTHOR_CODE,CLAIMNUM,ISBN,BOOKIN,MOD_DATE,TOTAL_NAME,DELETE_YN) " +
+                "VALUES (@p0,@p1,@p2,'','저자','출판','_813.6_저72','813.6','2024-01-01 09:00:00','2020',0,'','','','','저72','','',0,'','','N')", seq, barcode, title);
+            Harness.Exec("INSERT INTO BOOK_LENT (DELETE_YN,BARCODE,STATS,SEQ,RETURN_DATE,USERS,LENT_DATE,RESERVE_USER,EXTEND_COUNT,RESERVE_DATE,ATTACH_USER,ATTACH) VALUES ('N',@p0,0,@p1,'','','','',0,'','','N')", barcode, seq);
+        }
+
+        /// <summary>RFID on (TYPE 1, ENABLE 1) with this reader on port 7, manual mode.</summary>
+        void UseReader(int reader, string auto = "0")
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            foreach (var kv in new Dictionary<string, string> { { "TYPE", "1" }, { "ENABLE", "1" }, { "READER", reader.ToString() }, { "PORT", "7" }, { "SPEED", "50" }, { "RFID_AUTO", auto } })
+            {
+                if (!saved.ContainsKey(kv.Key)) saved[kv.Key] = config.AppSettings.Settings[kv.Key].Value;
+                config.AppSettings.Settings[kv.Key].Value = kv.Value;
+            }
+            config.Save(ConfigurationSaveMode.Modified);
+            ConfigurationManager.RefreshSection("appSettings");
+        }
+
+        public void Dispose()
+        {
+            if (saved.Count > 0)
+            {
+                Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                foreach (var kv in saved) config.AppSettings.Settings[kv.Key].Value = kv.Value;
+                config.Save(ConfigurationSaveMode.Modified);
+                ConfigurationManager.RefreshSection("appSettings");
+            }
+            RFID.ClosePort();
+            Environment.SetEnvironmentVariable("DRABEZO_RFID_TAGS", null);
+            Environment.CurrentDirectory = oldDir;
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        static string Lent(string barcode, string column) =>
+            Convert.ToString(Harness.Scalar("SELECT " + column + " FROM BOOK_LENT WHERE BARCODE=@p0", barcode));
+
+        ReaderStandIn Reader(params string[] uids) => ReaderStandIn.At(Path.Combine(dir, "COM7"), uids);
+
+        [Fact]
+        public void TagABook_ThenReadItBack()
+        {
+            UseReader(2);
+            using (var reader = Reader(UID1))
+            using (var main = new DorraNiaForm())
+            using (var tagging = new RFID_Tagging(main))
+            using (var answer = new ModalAnswer())
+            {
+                var handle = tagging.Handle;
+                Priv.Get<CheckBox>(tagging, "chk_auto").Checked = false;   // manual: 태그읽기 and 입력 act at once
+                Priv.Call(tagging, "btn_readTag_Click", null, EventArgs.Empty);
+                Assert.Equal(UID1, Priv.Get<TextBox>(tagging, "txt_UID").Text);
+                Assert.Equal("", Priv.Get<TextBox>(tagging, "txt_BookNo").Text);
+
+                Priv.Get<TextBox>(tagging, "txt_barcode").Text = "EM0000001";
+                Priv.Call(tagging, "btn_input_Click", null, EventArgs.Empty);
+
+                Assert.Empty(answer.Said);
+                Assert.Equal("EM0000001", Priv.Get<TextBox>(tagging, "txt_BookNo").Text);
+                Assert.Equal("1|" + UID1 + ",EM0000001|", main.RFID_GetBookData());
+                Assert.Equal("S", main.RFID_GetEAS());
+                Assert.Equal(UID1, Harness.Scalar("SELECT RFID FROM BOOK WHERE BARCODE='EM0000001'"));
+                Assert.Equal(UID1, Harness.Scalar("SELECT RFID FROM BARCODE_UID WHERE BARCODE='EM0000001'"));
+                main.RFID_Disconnect();
+            }
+        }
+
+        [Fact]
+        public void LendAndReturnByTag_ClearsThenSetsEas()
+        {
+            UseReader(2);
+            using (var reader = Reader(UID1))
+            using (var main = new DorraNiaForm())
+            using (var answer = new ModalAnswer())
+            {
+                Assert.Equal(0, main.RFID_Connect(7));
+                Assert.Equal("OK", main.RFID_WriteBook_Select("EM0000001", UID1));
+                Assert.Equal("OK", main.RFID_SetEAS(UID1));
+
+                using (var lent = new BookLent(main))
+                {
+                    var handle = lent.Handle;
+                    lent.CheckRFID();
+                    Priv.Get<TextBox>(lent, "txt_usercode").Text = "U001";
+                    Priv.Call(lent, "btn_RFID_Book_Click", null, EventArgs.Empty);
+                }
+                Assert.Equal("1", Lent("EM0000001", "STATS"));
+                Assert.Equal("U001", Lent("EM0000001", "USERS"));
+                Assert.Equal("E", main.RFID_GetEAS());
+
+                using (var ret = new BookReturn(main))
+                {
+                    var handle = ret.Handle;
+                    ret.CheckRFID();
+                    Priv.Call(ret, "btn_RFID_Book_Click", null, EventArgs.Empty);
+                }
+                Assert.Equal("0", Lent("EM0000001", "STATS"));
+                Assert.Equal("S", main.RFID_GetEAS());
+                main.RFID_Disconnect();
+            }
+        }
+
+        [Fact]
+        public void SecurityCheck_OverTwoTags_ResetsAllThenSetsOne()
+        {
+            UseReader(1);
+            File.WriteAllLines(tagFile, new[] { UID1 + " 1 EM0000001", UID2 + " 1 EM0000002" });
+            Harness.Exec("UPDATE BOOK_LENT SET STATS=1, USERS='U001' WHERE BARCODE='EM0000001'");
+
+            using (var main = new DorraNiaForm())
+            using (var check = new CheckLentState())
+            {
+                main.ConnectRFIDSimple();
+                Priv.Call(check, "btn_CheckSecure_Click", null, EventArgs.Empty);
+                DataGridView grid = Priv.Get<DataGridView>(check, "dataGridView1");
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal("EM0000001", grid.Rows[0].Cells[0].Value);
+                Assert.Equal(UID2, grid.Rows[1].Cells[1].Value);
+                Assert.Equal("어린왕자", grid.Rows[0].Cells[2].Value);
+                Assert.Equal(Convert.ToString(Harness.Scalar("SELECT SUB_NAME FROM CODE_SUB WHERE CODE_NUMBER='001' AND SUB_CODE=1")), grid.Rows[0].Cells[3].Value);
+
+                Priv.Call(check, "btn_AllUnSecure_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { UID1 + " 0 EM0000001", UID2 + " 0 EM0000002" }, File.ReadAllLines(tagFile));
+
+                Priv.Call(check, "dataGridView1_CellClick", grid, new DataGridViewCellEventArgs(5, 1));
+                Assert.Equal(new[] { UID1 + " 0 EM0000001", UID2 + " 1 EM0000002" }, File.ReadAllLines(tagFile));
+            }
+        }
+
+        [Fact]
+        public void TagOneBook_FromTheCataloguingScreen()
+        {
+            UseReader(1);
+            File.WriteAllLines(tagFile, new[] { UID1 + " 0" });
+
+            using (var main = new DorraNiaForm())
+            using (var answer = new ModalAnswer())
+            {
+                Priv.Call(main, "InitControls");
+                BookManage book = Priv.Get<BookManage>(main, "BookView");
+                Priv.Get<TextBox>(book, "txt_barcode").Text = "EM0000001";
+                Priv.Call(book, "btn_tagging_Click", null, EventArgs.Empty);
+
+                Assert.Equal(new[] { "태깅 완료" }, answer.Said);
+                Assert.Equal(UID1, Priv.Get<TextBox>(book, "txt_UID").Text);
+            }
+            Assert.Equal(new[] { UID1 + " 1 EM0000001" }, File.ReadAllLines(tagFile));
+            Assert.Equal(UID1, Harness.Scalar("SELECT RFID FROM BARCODE_UID WHERE BARCODE='EM0000001'"));
+        }
+
+        [Fact]
+        public void SilentReader_GivesTheReadFailureMessage_NotAHang()
+        {
+            UseReader(2);
+            using (var reader = Reader(UID1))
+            using (var main = new DorraNiaForm())
+            using (var lent = new BookLent(main))
+            using (var answer = new ModalAnswer())
+            {
+                var handle = lent.Handle;
+                reader.Silent(true);
+                Stopwatch watch = Stopwatch.StartNew();
+                lent.CheckRFID();
+                Priv.Get<TextBox>(lent, "txt_usercode").Text = "U001";
+                Priv.Call(lent, "btn_RFID_Book_Click", null, EventArgs.Empty);
+
+                Assert.True(watch.Elapsed < TimeSpan.FromSeconds(20), watch.Elapsed.ToString());
+                Assert.Equal("RFID 읽기기 실패하였습니다.\r\n다시 시도하거나 도서의 상태를 점검해주세요.", answer.Said.Last());
+                Assert.Equal("0", Lent("EM0000001", "STATS"));
+                main.RFID_Disconnect();
+            }
+        }
+
+        [Fact]
+        public void TwoTagsOnTheTaggingScreen_AskForOneAtATime()
+        {
+            UseReader(2);
+            using (var reader = Reader(UID1, UID2))
+            using (var main = new DorraNiaForm())
+            using (var tagging = new RFID_Tagging(main))
+            using (var answer = new ModalAnswer())
+            {
+                var handle = tagging.Handle;
+                Priv.Call(tagging, "btn_readTag_Click", null, EventArgs.Empty);
+
+                Assert.Equal("2|M", main.RFID_GetBookData_Single());
+                Assert.Equal(new[] { "태그를 1개씩 사용해주세요." }, answer.Said);
+                Assert.Equal("", Priv.Get<TextBox>(tagging, "txt_UID").Text);
+                main.RFID_Disconnect();
+            }
+        }
+
+        [Fact]
+        public void TaggingFileInput_FromExcel_MarksUnknownAndDuplicateRows()
+        {
+            string xls = Path.Combine(dir, "tags.xlsx");
+            var app = new Excel.Application();
+            Excel.Workbook wb = app.Workbooks.Add();
+            Excel.Worksheet ws = (Excel.Worksheet)wb.Worksheets[1];
+            string[,] rows = { { "등록번호", "UID" }, { "EM0000001", UID1 }, { "EM0000009", UID2 }, { "EM0000002", UID1 } };
+            for (int r = 0; r < rows.GetLength(0); r++)
+                for (int c = 0; c < 2; c++)
+                    ((Excel.Range)ws.Cells[r + 1, c + 1]).Value2 = rows[r, c];
+            wb.SaveAs(xls);
+            wb.Close(false);
+            app.Quit();
+
+            using (var open = new TagginFileOpen())
+            {
+                var handle = open.Handle;
+                typeof(TagginFileOpen).GetField("FileName", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(open, xls);
+                typeof(TagginFileOpen).GetField("bRunth", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(open, true);
+                Priv.Call(open, "LoadExcelFile");
+
+                ListView list = Priv.Get<ListView>(open, "list_file");
+                Assert.Equal(3, list.Items.Count);
+                Assert.Equal("어린왕자", list.Items[0].SubItems[4].Text);
+                Assert.Equal("미등록 도서", list.Items[1].SubItems[4].Text);
+                Assert.Equal(System.Drawing.Color.Aqua, list.Items[0].BackColor);   // the same UID twice
+                Assert.Equal(System.Drawing.Color.Aqua, list.Items[2].BackColor);
+                Assert.Equal(new[] { 0, 1, 2 }, Priv.Get<List<int>>(open, "errList").Distinct().OrderBy(i => i));
+            }
+        }
+    }
+}

@@ -1,0 +1,243 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DorraNia;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Login, backup and restore (D1, D2), automatic backup (D3), the silent backup (D4), the
+    /// PUB_YEAR back-fill, the board connection and the remote-support window.
+    /// </summary>
+    public class StartBackupBoardTests : IDisposable
+    {
+        // The program spells its database and backup folders as Windows paths; under Mono each is
+        // one name in the working folder, so every test that touches them works in a folder of
+        // its own.
+        const string DBFILE = "C:\\DRABEZO\\Data\\DRABEZO.db";
+        readonly string oldDir = Environment.CurrentDirectory;
+        readonly string workDir = Path.Combine(Path.GetTempPath(), "h3-" + Guid.NewGuid().ToString("N"));
+
+        public StartBackupBoardTests()
+        {
+            Directory.CreateDirectory(workDir);
+            Environment.CurrentDirectory = workDir;
+        }
+
+        public void Dispose()
+        {
+            if (SQLDB.conn != null)
+                SQLDB.conn.Close();
+            Environment.CurrentDirectory = oldDir;
+        }
+
+        /// <summary>Copies the shipped database to the program's own path and connects SQLDB to it.</summary>
+        static void ProgramDb()
+        {
+            new FileInfo(Path.Combine(Harness.ProgramDir, "DRABEZO.db")).CopyTo(DBFILE, true);
+            if (SQLDB.conn != null)
+                SQLDB.conn.Close();
+            SQLDB.conn = null;
+            DorraNia.Properties.Settings.Default.LOCALDB = "Data Source=" + DBFILE;
+            SQLDB.ConnectionDatabase();
+        }
+
+        static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                .Invoke(target, args);
+        }
+
+        /// <summary>While a modal loop runs, hands each open form of type T to act once.</summary>
+        static Timer Answer<T>(Action<T> act) where T : Form
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (T f in Application.OpenForms.OfType<T>().ToList())
+                    if (f.Visible && f.Tag == null) { f.Tag = "answered"; act(f); }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>Closes every message box that opens while the timer runs.</summary>
+        static Timer CloseMessageBoxes()
+        {
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                    f.Close();
+            };
+            timer.Start();
+            return timer;
+        }
+
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void LogIn_AdmitsTheShippedLibraryPassword_AndRefusesAnother()
+        {
+            Harness.FreshDb();
+            string password = (string)Harness.Scalar("SELECT PASSWORD FROM LIBRARY");
+
+            LogIn wrong = new LogIn();
+            wrong.Show();
+            Find<TextBox>(wrong, "txt_password").Text = password + "x";
+            using (Timer t = CloseMessageBoxes())
+                Find<Button>(wrong, "btn_ok").PerformClick();
+            Assert.NotEqual(DialogResult.OK, wrong.DialogResult);
+
+            LogIn right = new LogIn();
+            right.Show();
+            Find<TextBox>(right, "txt_password").Text = password;
+            Find<Button>(right, "btn_ok").PerformClick();
+            Assert.Equal(DialogResult.OK, right.DialogResult);
+            wrong.Dispose();
+            right.Dispose();
+        }
+
+        [Fact]
+        public void Backup_ThenChange_ThenDataRestore_BringsTheOldRowBack()
+        {
+            ProgramDb();
+            string name = (string)Harness.Scalar("SELECT NAME FROM LIBRARY");
+            string backup = Path.Combine(workDir, "20240101_120000.bak");
+
+            DorraNiaForm main = new DorraNiaForm();
+            Call(main, "backgroundWorker1_DoWork", null, new DoWorkEventArgs(backup));
+            Assert.True(File.Exists(backup));
+
+            Harness.Exec("UPDATE LIBRARY SET NAME=@p0", "바뀐 도서관");
+            SQLDB.conn.Close();
+
+            DataRestore.RestoreForm.Restore(backup);
+
+            SQLDB.ConnectionDatabase();
+            Assert.Equal(name, Harness.Scalar("SELECT NAME FROM LIBRARY"));
+            main.Dispose();
+        }
+
+        [Fact]
+        public void DataRestore_RefusesAFileThatIsNoDatabase()
+        {
+            ProgramDb();
+            SQLDB.conn.Close();
+            long size = new FileInfo(DBFILE).Length;
+            string junk = Path.Combine(workDir, "junk.bak");
+            File.WriteAllText(junk, "not a database at all");
+
+            Assert.Throws<InvalidDataException>(() => DataRestore.RestoreForm.Restore(junk));
+            Assert.Equal(size, new FileInfo(DBFILE).Length);
+        }
+
+        [Fact]
+        public void AutoBackupSettings_AreSaved_AndTheBackupIsMade()
+        {
+            ProgramDb();
+            string folder = Path.Combine(workDir, "backup");
+            Directory.CreateDirectory(folder);
+            DorraNia.Properties.Settings.Default.LAST = "";
+
+            DorraNiaForm main = new DorraNiaForm();
+            using (Timer t = Answer<DorraNia.BakcupOption.Set_Backup>(dlg =>
+            {
+                Find<CheckBox>(dlg, "check_auto").Checked = true;
+                Find<RadioButton>(dlg, "radio_start").Checked = true;
+                Find<NumericUpDown>(dlg, "num_day").Value = 3;
+                Find<TextBox>(dlg, "txt_path").Text = folder;
+                Find<Button>(dlg, "btn_ok").PerformClick();
+            }))
+                main.SelectDataMenu(2);
+
+            var settings = DorraNia.Properties.Settings.Default;
+            Assert.True(settings.AUTOBACKUP);
+            Assert.Equal(1, settings.BACKUPRUN);
+            Assert.Equal(3, settings.BACKUPDATE);
+            Assert.Equal(folder, settings.BACKUPPATH);
+            Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), settings.LAST);
+            Assert.Single(Directory.GetFiles(folder, DateTime.Now.ToString("yyyyMMdd_") + "*.bak"));
+            main.Dispose();
+        }
+
+        [Fact]
+        public void SilentBackup_KeepsAtMostTwentyFiles_DroppingTheOldest()
+        {
+            ProgramDb();
+            string dir = "C:\\DRABEZO\\Data\\AutoBackup";
+            new DirectoryInfo(dir).Create();
+            for (int day = 1; day <= 20; day++)
+                new FileInfo(DBFILE).CopyTo(Path.Combine(dir, "202301" + day.ToString("00") + "_ON.bak"));
+
+            DorraNiaForm main = new DorraNiaForm();
+            Call(main, "DefaultBackup", 0);
+
+            string[] names = new DirectoryInfo(dir).GetFiles().Select(f => f.Name).ToArray();
+            Assert.True(names.Length <= 20);
+            Assert.Contains(DateTime.Now.ToString("yyyyMMdd") + "_ON.bak", names);
+            Assert.DoesNotContain("20230101_ON.bak", names);
+            Assert.DoesNotContain("20230102_ON.bak", names);
+            main.Dispose();
+        }
+
+        [Fact]
+        public void PubYearBackFill_AddsTheColumnAndFillsItFromMarc()
+        {
+            Harness.FreshDb();
+            Harness.Exec("ALTER TABLE BOOK DROP COLUMN PUB_YEAR");
+            Harness.Exec("INSERT INTO BOOK (SEQ, BARCODE) VALUES (1, 'EM0001')");
+
+            string field = "  \x1f" + "aSeoul :\x1f" + "bPub,\x1f" + "c2019.\x1e";
+            string directory = "260" + field.Length.ToString("0000") + "00000";
+            int baseAddress = 24 + directory.Length + 1;
+            int length = baseAddress + field.Length + 1;
+            string marc = length.ToString("00000") + "nam  22" + baseAddress.ToString("00000") + "   4500" + directory + "\x1e" + field + "\x1d";
+            Harness.Exec("INSERT INTO MARC (SEQ, MARC_DATA) VALUES (1, @p0)", marc);
+
+            SQLToSQLite dlg = new SQLToSQLite(UpdateMode.PubYearForLocal);
+            dlg.ShowDialog();
+
+            Assert.StartsWith("2019", (string)Harness.Scalar("SELECT PUB_YEAR FROM BOOK WHERE SEQ=1"));
+        }
+
+        [Fact]
+        public void Board_ConnectDB_AgainstAnUnreachableServer_ReturnsFalse()
+        {
+            var settings = SQLDB.config.AppSettings.Settings;
+            string old = settings["DBCONN"].Value;
+            settings["DBCONN"].Value = "server=127.0.0.1,1;database=DRABEZO;user id=sa;password=x;Connection Timeout=3";
+            try
+            {
+                DorraNia.Board.Board board = new DorraNia.Board.Board();
+                using (Timer t = CloseMessageBoxes())
+                    Assert.False(board.ConnectDB());
+                board.Dispose();
+            }
+            finally
+            {
+                settings["DBCONN"].Value = old;
+            }
+        }
+
+        [Fact]
+        public void Remote_WithoutABrowserEngine_OpensAndCloses()
+        {
+            Remote remote = new Remote();
+            using (Timer boxes = CloseMessageBoxes())
+            using (Timer t = Answer<Remote>(f => f.Close()))
+            {
+                remote.CheckRemoteSession();
+                remote.ShowDialog();
+            }
+            Assert.False(remote.Visible);
+        }
+    }
+}
