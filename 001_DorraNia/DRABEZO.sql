@@ -249,7 +249,8 @@ INSERT INTO CODE_SUB (CODE_NUMBER, SUB_CODE, SUB_NAME) VALUES ('001', 9, '보유
 INSERT INTO CODE_SUB (CODE_NUMBER, SUB_CODE, SUB_NAME) VALUES ('002', 0, '자료실');
 
 INSERT INTO CODE_SUB (CODE_NUMBER, SUB_CODE, SUB_NAME) VALUES ('003', 0, '정상');
-INSERT INTO CODE_SUB (CODE_NUMBER, SUB_CODE, SUB_NAME) VALUES ('003', 1, '대출정지');
+INSERT INTO CODE_SUB (CODE_NUMBER, SUB_CODE, SUB_NAME) VALUES ('003', 1, '연체');
+INSERT INTO CODE_SUB (CODE_NUMBER, SUB_CODE, SUB_NAME) VALUES ('003', 2, '대출정지');
 
 INSERT INTO CODE_SUB (CODE_NUMBER, SUB_CODE, SUB_NAME) VALUES ('004', 0, '구입');
 INSERT INTO CODE_SUB (CODE_NUMBER, SUB_CODE, SUB_NAME) VALUES ('004', 1, '기증');
@@ -267,3 +268,27 @@ INSERT INTO BANKBOOK_OPTION (USE_YN, PORT, LIBRARY, L_ADDRESS, PHONE, HOMEPAGE, 
     VALUES ('N', '', '', '', '', '', '', '', '', 0, '', 'Y');
 
 INSERT INTO LIBRARY (NAME, PHONE, ADDRESS, EMAIL, PASSWORD, NOTICE) VALUES ('도서관', '', '', '', '', '');
+
+-- the MARC tags the entry screen writes, for the tag help dialog (DATA: "TAG  name" then the subfields; \r\n is stored as text)
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('005', '005  최종처리일시\r\n▼ 최종처리일시 (yyyymmddhhmmss.f)', 'N', 'Y');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('008', '008  부호화정보필드\r\n00-05 입력일자, 06 발행년유형, 07-10 발행년1, 15-17 발행국부호, 35-37 언어구분', 'N', 'Y');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('020', '020  국제표준도서번호\r\n▼a ISBN ▼g 부가기호 ▼c 입수조건(가격)', 'Y', 'A');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('049', '049  소장사항\r\n▼l 등록번호 ▼c 복본기호 ▼f 별치기호', 'N', 'A');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('056', '056  한국십진분류기호\r\n▼a 분류기호 ▼2 판차', 'Y', 'A');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('090', '090  청구기호\r\n▼a 분류기호 ▼b 도서기호(저자기호) ▼c 권차기호', 'N', 'A');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('100', '100  기본표목-개인명\r\n▼a 개인명', 'N', 'A');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('110', '110  기본표목-단체명\r\n▼a 단체명', 'N', 'A');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('111', '111  기본표목-회의명\r\n▼a 회의명', 'N', 'A');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('130', '130  기본표목-통일표제\r\n▼a 통일표제', 'N', 'A');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('245', '245  표제와 책임표시사항\r\n▼a 본표제 ▼n 권차 ▼p 권차표제 ▼b 부표제 ▼d 첫번째 책임표시 ▼e 두번째 이하 책임표시', 'N', 'Y');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('260', '260  발행사항\r\n▼a 발행지 ▼b 발행처 ▼c 발행년', 'N', 'Y');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('300', '300  형태사항\r\n▼a 면수 ▼b 삽화 ▼c 크기 ▼e 딸림자료', 'N', 'Y');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('440', '440  총서사항\r\n▼a 총서명 ▼v 총서번호', 'Y', 'A');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('700', '700  부출표목-개인명\r\n▼a 개인명', 'Y', 'A');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('710', '710  부출표목-단체명\r\n▼a 단체명', 'Y', 'A');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('711', '711  부출표목-회의명\r\n▼a 회의명', 'Y', 'A');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('730', '730  부출표목-통일표제\r\n▼a 통일표제', 'Y', 'A');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('740', '740  부출표목-비통제관련표제\r\n▼a 관련표제', 'Y', 'A');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('810', '810  총서부출표목-단체명\r\n▼a 단체명 ▼t 총서명', 'Y', 'A');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('813', '813  총서부출표목-통일표제\r\n▼a 통일표제 ▼v 권차', 'Y', 'A');
+INSERT INTO MARC_TAG (TAG, DATA, REPEATYN, REQUISITE) VALUES ('950', '950  가격\r\n▼b 가격', 'N', 'A');

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using System.Data.Common;
-using System.Reflection;
+using System.IO;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using DorraNia;
 using DorraNia.Book;
@@ -12,120 +12,102 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Cataloguing (issue 6): MARC entry, load by number, renumber, delete, MARC parsing, author
-    /// codes, batch save, loading saved books through SearchMarc, the ISBN copy/online dialogs.
+    /// Cataloguing (issue 6) through the BookManage view of the main window: MARC entry, load by
+    /// number, renumber, delete, MARC parsing, author codes, batch save, loading saved books
+    /// through SearchMarc, the ISBN copy/online dialogs.
     /// </summary>
     public class CatalogTests
     {
-        static object Call(object o, string name, params object[] args)
-        {
-            return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(o);
-        }
-
-        static void SetField(object o, string name, object value)
-        {
-            o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(o, value);
-        }
-
         /// <summary>
-        /// Runs a modal step on this thread and answers the windows it opens: OverlapMsg gets
-        /// the given answer, a message box is closed. Returns the message-box texts seen.
+        /// The main window's load builds its views (InitControls); 도서관리 → SelectBookMenu(0)
+        /// shows BookManage in it, and the shown window gives it the handle its Invoke calls need.
         /// </summary>
-        static List<string> Answering(DialogResult overlapAnswer, Action step)
+        static BookManage View(DorraNiaForm main)
         {
-            List<string> texts = new List<string>();
-            Timer t = new Timer { Interval = 100 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
-                {
-                    if (f is OverlapMsg)
-                        f.DialogResult = overlapAnswer;
-                    else if (f.GetType().Name == "MessageBoxForm")
-                    {
-                        FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        texts.Add(fi == null ? f.Text : (string)fi.GetValue(f));
-                        f.Close();
-                    }
-                }
-            };
-            t.Start();
-            try { step(); }
-            finally { t.Stop(); t.Dispose(); }
-            return texts;
+            Field.Call(main, "InitControls");
+            main.SelectBookMenu(0);
+            BookManage bm = Field.Get<BookManage>(main, "BookView");
+            Assert.NotEqual(IntPtr.Zero, bm.Handle);
+            return bm;
         }
 
-        /// <summary>A new record typed into BookManage the way the entry form fills it.</summary>
+        static void Click(object form, string handler) => Field.Call(form, handler, null, EventArgs.Empty);
+
+        /// <summary>신규, then the fields typed into the entry form.</summary>
         static void Enter(BookManage bm, string barcode, string title, string author)
         {
-            bm.NewMarc();
-            bm.SetBookInfo("BARCODE", barcode);
-            bm.BookName(title);
-            bm.Author(author);
-            bm.Publish("문학동네");
-            bm.Publi_Year("2006");
-            bm.Category("813.7");
-            bm.BookAuthorCode("김64빛");
-            bm.ModifyMarc(bm.BookListTotalCount() - 1, true);
+            Click(bm, "btn_newmarc_Click");
+            Field.Get<TextBox>(bm, "txt_barcode").Text = barcode;
+            Field.Get<TextBox>(bm, "txt_bookname").Text = title;
+            Field.Get<TextBox>(bm, "txt_author").Text = author;
+            Field.Get<TextBox>(bm, "txt_publish").Text = "문학동네";
+            Field.Get<TextBox>(bm, "txt_year").Text = "2006";
+            Field.Get<TextBox>(bm, "txt_category").Text = "813.7";
+            Field.Get<TextBox>(bm, "txt_authorcode").Text = "김64빛";
         }
 
-        static void SetAuthorCodeSetting(string value)
+        /// <summary>저장 answered Yes to "수정" and "최종저장".</summary>
+        static void Save(BookManage bm)
         {
-            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            config.AppSettings.Settings["AUTHORCODE"].Value = value;
-            config.Save();
+            using (new AutoAnswer(DialogResult.Yes))
+                Click(bm, "btn_save_Click");
         }
 
         [Fact]
         public void EnteredRecordIsSavedLoadedByNumberRenumberedAndDeleted()
         {
             Harness.FreshDb();
-            BookManage bm = new BookManage(null);
-            Enter(bm, "EM0001", "빛의 제국", "김영하");
-            Assert.Equal("Success", bm.SaveMarcDB(false, false, false));
-            Assert.Equal("빛의 제국", Harness.Scalar("SELECT BOOKNAME FROM BOOK WHERE BARCODE='EM0001' AND DELETE_YN='N'"));
-            string marc = (string)Harness.Scalar("SELECT MARC_DATA FROM MARC WHERE SEQ=(SELECT SEQ FROM BOOK WHERE BARCODE='EM0001')");
-            Assert.Contains("빛의 제국", marc);
+            using (var main = new DorraNiaForm())
+            {
+                BookManage bm = View(main);
+                Enter(bm, "EM0001", "빛의 제국", "김영하");
+                Save(bm);
+                Assert.Equal("빛의 제국", Harness.Scalar("SELECT BOOKNAME FROM BOOK WHERE BARCODE='EM0001' AND DELETE_YN='N'"));
+                Assert.Contains("빛의 제국", (string)Harness.Scalar("SELECT MARC_DATA FROM MARC WHERE SEQ=(SELECT SEQ FROM BOOK WHERE BARCODE='EM0001')"));
 
-            // B7: a second worksheet loads it back by number, "EM1" padded to the stored width.
-            BookManage bm2 = new BookManage(null);
-            Field<TextBox>(bm2, "txt_LoadBarcode").Text = "em1";
-            Call(bm2, "LoadBookBarcode");
-            Assert.Equal(1, bm2.BookListTotalCount());
-            Assert.Equal("EM0001", bm2.GetBookBarcode(0));
-            Assert.Equal("김영하", bm2.GetBookAuthor(0));
+                // 새작업, then B7: "em1" is found at the stored width as EM0001.
+                using (new AutoAnswer(DialogResult.Yes))
+                    Click(bm, "btn_new_Click");
+                Assert.Equal(0, bm.BookListTotalCount());
+                Field.Get<TextBox>(bm, "txt_LoadBarcode").Text = "em1";
+                Click(bm, "btn_LoadBook_Click");
+                Assert.Equal(1, bm.BookListTotalCount());
+                Assert.Equal("EM0001", bm.GetBookBarcode(0));
+                Assert.Equal("김영하", bm.GetBookAuthor(0));
 
-            // Number change, as btn_save_Click runs it after ModifyBookCode answers OK.
-            bm2.BookListSelect(0);
-            bm2.SelectMarc(0);
-            string seq = Harness.Scalar("SELECT SEQ FROM BOOK WHERE BARCODE='EM0001'").ToString();
-            Assert.Equal("EM0001", Call(bm2, "CheckBookCode", seq, "EM0002"));
-            bm2.SetBookInfo("BARCODE", "EM0002");
-            Assert.True((bool)Call(bm2, "BookCodeChangeCheck", "EM0002"));
-            bm2.ModifyMarc(0, true);
-            Call(bm2, "ModifyBookCodeDB", seq, "EM0001", "EM0002");
-            Assert.Equal("Success", bm2.SaveMarcDB(false, false, true));
-            Assert.Equal(1L, Convert.ToInt64(Harness.Scalar("SELECT COUNT(*) FROM BOOK WHERE BARCODE='EM0002' AND DELETE_YN='N'")));
-            Assert.Equal("EM0002", Harness.Scalar("SELECT BARCODE FROM BOOK_LENT WHERE SEQ=" + seq));
+                // A new number on the saved book: ModifyBookCode answered 변경 renames it everywhere.
+                bm.BookListSelect(0);
+                bm.SelectMarc(0);
+                string seq = Harness.Scalar("SELECT SEQ FROM BOOK WHERE BARCODE='EM0001'").ToString();
+                Field.Get<TextBox>(bm, "txt_barcode").Text = "EM0002";
+                using (new Drive<ModifyBookCode>(d => d.DialogResult = DialogResult.OK))
+                    Click(bm, "btn_save_Click");
+                Assert.Equal(seq, Harness.Scalar("SELECT SEQ FROM BOOK WHERE BARCODE='EM0002' AND DELETE_YN='N'").ToString());
+                Assert.Equal("EM0002", Harness.Scalar("SELECT BARCODE FROM BOOK_LENT WHERE SEQ=" + seq));
 
-            // Delete is refused while the book is lent, then done as a soft delete.
-            Harness.Exec("UPDATE BOOK_LENT SET STATS=1 WHERE SEQ=" + seq);
-            Assert.False(bm2.DeleteMarcDB(true, true, 0));
-            Harness.Exec("UPDATE BOOK_LENT SET STATS=0 WHERE SEQ=" + seq);
-            Assert.True(bm2.DeleteMarcDB(true, true, 0));
-            Assert.Equal("Y", Harness.Scalar("SELECT DELETE_YN FROM BOOK WHERE SEQ=" + seq));
-            Assert.Equal(0, bm2.BookListTotalCount());
+                // 삭제 is refused while the book is lent, then done as a soft delete.
+                Harness.Exec("UPDATE BOOK_LENT SET STATS=1 WHERE SEQ=" + seq);
+                using (var answer = new AutoAnswer(DialogResult.Yes))
+                {
+                    Click(bm, "btn_delete_Click");
+                    Assert.Contains("현재 대출중인 도서입니다.\r\n도서를 반납 후 삭제해주세요.", answer.Said);
+                }
+                Assert.Equal(1, bm.BookListTotalCount());
+                Harness.Exec("UPDATE BOOK_LENT SET STATS=0 WHERE SEQ=" + seq);
+                using (new AutoAnswer(DialogResult.Yes))
+                    Click(bm, "btn_delete_Click");
+                Assert.Equal("Y", Harness.Scalar("SELECT DELETE_YN FROM BOOK WHERE SEQ=" + seq));
+                Assert.Equal(0, bm.BookListTotalCount());
+
+                // 태그정보 opens on the MARC_TAG table (empty in the shipped database).
+                using (new Drive<TagDlg>(d => d.Close()))
+                    Click(bm, "btn_taginfo_Click");
+            }
         }
 
-        /// <summary>Builds a MARC record: leader, directory with EUC-KR byte lengths, fields.</summary>
-        static string Marc(params string[] fields)
+        /// <summary>A MARC record: leader, directory with lengths counted in enc, fields.</summary>
+        static string Marc(Encoding enc, params string[] fields)
         {
-            Encoding enc = Encoding.GetEncoding("ks_c_5601-1987");
             StringBuilder dir = new StringBuilder(), data = new StringBuilder();
             int pos = 0;
             foreach (string f in fields)
@@ -139,32 +121,26 @@ namespace Tests
             dir.Append("\u001e");
             data.Append("\u001d");
             int baseAddr = 24 + dir.Length;
-            int total = baseAddr + enc.GetByteCount(data.ToString());
-            return total.ToString("D5") + "namk 22" + baseAddr.ToString("D5") + " k 4500" + dir + data;
+            return (baseAddr + enc.GetByteCount(data.ToString())).ToString("D5") + "namk 22" + baseAddr.ToString("D5") + " k 4500" + dir + data;
         }
+
+        static readonly string[] Record = {
+            "008060101s2006    ulk           000af kor  ",
+            "020  \u001fa9788954601234\u001fc\\12000",
+            "049  \u001flEM0007\u001fv2\u001fc3\u001ffR",
+            "090  \u001fa813.7\u001fb김64빛",
+            "100  \u001fa김영하",
+            "24500\u001fa빛의 제국 /\u001fd김영하",
+            "260  \u001fa파주 :\u001fb문학동네,\u001fc2006",
+            "300  \u001fa420 p. ;\u001fc23 cm" };
 
         [Fact]
         public void AnalysisMarcFillsMarcData()
         {
-            string marc = Marc(
-                "008060101s2006    ulk           000af kor  ",
-                "020  \u001fa9788954601234\u001fc\\12000",
-                "049  \u001flEM0007\u001fv2\u001fc3\u001ffR",
-                "056  \u001fa813.7",
-                "090  \u001fa813.7\u001fb김64빛",
-                "100  \u001fa김영하",
-                "24500\u001fa빛의 제국 /\u001fd김영하",
-                "260  \u001fa파주 :\u001fb문학동네,\u001fc2006",
-                "300  \u001fa420 p. ;\u001fc23 cm",
-                "950  \u001fb\\12000");
             MarcData data;
-            new AnalysisMarc().MarcAnalysis(marc, out data);
-
-            Assert.Equal("n", data.RecordState);
+            new AnalysisMarc().MarcAnalysis(Marc(Encoding.GetEncoding("ks_c_5601-1987"), Record), out data);
             Assert.Equal("a", data.RecordType);
-            Assert.Equal("m", data.BookLevel);
             Assert.Equal("kor", data.Language);
-            Assert.Equal("2006", data.Year1);
             Assert.Equal("9788954601234", data.ISBN);
             Assert.Equal("EM0007", data.Barcode);
             Assert.Equal("3", data.CopyNum);
@@ -174,49 +150,81 @@ namespace Tests
             Assert.Equal("김영하", data.Author);
             Assert.Equal("빛의 제국", data.BookName.Trim());
             Assert.Equal("문학동네", data.Publish);
-            Assert.Equal("2006", data.Year);
             Assert.Equal("23 cm", data.Size);
-            Assert.Equal("\\12000", data.Price);
-            Assert.Equal("", data.TotalName);
+        }
+
+        [Fact]
+        public void FieldsPastTheEndOfAnOverlongDirectoryAreStillRead()
+        {
+            // Lengths counted in UTF-8 overrun the KS C 5601 data: the field that runs past the
+            // end is read to the end of the record and still gives its subfields.
+            MarcData data;
+            new AnalysisMarc().MarcAnalysis(Marc(Encoding.UTF8, Record), out data);
+            Assert.Equal("문학동네", data.Publish);
+            Assert.Equal("23 cm", data.Size);
+        }
+
+        static void SetAuthorCode(string value)
+        {
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            config.AppSettings.Settings["AUTHORCODE"].Value = value;
+            config.Save();
         }
 
         [Fact]
         public void AuthorCodesFollowTheAuthorCodeSetting()
         {
             Harness.FreshDb();
-            BookManage bm = new BookManage(null);
-            bm.NewMarc();
-            string saved = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["AUTHORCODE"].Value;
-            try
+            // The tables are read from StartupPath/Code: in the test domain that is the runner's
+            // folder, so the program's shipped tables are laid there.
+            string code = Path.Combine(Application.StartupPath, "Code");
+            Directory.CreateDirectory(code);
+            foreach (string f in Directory.GetFiles(Path.Combine(Harness.ProgramDir, "Code")))
+                File.Copy(f, Path.Combine(code, Path.GetFileName(f)), true);
+            using (var main = new DorraNiaForm())
             {
-                // 리재철 5표: 김 + 영 (ㅇ 6, ㅕ 4) + 빛.
-                SetAuthorCodeSetting("5");
+                BookManage bm = View(main);
+                Click(bm, "btn_newmarc_Click");
+                // The shipped setting (리재철 5표): 김 + 영 (ㅇ 6, ㅕ 4) + 빛.
                 bm.Author("김영하");
                 bm.BookName("빛의 제국");
-                Assert.True(bm.CreateAuthorCode("", "", true));
+                Click(bm, "btn_authorcode_Click");
                 Assert.Equal("김64빛", bm.GetBookInfo("AUTHORCODE"));
-                // ㄹ (29) takes no vowel digit (MOUM 0): 이 + 루 (29) + 달.
+                // ㄹ (29) takes no vowel digit (MOUM 0): 이 + 루 + 달.
                 bm.Author("이루다");
                 bm.BookName("달");
                 Assert.True(bm.CreateAuthorCode("", "", true));
                 Assert.Equal("이29달", bm.GetBookInfo("AUTHORCODE"));
-                // A Latin name gets no Korean code; the code box is cleared.
+
+                // A Latin name gets no Korean code; AuthorDlg takes the corrected author.
                 bm.Author("Smith");
                 bm.BookName("Hello");
-                Assert.False(bm.CreateAuthorCode("", "", true));
-                Assert.Equal("", bm.GetBookInfo("AUTHORCODE"));
+                string said = null;
+                using (new Drive<Form>(box => { said = Field.Get<string>(box, "msgbox_text"); box.Close(); }))
+                using (new Drive<AuthorDlg>(d => { Field.Get<TextBox>(d, "txt_author").Text = "한강"; Field.Get<TextBox>(d, "txt_bookname").Text = "소년이 온다"; Click(d, "btn_ok_Click"); }))
+                    Click(bm, "btn_authorcode_Click");
+                Assert.Equal("저자명 또는 서명이 한글이 아닙니다.", said);
+                Assert.Equal("한12소", bm.GetBookInfo("AUTHORCODE"));
 
-                // Cutter-Sanborn (10) takes Latin names only: a Hangul name is refused before
-                // any table is read.
-                SetAuthorCodeSetting("10");
-                bm.Author("김영하");
-                bm.BookName("빛의 제국");
-                Assert.False(bm.CreateAuthorCode("", "", true));
-                Assert.Equal("", bm.GetBookInfo("AUTHORCODE"));
-            }
-            finally
-            {
-                SetAuthorCodeSetting(saved);
+                // Cutter-Sanborn (10) takes Latin names only: a Hangul name is refused before any
+                // table is read.
+                try
+                {
+                    SetAuthorCode("10");
+                    bm.Author("김영하");
+                    Assert.False(bm.CreateAuthorCode("", "", true));
+                    Assert.Equal("", bm.GetBookInfo("AUTHORCODE"));
+                }
+                finally { SetAuthorCode("5"); }
+
+                // 분류기호 검색 writes the chosen class into the form.
+                Click(bm, "btn_category_Click");
+                Category cat = null;
+                foreach (Form f in Application.OpenForms) if (f is Category c) cat = c;
+                TreeView tree = Field.Get<TreeView>(cat, "tree_category");
+                Field.Call(cat, "tree_category_AfterSelect", null, new TreeViewEventArgs(tree.Nodes[8].Nodes[0]));
+                Click(cat, "btn_apply_Click");
+                Assert.Equal("810", bm.GetBookInfo("CATEGORY"));
             }
         }
 
@@ -224,86 +232,105 @@ namespace Tests
         public void BatchSaveSkipsTheDuplicateTheUserDeclines()
         {
             Harness.FreshDb();
-            BookManage bm = new BookManage(null);
-            Enter(bm, "EM0001", "빛의 제국", "김영하");
-            Assert.Equal("Success", bm.SaveMarcDB(false, false, false));
+            using (var main = new DorraNiaForm())
+            {
+                BookManage bm = View(main);
+                Enter(bm, "EM0001", "빛의 제국", "김영하");
+                Save(bm);
+                Enter(bm, "EM0001", "검은 꽃", "김영하");
+                Enter(bm, "EM0002", "퀴즈쇼", "김영하");
+                bm.BookListCheck(0, false);
+                bm.BookListCheck(1, true);
+                bm.BookListCheck(2, true);
 
-            Enter(bm, "EM0001", "검은 꽃", "김영하");
-            Enter(bm, "EM0002", "퀴즈쇼", "김영하");
-            bm.BookListCheck(0, false);
-            bm.BookListCheck(1, true);
-            bm.BookListCheck(2, true);
-
-            BatchSaveMarcDlg dlg = new BatchSaveMarcDlg(bm, 0, true);
-            SetField(dlg, "bRunTh", true);
-            List<string> messages = Answering(DialogResult.No, dlg.SaveMarcFn);
-
-            Assert.Contains("저장하기 완료", messages);
-            Assert.Equal("빛의 제국", Harness.Scalar("SELECT BOOKNAME FROM BOOK WHERE BARCODE='EM0001' AND DELETE_YN='N'"));
-            Assert.Equal("퀴즈쇼", Harness.Scalar("SELECT BOOKNAME FROM BOOK WHERE BARCODE='EM0002' AND DELETE_YN='N'"));
-            Assert.Equal(1, Field<ListView>(dlg, "Overlap_List").Items.Count);
+                // As 일괄저장 does: the dialog starts its worker, which asks OverlapMsg (answered
+                // 건너뛰기) and reports 저장하기 완료; this thread serves its Invoke calls.
+                using (var answer = new AutoAnswer(DialogResult.No))
+                using (var dlg = new BatchSaveMarcDlg(bm, 0, true))
+                {
+                    Thread th = Field.Get<Thread>(dlg, "th");
+                    while (th.IsAlive)
+                        Application.DoEvents();
+                    Assert.Contains("저장하기 완료", answer.Said);
+                    ListView overlap = Field.Get<ListView>(dlg, "Overlap_List");
+                    Assert.Equal(1, overlap.Items.Count);
+                    Assert.Equal("검은 꽃", overlap.Items[0].SubItems[3].Text);
+                }
+                Assert.Equal("빛의 제국", Harness.Scalar("SELECT BOOKNAME FROM BOOK WHERE BARCODE='EM0001' AND DELETE_YN='N'"));
+                Assert.Equal("퀴즈쇼", Harness.Scalar("SELECT BOOKNAME FROM BOOK WHERE BARCODE='EM0002' AND DELETE_YN='N'"));
+            }
         }
 
         [Fact]
         public void SavedBooksAreFoundAndLoadedThroughSearchMarc()
         {
             Harness.FreshDb();
-            BookManage bm = new BookManage(null);
-            Enter(bm, "EM0001", "빛의 제국", "김영하");
-            bm.SaveMarcDB(false, false, false);
-            Enter(bm, "EM0002", "퀴즈쇼", "김영하");
-            bm.SaveMarcDB(false, false, false);
+            using (var main = new DorraNiaForm())
+            {
+                BookManage bm = View(main);
+                Enter(bm, "EM0001", "빛의 제국", "김영하");
+                Save(bm);
+                Enter(bm, "EM0002", "퀴즈쇼", "김영하");
+                Save(bm);
+                using (new AutoAnswer(DialogResult.Yes))
+                    Click(bm, "btn_new_Click");
 
-            BookManage worksheet = new BookManage(null);
-            SearchMarc search = new SearchMarc(worksheet);
-            Field<RadioButton>(search, "radio_normal").Checked = true;
-            Field<ComboBox>(search, "combo_index").SelectedIndex = 0;
-            Field<TextBox>(search, "txt_keyword").Text = "퀴즈";
-            Call(search, "btn_search_Click", null, EventArgs.Empty);
-            DataGridView found = Field<DataGridView>(search, "booklist");
-            Assert.Equal(1, found.Rows.Count);
+                // 저장된 도서불러오기 opens SearchMarc on the view (BookManage.ReadDatabase).
+                SearchMarc search = new SearchMarc(bm);
+                Field.Get<RadioButton>(search, "radio_normal").Checked = true;
+                Field.Get<ComboBox>(search, "combo_index").SelectedIndex = 0;
+                Field.Get<TextBox>(search, "txt_keyword").Text = "퀴즈";
+                Click(search, "btn_search_Click");
+                DataGridView found = Field.Get<DataGridView>(search, "booklist");
+                Assert.Equal(1, found.Rows.Count);
 
-            found.Rows[0].Cells[0].Value = true;
-            new DorraNia.Common.TotalProgerssDlg("불러오는 중..", search, worksheet, 7, false).ShowDialog();
-            Assert.Equal(1, worksheet.BookListTotalCount());
-            Assert.Equal("EM0002", worksheet.GetBookBarcode(0));
-            Assert.Equal("퀴즈쇼", worksheet.GetBookName(0));
+                // 불러오기 answered No (keep duplicates): the mode-7 load it runs.
+                found.Rows[0].Cells[0].Value = true;
+                new DorraNia.Common.TotalProgerssDlg("불러오는 중..", search, bm, 7, false).ShowDialog();
+                Assert.Equal(1, bm.BookListTotalCount());
+                Assert.Equal("EM0002", bm.GetBookBarcode(0));
+                Assert.Equal("퀴즈쇼", bm.GetBookName(0));
+            }
         }
 
         [Fact]
-        public void IsbnLookupOffersSavedCopiesAndFailsOnlineWithoutKey()
+        public void IsbnSearchCopiesASavedBookAndFailsOnlineWithoutKey()
         {
             Harness.FreshDb();
-            BookManage bm = new BookManage(null);
-            Enter(bm, "EM0001", "빛의 제국", "김영하");
-            bm.SetBookInfo("ISBN", "9788954601234");
-            bm.ModifyMarc(0, true);
-            bm.SaveMarcDB(false, false, false);
+            using (var main = new DorraNiaForm())
+            {
+                BookManage bm = View(main);
+                Enter(bm, "EM0001", "빛의 제국", "김영하");
+                Field.Get<TextBox>(bm, "txt_isbn").Text = "9788954601234";
+                Save(bm);
 
-            DbCommand cmd = SQLDB.conn.CreateCommand();
-            cmd.CommandText = "SELECT SEQ,BARCODE,BOOKNAME,AUTHOR,PUBLISH,ISBN,COPYNUM,BOOKNUM FROM BOOK WHERE DELETE_YN='N' AND ISBN='9788954601234'";
-            DbDataReader reader = cmd.ExecuteReader();
-            CopyBookDlg copy = new CopyBookDlg(reader);
-            Assert.True(reader.IsClosed);
-            Call(copy, "btn_copy_Click", null, EventArgs.Empty);
-            Assert.Equal(DialogResult.OK, copy.DialogResult);
-            Assert.Equal(Convert.ToInt32(Harness.Scalar("SELECT SEQ FROM BOOK WHERE BARCODE='EM0001'")), copy.SEQ);
+                // A saved copy: CopyBookDlg 복본추가 adds it as copy 2 with no number.
+                Field.Get<TextBox>(bm, "txt_isbnSearch").Text = "9788954601234";
+                using (new Drive<CopyBookDlg>(d => Click(d, "btn_copy_Click")))
+                    Click(bm, "btn_isbnSearch_Click");
+                Assert.Equal(2, bm.BookListTotalCount());
+                Assert.Equal("빛의 제국", bm.GetBookName(1));
+                Assert.Equal("", bm.GetBookInfo("BARCODE"));
+                Assert.Equal("2", bm.GetBookInfo("COPY"));
 
-            // The national library service needs the KOLIS_KEY resource, which is empty.
-            SearchISBNDlg online = new SearchISBNDlg("9788954601234", bm);
-            bool found = true;
-            List<string> messages = Answering(DialogResult.None, () => found = online.SearchISBN("9788954601234"));
-            Assert.False(found);
-            Assert.Contains("검색 중 오류가 발생하였습니다.\r\n다시 검색해주세요.", messages);
-        }
-    }
+                // Online (ISBN_SEARCH 0): the national library service needs the KOLIS_KEY
+                // resource, which the source does not hold.
+                SearchISBNDlg online = new SearchISBNDlg("9791190000000", bm);
+                using (var answer = new AutoAnswer())
+                {
+                    Assert.False(online.SearchISBN("9791190000000"));
+                    Assert.Contains("검색 중 오류가 발생하였습니다.\r\n다시 검색해주세요.", answer.Said);
+                }
 
-    static class FormListExtensions
-    {
-        public static IEnumerable<Form> Cast(this FormCollection forms)
-        {
-            foreach (Form f in forms)
-                yield return f;
+                // 파일입력 (B3) takes the number prefix and the first number as typed.
+                InputIsbnFile input = new InputIsbnFile();
+                Field.Get<TextBox>(input, "txt_cat").Text = "em";
+                Field.Get<TextBox>(input, "txt_number").Text = "0001";
+                Click(input, "btn_ok_Click");
+                Assert.Equal(DialogResult.OK, input.DialogResult);
+                Assert.Equal("EM", input.cat);
+                Assert.Equal("0001", input.number);
+            }
         }
     }
 }

@@ -150,6 +150,75 @@ namespace Tests
         }
 
         [Fact]
+        public void PollingThread_ReturnsATaggedBook_AndSetsEas()
+        {
+            UseReader(2, auto: "1");
+            Harness.Exec("UPDATE BOOK_LENT SET STATS=1, USERS='U001', LENT_DATE='2024-03-01 10:00:00', RETURN_DATE='2099-03-15' WHERE BARCODE='EM0000001'");
+            using (var reader = Reader(UID1))
+            {
+                string eas = null;
+                bool returned = false;
+                OnUiThread(main =>
+                {
+                    Assert.Equal(0, main.RFID_Connect(7));
+                    Assert.Equal("OK", main.RFID_WriteBook_Select("EM0000001", UID1));
+                    Assert.Equal("OK", main.RFID_ResetEAS(UID1));
+                    var ret = new BookReturn(main);
+                    return ret;   // shown: VisibleChanged runs CheckRFID, which starts the polling thread
+                }, (main, ret) =>
+                {
+                    returned = Lent("EM0000001", "STATS") == "0";
+                    return returned;
+                }, main => eas = main.RFID_GetEAS());
+                Assert.True(returned);
+                Assert.Equal("S", eas);
+            }
+        }
+
+        /// <summary>
+        /// Runs a view the way the program does: on an STA thread with a message loop, so the
+        /// polling thread's Invoke calls are served. make builds the view (shown as the loop's
+        /// form), done is polled on the loop until true (at most 30 s), then the view is closed
+        /// (FormClosing stops the polling thread) and after runs on the same thread.
+        /// </summary>
+        static Form DBGview;
+        static void OnUiThread(Func<DorraNiaForm, Form> make, Func<DorraNiaForm, Form, bool> done, Action<DorraNiaForm> after)
+        {
+            Exception error = null;
+            var ui = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    using (var main = new DorraNiaForm())
+                    using (Form view = DBGview = make(main))
+                    using (var answer = new AutoAnswer())   // answers modal dialogs only, not the view
+                    {
+                        Stopwatch watch = Stopwatch.StartNew();
+                        var poll = new Timer { Interval = 200 };
+                        poll.Tick += (s, e) =>
+                        {
+                            Console.Error.WriteLine("DBG tick " + watch.Elapsed + " " + Lent("EM0000001", "STATS") + " said:" + string.Join(";", answer.Said));
+                            if (done(main, view) || watch.Elapsed > TimeSpan.FromSeconds(30)) { poll.Stop(); view.Close(); }
+                        };
+                        view.Shown += (s, e) => { Console.Error.WriteLine("DBG shown"); poll.Start(); };
+                        view.FormClosing += (s, e) => Console.Error.WriteLine("DBG closing " + Environment.StackTrace);
+                        Application.Run(view);
+                        poll.Dispose();
+                        Console.Error.WriteLine("DBG after run " + answer.Said.Count + string.Join(";", answer.Said));
+                        after(main);
+                        main.RFID_Disconnect();
+                    }
+                }
+                catch (Exception ex) { error = ex; }
+            });
+            ui.SetApartmentState(System.Threading.ApartmentState.STA);
+            ui.Start();
+            if (!ui.Join(TimeSpan.FromSeconds(20))) { var t = Priv.Get<System.Threading.Thread>(DBGview, "th"); Console.Error.WriteLine("DBG state " + t.ThreadState + " " + (int)t.ThreadState); }
+            Assert.True(ui.Join(TimeSpan.FromSeconds(60)), "the view did not close");
+            if (error != null) throw error;
+        }
+
+        [Fact]
         public void SecurityCheck_OverTwoTags_ResetsAllThenSetsOne()
         {
             UseReader(1);

@@ -2,9 +2,11 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
 using DorraNia;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Tests
@@ -20,7 +22,7 @@ namespace Tests
         // its own.
         const string DBFILE = "C:\\DRABEZO\\Data\\DRABEZO.db";
         readonly string oldDir = Environment.CurrentDirectory;
-        readonly string workDir = Path.Combine(Path.GetTempPath(), "h3-" + Guid.NewGuid().ToString("N"));
+        readonly string workDir = Path.Combine(Path.GetTempPath(), "h13-" + Guid.NewGuid().ToString("N"));
 
         public StartBackupBoardTests()
         {
@@ -32,6 +34,7 @@ namespace Tests
         {
             if (SQLDB.conn != null)
                 SQLDB.conn.Close();
+            DorraNia.Properties.Settings.Default.Reset();   // Set_Backup and the notice save them
             Environment.CurrentDirectory = oldDir;
         }
 
@@ -46,41 +49,69 @@ namespace Tests
             SQLDB.ConnectionDatabase();
         }
 
-        static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Invoke(target, args);
-        }
-
-        /// <summary>While a modal loop runs, hands each open form of type T to act once.</summary>
-        static Timer Answer<T>(Action<T> act) where T : Form
-        {
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (T f in Application.OpenForms.OfType<T>().ToList())
-                    if (f.Visible && f.Tag == null) { f.Tag = "answered"; act(f); }
-            };
-            timer.Start();
-            return timer;
-        }
-
-        /// <summary>Closes every message box that opens while the timer runs.</summary>
-        static Timer CloseMessageBoxes()
-        {
-            Timer timer = new Timer { Interval = 200 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-                    f.Close();
-            };
-            timer.Start();
-            return timer;
-        }
-
         static T Find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void Program_StartsToTheMainWindow_ShowsEachStrip_AndClosesWithBackupAndConfigCopy()
+        {
+            // What install.sh lays down for the program: the registry value the version check
+            // reads, and (StartupPath is the runner's folder in a test) the seed DB and Config.
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey("SOFTWARE\\BRITEBEX\\DRABEZO"))
+                if (key.GetValue("VER") == null)
+                    key.SetValue("VER", SQLDB.config.AppSettings.Settings["VERSION"].Value);
+            string seed = Path.Combine(Application.StartupPath, "DRABEZO.db");
+            string configDir = Path.Combine(Application.StartupPath, "Config");
+            bool laidSeed = !File.Exists(seed), laidConfig = !Directory.Exists(configDir);
+            File.Copy(Path.Combine(Harness.ProgramDir, "DRABEZO.db"), seed, true);
+            Directory.CreateDirectory(configDir);
+            // The machine has a network interface up: the version check and the notice go through
+            // a proxy on a closed local port and fail as they do offline; no vendor host is reached.
+            IWebProxy oldProxy = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", 1);
+            if (SQLDB.conn != null)
+                SQLDB.conn.Close();
+            SQLDB.conn = null;
+            DorraNia.Properties.Settings.Default.LOCALDB = "Data Source=" + DBFILE;
+            string day = DateTime.Now.ToString("yyyyMMdd");
+            try
+            {
+                DorraNiaForm main = new DorraNiaForm();
+                using (new Drive<LogIn>(dlg =>
+                {
+                    Find<TextBox>(dlg, "txt_password").Text = (string)Harness.Scalar("SELECT PASSWORD FROM LIBRARY");
+                    Find<Button>(dlg, "btn_ok").PerformClick();
+                }))
+                    main.Show();
+
+                Assert.True(main.Visible);
+                Assert.True(File.Exists(DBFILE));                  // first run: the seed DB copied
+                Assert.True(File.Exists("C:\\DRABEZO\\Data\\AutoBackup/" + day + "_ON.bak"));
+                Panel strips = Field.Get<Panel>(main, "panel1");
+                foreach (string strip in new[] { "LentMenu", "BookMenu", "UserMenu", "BankBookMenu", "StatsMenu", "DataMenu", "BoardMenu" })
+                {
+                    string button = strip == "LentMenu" ? "btn_lent" : strip == "BookMenu" ? "btn_return" : strip == "UserMenu" ? "btn_users"
+                        : strip == "BankBookMenu" ? "btn_bankbook" : strip == "StatsMenu" ? "btn_stats" : strip == "DataMenu" ? "btn_database" : "btn_board_ment";
+                    Field.Get<ToolStripButton>(main, button).PerformClick();
+                    Assert.Equal(new[] { strip }, strips.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.GetType().Name).ToArray());
+                }
+
+                main.Close();
+                Assert.True(File.Exists("C:\\DRABEZO\\Data\\AutoBackup/" + day + "_OFF.bak"));
+                Assert.True(File.Exists(Path.Combine(configDir, "DRABEZO.exe.Config")));
+                main.Dispose();
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = oldProxy;
+                File.Delete(Path.Combine(configDir, "DRABEZO.exe.Config"));
+                if (laidConfig)
+                    Directory.Delete(configDir);
+                if (laidSeed)
+                    File.Delete(seed);
+            }
         }
 
         [Fact]
@@ -92,7 +123,7 @@ namespace Tests
             LogIn wrong = new LogIn();
             wrong.Show();
             Find<TextBox>(wrong, "txt_password").Text = password + "x";
-            using (Timer t = CloseMessageBoxes())
+            using (new AutoAnswer())
                 Find<Button>(wrong, "btn_ok").PerformClick();
             Assert.NotEqual(DialogResult.OK, wrong.DialogResult);
 
@@ -113,7 +144,7 @@ namespace Tests
             string backup = Path.Combine(workDir, "20240101_120000.bak");
 
             DorraNiaForm main = new DorraNiaForm();
-            Call(main, "backgroundWorker1_DoWork", null, new DoWorkEventArgs(backup));
+            Field.Call(main, "backgroundWorker1_DoWork", null, new DoWorkEventArgs(backup));
             Assert.True(File.Exists(backup));
 
             Harness.Exec("UPDATE LIBRARY SET NAME=@p0", "바뀐 도서관");
@@ -148,7 +179,7 @@ namespace Tests
             DorraNia.Properties.Settings.Default.LAST = "";
 
             DorraNiaForm main = new DorraNiaForm();
-            using (Timer t = Answer<DorraNia.BakcupOption.Set_Backup>(dlg =>
+            using (new Drive<DorraNia.BakcupOption.Set_Backup>(dlg =>
             {
                 Find<CheckBox>(dlg, "check_auto").Checked = true;
                 Find<RadioButton>(dlg, "radio_start").Checked = true;
@@ -178,7 +209,7 @@ namespace Tests
                 new FileInfo(DBFILE).CopyTo(Path.Combine(dir, "202301" + day.ToString("00") + "_ON.bak"));
 
             DorraNiaForm main = new DorraNiaForm();
-            Call(main, "DefaultBackup", 0);
+            Field.Call(main, "DefaultBackup", 0);
 
             string[] names = new DirectoryInfo(dir).GetFiles().Select(f => f.Name).ToArray();
             Assert.True(names.Length <= 20);
@@ -217,7 +248,7 @@ namespace Tests
             try
             {
                 DorraNia.Board.Board board = new DorraNia.Board.Board();
-                using (Timer t = CloseMessageBoxes())
+                using (new AutoAnswer())
                     Assert.False(board.ConnectDB());
                 board.Dispose();
             }
@@ -228,16 +259,17 @@ namespace Tests
         }
 
         [Fact]
-        public void Remote_WithoutABrowserEngine_OpensAndCloses()
+        public void Remote_FromTheLendingScreen_WithoutABrowserEngine_OpensAndCloses()
         {
-            Remote remote = new Remote();
-            using (Timer boxes = CloseMessageBoxes())
-            using (Timer t = Answer<Remote>(f => f.Close()))
+            Harness.FreshDb();
+            using (BookLent lent = new BookLent(null))
+            using (AutoAnswer answer = new AutoAnswer())
             {
-                remote.CheckRemoteSession();
-                remote.ShowDialog();
+                IntPtr handle = lent.Handle;
+                Field.Call(lent, "picture_remote_Click", null, EventArgs.Empty);
+                Assert.Equal(new[] { "원격지원 프로그램 다운로드" }, answer.Said.ToArray());
+                Assert.False(lent.IsDisposed);
             }
-            Assert.False(remote.Visible);
         }
     }
 }

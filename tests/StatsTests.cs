@@ -40,7 +40,7 @@ namespace Tests
                 Harness.Exec("INSERT INTO RENTAL_HISTORY (SEQ,BOOK_CODE,BOOK_STATE,USER_CODE,REG_DATE) VALUES (@p0,@p1,@p2,@p3,@p4)", ++h, r[0], r[1], r[2], r[3]);
         }
 
-        private static Lent_ReturnStats Stats(string from, string to, int period, bool detail = false)
+        private static Lent_ReturnStats Stats(string from, string to, int period, bool detail = false, ModalAnswer[] answer = null)
         {
             var f = new Lent_ReturnStats();
             f.Show();   // the code looks for the visible grid
@@ -48,6 +48,7 @@ namespace Tests
             Priv.Get<DateTimePicker>(f, "dateTimePicker2").Value = DateTime.Parse(to);
             Priv.Get<ComboBox>(f, "combo_period").SelectedIndex = period;
             Priv.Get<RadioButton>(f, "radio_detail").Checked = detail;
+            if (answer != null) answer[0] = new ModalAnswer();   // after Show, so the view itself is kept
             Priv.Call(f, "btn_stats_Click", null, EventArgs.Empty);
             return f;
         }
@@ -93,10 +94,11 @@ namespace Tests
         [Fact]
         public void MonthlyRangeOverAYearIsRefused()
         {
-            using (var answer = new ModalAnswer())
-            using (var f = Stats("2023-01-01", "2024-02-01", 1))
+            var answer = new ModalAnswer[1];
+            using (var f = Stats("2023-01-01", "2024-02-01", 1, answer: answer))
+            using (answer[0])
             {
-                Assert.Equal(new[] { "월별 통계는 최대 1년까지만 가능합니다." }, answer.Said.ToArray());
+                Assert.Equal(new[] { "월별 통계는 최대 1년까지만 가능합니다." }, answer[0].Said.ToArray());
                 Assert.False(Priv.Get<DataGridView>(f, "monthlist").Visible);
             }
         }
@@ -107,11 +109,13 @@ namespace Tests
             using (var f = Stats("2024-03-01", "2024-04-30", 0))
             using (var bmp = new System.Drawing.Bitmap(1100, 850))
             using (var g = System.Drawing.Graphics.FromImage(bmp))
+            using (var answer = new ModalAnswer())
             {
                 var doc = Priv.Get<System.Drawing.Printing.PrintDocument>(f, "printDocument1");
                 Priv.Call(f, "printDocument1_BeginPrint", doc, new System.Drawing.Printing.PrintEventArgs());
                 var e = new System.Drawing.Printing.PrintPageEventArgs(g, new System.Drawing.Rectangle(50, 50, 1000, 750), new System.Drawing.Rectangle(0, 0, 1100, 850), new System.Drawing.Printing.PageSettings());
                 Priv.Call(f, "printDocument1_PrintPage", doc, e);
+                Assert.Empty(answer.Said);
                 Assert.False(e.HasMorePages);
                 Assert.Equal(2, Priv.Get<int>(f, "iRow"));
                 Assert.NotEqual(System.Drawing.Color.FromArgb(0, 0, 0, 0).ToArgb(), bmp.GetPixel(50, 50).ToArgb());

@@ -111,11 +111,11 @@ namespace DorraNia
                 case 5:
                     if (Convert.ToString(STR_HANGUL1.chars[0]) == "ㅊ")
                     {
-                        filename = "Code\\ljc5_2.csv";
+                        filename = "Code/ljc5_2.csv";
                     }
                     else
                     {
-                        filename = "Code\\ljc5_1.csv";
+                        filename = "Code/ljc5_1.csv";
                     }
                     break;
                 case 6:
@@ -159,16 +159,16 @@ namespace DorraNia
                 default:
                     if (Convert.ToString(STR_HANGUL1.chars[0]) == "ㅊ")
                     {
-                        filename = "Code\\ljc5_2.csv";
+                        filename = "Code/ljc5_2.csv";
                     }
                     else
                     {
-                        filename = "Code\\ljc5_1.csv";
+                        filename = "Code/ljc5_1.csv";
                     }
                     break;
             }
 
-            filename = Application.StartupPath + "\\" + filename;
+            filename = Application.StartupPath + "/" + filename;
             string readfindword = "";
             StreamReader sr = new StreamReader(filename, Encoding.Default);
             List<string> data = new List<string>();

@@ -404,15 +404,13 @@ namespace DorraNia
                                 chkovner++;
                                 OverlapList.Add(lCount);
                                 AddOverlapList();
-                                // The Get* calls are given the worker position lCount, not
-                                // chkIndex[lCount]. Add/Insert order fills the sub-items after
-                                // column 0: position number, registration number, title, author,
-                                // publisher.
-                                InsertOverlap(frm.GetBookNo(lCount));
-                                InsertOverlap(frm.GetBookBarcode(lCount));
-                                InsertOverlap(frm.GetBookName(lCount));
-                                InsertOverlap(frm.GetBookAuthor(lCount));
-                                InsertOverlap(frm.GetBookPublish(lCount));
+                                // Add/Insert order fills the sub-items after column 0: position
+                                // number, registration number, title, author, publisher.
+                                InsertOverlap(frm.GetBookNo(chkIndex[lCount]));
+                                InsertOverlap(frm.GetBookBarcode(chkIndex[lCount]));
+                                InsertOverlap(frm.GetBookName(chkIndex[lCount]));
+                                InsertOverlap(frm.GetBookAuthor(chkIndex[lCount]));
+                                InsertOverlap(frm.GetBookPublish(chkIndex[lCount]));
                                 frm.ChangeBookListColor(Color.LightGray);
                             }
                         }
@@ -422,7 +420,7 @@ namespace DorraNia
                             // dialog runs its own message loop off the UI thread. Answers: OK
                             // saves this one. No skips this one. Yes saves this and all later
                             // duplicates. Ignore skips this and all later duplicates.
-                            DorraNia.Book.OverlapMsg odlg = new DorraNia.Book.OverlapMsg(frm.GetBookBarcode(lCount));
+                            DorraNia.Book.OverlapMsg odlg = new DorraNia.Book.OverlapMsg(frm.GetBookBarcode(chkIndex[lCount]));
                             DialogResult dresult = odlg.ShowDialog();
 
                             if (dresult == DialogResult.OK)
@@ -432,11 +430,11 @@ namespace DorraNia
                                 chkovner++;
                                 OverlapList.Add(lCount);
                                 AddOverlapList();
-                                InsertOverlap(frm.GetBookNo(lCount));
-                                InsertOverlap(frm.GetBookBarcode(lCount));
-                                InsertOverlap(frm.GetBookName(lCount));
-                                InsertOverlap(frm.GetBookAuthor(lCount));
-                                InsertOverlap(frm.GetBookPublish(lCount));
+                                InsertOverlap(frm.GetBookNo(chkIndex[lCount]));
+                                InsertOverlap(frm.GetBookBarcode(chkIndex[lCount]));
+                                InsertOverlap(frm.GetBookName(chkIndex[lCount]));
+                                InsertOverlap(frm.GetBookAuthor(chkIndex[lCount]));
+                                InsertOverlap(frm.GetBookPublish(chkIndex[lCount]));
                                 frm.ChangeBookListColor(Color.LightGray);
 
                             }
@@ -453,11 +451,11 @@ namespace DorraNia
                                 chkovner++;
                                 OverlapList.Add(lCount);
                                 AddOverlapList();
-                                InsertOverlap(frm.GetBookNo(lCount));
-                                InsertOverlap(frm.GetBookBarcode(lCount));
-                                InsertOverlap(frm.GetBookName(lCount));
-                                InsertOverlap(frm.GetBookAuthor(lCount));
-                                InsertOverlap(frm.GetBookPublish(lCount));
+                                InsertOverlap(frm.GetBookNo(chkIndex[lCount]));
+                                InsertOverlap(frm.GetBookBarcode(chkIndex[lCount]));
+                                InsertOverlap(frm.GetBookName(chkIndex[lCount]));
+                                InsertOverlap(frm.GetBookAuthor(chkIndex[lCount]));
+                                InsertOverlap(frm.GetBookPublish(chkIndex[lCount]));
                                 frm.ChangeBookListColor(Color.LightGray);
                             }
                         }
@@ -467,11 +465,11 @@ namespace DorraNia
                         chkrequired++;
                         RequiredList.Add(lCount);
                         AddRequiredList();
-                        InsertRequired(frm.GetBookNo(lCount));
-                        InsertRequired(frm.GetBookBarcode(lCount));
-                        InsertRequired(frm.GetBookName(lCount));
-                        InsertRequired(frm.GetBookAuthor(lCount));
-                        InsertRequired(frm.GetBookPublish(lCount));
+                        InsertRequired(frm.GetBookNo(chkIndex[lCount]));
+                        InsertRequired(frm.GetBookBarcode(chkIndex[lCount]));
+                        InsertRequired(frm.GetBookName(chkIndex[lCount]));
+                        InsertRequired(frm.GetBookAuthor(chkIndex[lCount]));
+                        InsertRequired(frm.GetBookPublish(chkIndex[lCount]));
                         frm.ChangeBookListColor(Color.Bisque);
                     }
                     else

@@ -624,7 +624,7 @@ namespace DorraNia
         private void btn_sample_Click(object sender, EventArgs e)
         {
             // Opens the sample spreadsheet with whatever program is associated with .xls files.
-            Process.Start(Application.StartupPath + "\\Sample\\Book.xls");
+            Process.Start(Application.StartupPath + "/Sample/Book.xls");
         }
 
         private void btn_F5_Click(object sender, EventArgs e)

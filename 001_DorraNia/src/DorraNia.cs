@@ -297,7 +297,7 @@ namespace DorraNia
                 
             }
 
-            string strConfigFile = System.Windows.Forms.Application.StartupPath + "\\Config\\DRABEZO.exe.Config";
+            string strConfigFile = System.Windows.Forms.Application.StartupPath + "/Config/DRABEZO.exe.Config";
             config.SaveAs(strConfigFile, ConfigurationSaveMode.Full, true);
 
             if (Properties.Settings.Default.AUTOBACKUP)

@@ -160,7 +160,7 @@ namespace DorraNia
             if (this.InvokeRequired)
             {
                 SetDialogResultCallback d = new SetDialogResultCallback(SetDialogResult);
-                this.Invoke(d, new object[] { result});
+                this.BeginInvoke(d, new object[] { result}); // Mono closes the dialog inside set_DialogResult, where StartPage_FormClosing waits for this thread
             }
             else
             {

@@ -22,8 +22,16 @@ namespace DorraNia.Book
             DbCommand dbCommand1 = SQLDB.GetCmd();
             DbDataReader Reader1;
             string Query1 = string.Empty;
-            Query1 = "SELECT TAG, DATA, (CASE WHEN REPEATYN='Y' THEN N'반복가능' ELSE N'반복불가' END) AS REPEAT,";
-            Query1 += "(CASE WHEN REQUISITE='Y' THEN N'필수' WHEN REQUISITE='N' THEN N'필수아님' ELSE N'재량' END) AS REQUIER ";
+            if (SQLDB.mode == 0)
+            {
+                Query1 = "SELECT TAG, DATA, (CASE WHEN REPEATYN='Y' THEN N'반복가능' ELSE N'반복불가' END) AS REPEAT,";
+                Query1 += "(CASE WHEN REQUISITE='Y' THEN N'필수' WHEN REQUISITE='N' THEN N'필수아님' ELSE N'재량' END) AS REQUIER ";
+            }
+            else
+            {
+                Query1 = "SELECT TAG, DATA, (CASE WHEN REPEATYN='Y' THEN '반복가능' ELSE '반복불가' END) AS REPEAT,";
+                Query1 += "(CASE WHEN REQUISITE='Y' THEN '필수' WHEN REQUISITE='N' THEN '필수아님' ELSE '재량' END) AS REQUIER ";
+            }
             Query1 += "FROM MARC_TAG ORDER BY TAG";
             dbCommand1.CommandText = Query1;
             Reader1 = dbCommand1.ExecuteReader();

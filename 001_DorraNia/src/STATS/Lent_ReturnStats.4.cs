@@ -728,8 +728,8 @@ namespace DorraNia.STATS
 							// page gets 80.
 							iTmpWidth = Convert.ToInt32(Math.Floor(Convert.ToDouble(((double)GridCol.Width / (double)iTotalWidth * (double)iTotalWidth) * ((double)e.MarginBounds.Width / (double)iTotalWidth))));
 							// The header height keeps only the value measured for the last visible
-							// column.
-							iHeaderHeight = (int)e.Graphics.MeasureString(GridCol.HeaderText, GridCol.InheritedStyle.Font, iTmpWidth).Height + 11;
+							// column, measured in the font the header is drawn with.
+							iHeaderHeight = (int)e.Graphics.MeasureString(GridCol.HeaderText, fn, iTmpWidth).Height + 11;
 							arrColumnLefts.Add(iLeftMargin);
 							arrColumnWidths.Add(iTmpWidth);
 							iLeftMargin += iTmpWidth;
@@ -765,7 +765,7 @@ namespace DorraNia.STATS
 									e.Graphics.DrawRectangle(Pens.Black, new Rectangle((int)arrColumnLefts[iCount], iTopMargin, (int)arrColumnWidths[iCount], iHeaderHeight));
 
 
-									e.Graphics.DrawString(GridCol.HeaderText, fn, new SolidBrush(GridCol.InheritedStyle.ForeColor), new RectangleF((int)arrColumnLefts[iCount], iTopMargin, (int)arrColumnWidths[iCount], iHeaderHeight), strFormat);
+									e.Graphics.DrawString(GridCol.HeaderText, fn, new SolidBrush(GridCol.HeaderCell.InheritedStyle.ForeColor), new RectangleF((int)arrColumnLefts[iCount], iTopMargin, (int)arrColumnWidths[iCount], iHeaderHeight), strFormat);
 									iCount++;
 								}
 							}

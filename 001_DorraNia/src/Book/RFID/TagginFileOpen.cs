@@ -204,7 +204,7 @@ namespace DorraNia.Book.RFID
         private void btn_sample_Click(object sender, EventArgs e)
         {
             // Opens the sample with whatever program the shell associates with .xls.
-            System.Diagnostics.Process.Start( Application.StartupPath + "\\Sample\\RFID.xls");
+            System.Diagnostics.Process.Start( Application.StartupPath + "/Sample/RFID.xls");
         }
 
         private void LoadCSVFile()

@@ -109,7 +109,7 @@ namespace DorraNia.User.Batch
 
 		private void btn_sample_Click(object sender, EventArgs e)
 		{
-			Process.Start( Application.StartupPath+"\\Sample\\Users.xls");
+			Process.Start( Application.StartupPath+"/Sample/Users.xls");
 		}
 
 		private void btn_open_Click(object sender, EventArgs e)
