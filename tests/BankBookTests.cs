@@ -86,6 +86,13 @@ namespace Tests
             }
         }
 
+        // the member number typed into textBox2 and Enter, as at the counter
+        private static void Search(Form issue, string code)
+        {
+            Priv.Get<TextBox>(issue, "textBox2").Text = code;
+            Priv.Call(issue, "textBox2_KeyDown", null, new KeyEventArgs(Keys.Return));
+        }
+
         [Fact]
         public void SettingsAreSavedAndReadBackByTheIssueScreen()
         {
@@ -94,7 +101,7 @@ namespace Tests
             using (var issue = new DorraNia.BankBook.BankBookIssue())
             {
                 Assert.Equal("COM9", Priv.Get<string>(issue, "port"));
-                Priv.Call(issue, "SearchUser", "P001", 1);
+                Search(issue, "P001");
                 Assert.Equal("김독서", Priv.Get<TextBox>(issue, "textBox1").Text);
                 Assert.Equal("행복작은도서관", Priv.Get<Label>(issue, "label_library").Text);
                 Assert.Equal("평일 09:00~18:00", Priv.Get<Label>(issue, "label_time1").Text);
@@ -109,7 +116,7 @@ namespace Tests
             using (var issue = new DorraNia.BankBook.BankBookIssue())
             using (var answer = new ModalAnswer())
             {
-                Priv.Call(issue, "SearchUser", "P001", 1);
+                Search(issue, "P001");
                 Priv.Call(issue, "btn_print_Click", null, EventArgs.Empty);
                 Assert.Equal(new[] { "USB 키락이 없거나 잘못 설치되었습니다." }, answer.Said.ToArray());
             }
@@ -125,7 +132,7 @@ namespace Tests
             Harness.Exec("INSERT INTO BANKBOOK_HISTORY (SEQ,USER_CODE,USER_NAME,REG_DATE,LENT_STATE,CATEGORY,BOOKCODE,BOOKNAME,AUTHOR,RETURN_DATE,PRINT_OK,BANKBOOK_COUNT) VALUES (1,'P001','김독서','240105','대출','800','B1','책','저자','01/19','N',0)");
             using (var issue = new DorraNia.BankBook.BankBookIssue())
             {
-                Priv.Call(issue, "SearchUser", "P001", 1);
+                Search(issue, "P001");
                 Assert.Equal("3", Priv.Get<Label>(issue, "label_count").Text);
                 using (var answer = new ModalAnswer(DialogResult.Yes))
                     Priv.Call(issue, "btn_init_Click", null, EventArgs.Empty);
@@ -148,12 +155,17 @@ namespace Tests
             {
                 using (var lent = new BookLent(null))
                 {
-                    Priv.Call(lent, "SelectUser", "P001", false);
-                    Priv.Call(lent, "SelectBook", "EM0000901", false);
-                    Assert.True((bool)Priv.Call(lent, "LentBook", "EM0000901", false, "", ""));
+                    IntPtr handle = lent.Handle;   // the screens report through Invoke
+                    Priv.Get<TextBox>(lent, "txt_usercode").Text = "P001";
+                    Priv.Get<TextBox>(lent, "txt_bookcode").Text = "EM0000901";
+                    Priv.Call(lent, "btn_lent_Click", null, EventArgs.Empty);
                 }
                 using (var ret = new BookReturn(null))
-                    Assert.True((bool)Priv.Call(ret, "ReturnBook", "EM0000901"));
+                {
+                    IntPtr handle = ret.Handle;
+                    Priv.Get<TextBox>(ret, "txt_bookcode").Text = "EM0000901";
+                    Priv.Call(ret, "btn_return_Click", null, EventArgs.Empty);
+                }
             }
             Assert.Equal(2L, Convert.ToInt64(Harness.Scalar("SELECT COUNT(*) FROM BANKBOOK_HISTORY WHERE USER_CODE='P001' AND PRINT_OK='N'")));
 

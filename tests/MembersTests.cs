@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using DorraNia;
 using DorraNia.Common;
@@ -63,10 +62,22 @@ namespace Tests
             TextBox code = Priv.Get<TextBox>(users, "txt_usercode");
             TextBox name = Priv.Get<TextBox>(users, "txt_username");
 
+            string photo = Path.Combine(Path.GetTempPath(), "member-" + Guid.NewGuid().ToString("N") + ".png");
+            using (var bmp = new Bitmap(30, 40))
+                bmp.Save(photo, System.Drawing.Imaging.ImageFormat.Png);
+
             Priv.Call(users, "btn_New_Click", null, EventArgs.Empty);
             Assert.Equal("00000001", code.Text);
             name.Text = "김회원";
+            users.SetUserInfo("IMAGE", photo);
             Assert.Equal("SUCCESS", users.SaveUsers(false, true));
+            string stored = (string)Harness.Scalar("SELECT USER_IMAGE FROM USERS WHERE USER_CODE='00000001'");
+            Assert.True(File.Exists(stored));                     // copied into UserImage as <code>.png
+            Assert.NotNull(Priv.Get<PictureBox>(users, "pictureBox1").BackgroundImage);
+            Priv.Get<PictureBox>(users, "pictureBox1").BackgroundImage = null;
+            File.Delete(stored);                                  // it lies beside the test runner
+            if (Directory.GetFileSystemEntries(Path.GetDirectoryName(stored)).Length == 0)
+                Directory.Delete(Path.GetDirectoryName(stored));
 
             Priv.Call(users, "btn_New_Click", null, EventArgs.Empty);
             Assert.Equal("00000002", code.Text);
@@ -81,6 +92,27 @@ namespace Tests
         }
 
         [Fact]
+        public void SearchByNameAndLoadTheCheckedResultIntoTheList()
+        {
+            Save("M001", "김검색");
+            Save("M002", "이다른");
+            Save("M003", "박검색");
+            Grid.Rows.Clear();
+
+            var search = new UserSearch(users);
+            Priv.Get<TextBox>(search, "txt_keyword").Text = "검색";   // combo starts at 회원명
+            Priv.Call(search, "btn_search_Click", null, EventArgs.Empty);
+            ListView found = Priv.Get<ListView>(search, "userlist");
+            Assert.Equal(2, found.Items.Count);
+            Assert.Equal("M003", found.Items[1].SubItems[2].Text);
+
+            found.Items[1].Checked = true;
+            Priv.Call(search, "btn_userload_Click", null, EventArgs.Empty);
+            Assert.Equal(1, Grid.Rows.Count);
+            Assert.Equal("박검색", Grid.Rows[0].Cells[3].Value);
+        }
+
+        [Fact]
         public void EditThenRefuseDeleteWhileLentAndDeleteAnother()
         {
             Assert.Equal("SUCCESS", Save("M001", "김대출"));
@@ -91,6 +123,14 @@ namespace Tests
             Assert.Equal("SUCCESS", users.SaveUsers(true, true));
             Assert.Equal("010-9999-9999", Harness.Scalar("SELECT PHONE_NUMBER FROM USERS WHERE USER_CODE='M001'"));
             Assert.Equal(1L, Count("SELECT COUNT(*) FROM USERS WHERE USER_CODE='M001'"));
+
+            // the fine is paid: no overdue loan left, so the member is 정상 again
+            Harness.Exec("UPDATE USERS SET DELAY_CHARGE=500, USER_STATE=1 WHERE USER_CODE='M001'");
+            users.SelectUser(0);
+            using (var answer = new ModalAnswer(DialogResult.Yes))
+                Priv.Call(users, "btn_charge_Click", null, EventArgs.Empty);
+            Assert.Equal(0L, Count("SELECT DELAY_CHARGE FROM USERS WHERE USER_CODE='M001'"));
+            Assert.Equal(0L, Count("SELECT USER_STATE FROM USERS WHERE USER_CODE='M001'"));
 
             AddBook(1, "EM0000001", "어린왕자");
             Harness.Exec("UPDATE BOOK_LENT SET STATS=1, USERS='M001' WHERE BARCODE='EM0000001'");
@@ -159,19 +199,19 @@ namespace Tests
             Assert.Equal(3L, Count("SELECT COUNT(*) FROM USERS"));
         }
 
-        /// <summary>RunBatch as the view runs it; the worker's boxes are answered, its Invokes pumped.</summary>
+        /// <summary>
+        /// The batch worker of BatchProcess (mode 0 level, 1 state), run on the test thread: RunBatch
+        /// would start it on a thread of its own, whose closing box a test cannot answer.
+        /// </summary>
         private void Batch(int mode, int code)
         {
-            using (var answer = new ModalAnswer(DialogResult.Yes))
+            using (var answer = new ModalAnswer())
             {
                 var batch = new DorraNia.User.Batch.BatchProcess(users, mode, code);
                 IntPtr h = batch.Handle;
-                Assert.True(batch.RunBatch());
-                var th = Priv.Get<Thread>(batch, "th");
-                DateTime end = DateTime.Now.AddSeconds(20);
-                while (th.IsAlive && DateTime.Now < end)
-                    Application.DoEvents();
-                Assert.False(th.IsAlive);
+                SetField(batch, "bRunth", true);
+                Priv.Call(batch, mode == 0 ? "UserLevelFn" : "UserStateFn");
+                Assert.StartsWith("성공 : ", answer.Said[0]);
             }
         }
 
@@ -217,7 +257,7 @@ namespace Tests
 
             string[] lines = File.ReadAllLines(Path.Combine(dir, "list.csv"), Encoding.Default);
             Assert.Equal(2, lines.Length);
-            Assert.StartsWith("번호,회원번호,회원명", lines[0]);
+            Assert.StartsWith("순번,회원번호,회원명", lines[0]);
             Assert.StartsWith("1,M001,김저장", lines[1]);
 
             var app = new Excel.Application();

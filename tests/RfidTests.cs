@@ -54,10 +54,10 @@ namespace Tests
         }
 
         /// <summary>RFID on (TYPE 1, ENABLE 1) with this reader on port 7, manual mode.</summary>
-        void UseReader(int reader, string auto = "0")
+        void UseReader(int reader, string auto = "0", string speed = "50")
         {
             Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            foreach (var kv in new Dictionary<string, string> { { "TYPE", "1" }, { "ENABLE", "1" }, { "READER", reader.ToString() }, { "PORT", "7" }, { "SPEED", "50" }, { "RFID_AUTO", auto } })
+            foreach (var kv in new Dictionary<string, string> { { "TYPE", "1" }, { "ENABLE", "1" }, { "READER", reader.ToString() }, { "PORT", "7" }, { "SPEED", speed }, { "RFID_AUTO", auto } })
             {
                 if (!saved.ContainsKey(kv.Key)) saved[kv.Key] = config.AppSettings.Settings[kv.Key].Value;
                 config.AppSettings.Settings[kv.Key].Value = kv.Value;
@@ -152,7 +152,7 @@ namespace Tests
         [Fact]
         public void PollingThread_ReturnsATaggedBook_AndSetsEas()
         {
-            UseReader(2, auto: "1");
+            UseReader(2, auto: "1", speed: "500");
             Harness.Exec("UPDATE BOOK_LENT SET STATS=1, USERS='U001', LENT_DATE='2024-03-01 10:00:00', RETURN_DATE='2099-03-15' WHERE BARCODE='EM0000001'");
             using (var reader = Reader(UID1))
             {
@@ -168,6 +168,13 @@ namespace Tests
                 }, (main, ret) =>
                 {
                     returned = Lent("EM0000001", "STATS") == "0";
+                    if (returned)
+                    {
+                        // The librarian steps through the member box: leaving it stops the
+                        // polling thread (txt_usercode_Leave); closing the view stops it again.
+                        Priv.Get<TextBox>(ret, "txt_usercode").Focus();
+                        Priv.Get<TextBox>(ret, "txt_bookcode").Focus();
+                    }
                     return returned;
                 }, main => eas = main.RFID_GetEAS());
                 Assert.True(returned);
@@ -193,11 +200,16 @@ namespace Tests
                     using (Form view = DBGview = make(main))
                     using (var answer = new AutoAnswer())   // answers modal dialogs only, not the view
                     {
+                        int outer = 0;
                         Stopwatch watch = Stopwatch.StartNew();
                         var poll = new Timer { Interval = 200 };
                         poll.Tick += (s, e) =>
                         {
-                            Console.Error.WriteLine("DBG tick " + watch.Elapsed + " " + Lent("EM0000001", "STATS") + " said:" + string.Join(";", answer.Said));
+                            Console.Error.WriteLine("DBG tick " + new StackTrace().FrameCount + " " + watch.Elapsed + " " + Lent("EM0000001", "STATS") + " said:" + string.Join(";", answer.Said));
+                            // Close from the outer loop only, not from the loop of a message the view shows.
+                            int depth = new StackTrace().FrameCount;
+                            if (outer == 0) outer = depth;
+                            if (depth > outer) return;
                             if (done(main, view) || watch.Elapsed > TimeSpan.FromSeconds(30)) { poll.Stop(); view.Close(); }
                         };
                         view.Shown += (s, e) => { Console.Error.WriteLine("DBG shown"); poll.Start(); };

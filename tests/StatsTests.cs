@@ -11,7 +11,7 @@ namespace Tests
 {
     /// <summary>
     /// Statistics on a database filled with loans and returns over March and April 2024:
-    /// EM1 (813.6) lent 03-05 by S1, returned 03-10; EM2 (100) lent 03-10 by S2, returned 04-02;
+    /// EM1 (813.6, volume 2) lent 03-05 by S1, returned 03-10; EM2 (100) lent 03-10 by S2, returned 04-02;
     /// EM1 lent again 04-03 by S2.
     /// </summary>
     public class StatsTests
@@ -20,11 +20,11 @@ namespace Tests
         {
             Harness.FreshDb();
             int seq = 900;
-            foreach (var b in new[] { new[] { "EM1", "813.6", "1" }, new[] { "EM2", "100", "0" } })
+            foreach (var b in new[] { new[] { "EM1", "813.6", "1", "2" }, new[] { "EM2", "100", "0", "" } })
             {
                 seq++;
                 Harness.Exec("INSERT INTO BOOK (SEQ,BARCODE,BOOKNAME,BOOKNUM,AUTHOR,PUBLISH,CLAIM,CATEGORY,REG_DATE,PUB_YEAR,LOCATION,ATTACH,EX_CATE,RFID,COPYNUM,AUTHOR_CODE,CLAIMNUM,ISBN,BOOKIN,MOD_DATE,TOTAL_NAME,DELETE_YN) " +
-                    "VALUES (@p0,@p1,@p2,'','저자','출판','',@p3,'2024-01-01 09:00:00','2020',0,'','','','','','','',0,'','','N')", seq, b[0], "책" + b[0], b[1]);
+                    "VALUES (@p0,@p1,@p2,@p4,'저자','출판','',@p3,'2024-01-01 09:00:00','2020',0,'','','','','','','',0,'','','N')", seq, b[0], "책" + b[0], b[1], b[3]);
                 Harness.Exec("INSERT INTO BOOK_LENT (DELETE_YN,BARCODE,STATS,SEQ,RETURN_DATE,USERS,LENT_DATE,RESERVE_USER,EXTEND_COUNT,RESERVE_DATE,ATTACH_USER,ATTACH) VALUES ('N',@p0,@p1,@p2,'','','','',0,'','','')", b[0], int.Parse(b[2]), seq);
             }
             // S1: first member level, state 0; S2: same level, state 1 (suspended)
@@ -86,8 +86,31 @@ namespace Tests
                 var list = Priv.Get<DataGridView>(f, "detaillist");
                 Assert.True(list.Visible);
                 Assert.Equal(5, list.Rows.Count);
-                Assert.Equal("S1 가회원 EM1 책EM1 문학 대출", string.Join(" ", Cell(f, "detaillist", 0, 2), Cell(f, "detaillist", 0, 3), Cell(f, "detaillist", 0, 4), Cell(f, "detaillist", 0, 5), Cell(f, "detaillist", 0, 6), Cell(f, "detaillist", 0, 7)));
+                Assert.Equal("S1 가회원 EM1 책EM1. 2 문학 대출", string.Join(" ", Cell(f, "detaillist", 0, 2), Cell(f, "detaillist", 0, 3), Cell(f, "detaillist", 0, 4), Cell(f, "detaillist", 0, 5), Cell(f, "detaillist", 0, 6), Cell(f, "detaillist", 0, 7)));
                 Assert.Equal("반납", Cell(f, "detaillist", 3, 7));
+            }
+        }
+
+        [Fact]
+        public void LendReturnByBookKeywordAndMemberCount()
+        {
+            using (var f = new Lent_ReturnStats())
+            {
+                f.Show();
+                Priv.Get<DateTimePicker>(f, "dateTimePicker1").Value = new DateTime(2024, 3, 1);
+                Priv.Get<DateTimePicker>(f, "dateTimePicker2").Value = new DateTime(2024, 4, 30);
+                Priv.Get<ComboBox>(f, "combo_index").SelectedIndex = 1;     // 도서별, keyword by registration number
+                Priv.Get<TextBox>(f, "txt_keyword").Text = "em1";
+                Priv.Call(f, "btn_stats_Click", null, EventArgs.Empty);
+                Assert.Single(Priv.Get<DataGridView>(f, "bookTotallist").Rows);
+                Assert.Equal("EM1 책EM1. 2 2 1", string.Join(" ", Cell(f, "bookTotallist", 0, 0), Cell(f, "bookTotallist", 0, 1), Cell(f, "bookTotallist", 0, 3), Cell(f, "bookTotallist", 0, 4)));
+
+                Priv.Get<ComboBox>(f, "combo_view").SelectedIndex = 1;      // members a day, by month
+                Priv.Get<ComboBox>(f, "combo_period").SelectedIndex = 1;
+                Priv.Call(f, "btn_stats_Click", null, EventArgs.Empty);
+                Assert.True(Priv.Get<DataGridView>(f, "numbercnt_Grid").Visible);
+                // S1 on 03-05 and 03-10, S2 on 03-10 (twice), 04-02 and 04-03
+                Assert.Equal("5 2024-03 3 2024-04 2", string.Join(" ", Cell(f, "numbercnt_Grid", 0, 1), Cell(f, "numbercnt_Grid", 1, 0), Cell(f, "numbercnt_Grid", 1, 1), Cell(f, "numbercnt_Grid", 2, 0), Cell(f, "numbercnt_Grid", 2, 1)));
             }
         }
 
@@ -122,11 +145,22 @@ namespace Tests
             }
         }
 
+        /// <summary>A click on a summary row lists its items through TotalProgerssDlg (mode 3 or 4).</summary>
+        private static DataTable Drill(Form f, int row)
+        {
+            var total = Priv.Get<DataGridView>(f, "totallist");
+            total.ClearSelection();
+            total.Rows[row].Selected = true;
+            Priv.Call(f, "totallist_CellMouseClick", total, new DataGridViewCellMouseEventArgs(0, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
+            return (DataTable)Priv.Get<DataGridView>(f, "detaillist").DataSource;
+        }
+
         [Fact]
-        public void HoldingsByStatusAndByClassification()
+        public void HoldingsByStatusAndByClassificationWithDetail()
         {
             using (var f = new BookStats())
             {
+                f.Show();
                 Priv.Get<ComboBox>(f, "comboBox1").SelectedIndex = 0;
                 Priv.Call(f, "btn_search_Click", null, EventArgs.Empty);
                 var total = Priv.Get<DataGridView>(f, "totallist");
@@ -134,6 +168,8 @@ namespace Tests
                 Assert.Equal("1", Cell(f, "totallist", 1, 1));   // SUB_CODE 0 (on shelf): EM2
                 Assert.Equal("1", Cell(f, "totallist", 2, 1));   // SUB_CODE 1 (lent): EM1
                 Assert.Equal("50 %", Cell(f, "totallist", 1, 2));
+                var all = Drill(f, 0);
+                Assert.Equal("책EM1. 2|책EM2", all.Rows[0]["BOOKNAME"] + "|" + all.Rows[1]["BOOKNAME"]);   // the volume only where there is one
 
                 Priv.Get<ComboBox>(f, "comboBox1").SelectedIndex = 1;
                 Priv.Call(f, "btn_search_Click", null, EventArgs.Empty);
@@ -141,6 +177,9 @@ namespace Tests
                 Assert.Equal("100 : 철학 1", Cell(f, "totallist", 2, 0) + " " + Cell(f, "totallist", 2, 1));
                 Assert.Equal("800 : 문학 1", Cell(f, "totallist", 9, 0) + " " + Cell(f, "totallist", 9, 1));
                 Assert.Equal("0", Cell(f, "totallist", 5, 1));
+                var literature = Drill(f, 9);
+                Assert.Single(literature.Rows);
+                Assert.Equal("EM1", literature.Rows[0]["BOOKCODE"]);
             }
         }
 
@@ -161,12 +200,8 @@ namespace Tests
                 Assert.Equal(suspended + " 1", Cell(f, "totallist", 2, 0) + " " + Cell(f, "totallist", 2, 1));
 
                 // a click on the suspended row lists that member through TotalProgerssDlg mode 4
-                var total = Priv.Get<DataGridView>(f, "totallist");
                 f.Show();
-                total.ClearSelection();
-                total.Rows[2].Selected = true;
-                Priv.Call(f, "totallist_CellMouseClick", total, new DataGridViewCellMouseEventArgs(0, 2, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)));
-                var detail = (DataTable)Priv.Get<DataGridView>(f, "detaillist").DataSource;
+                var detail = Drill(f, 2);
                 Assert.Single(detail.Rows);
                 Assert.Equal("S2 나회원 2", detail.Rows[0]["USERCODE"] + " " + detail.Rows[0]["USERNAME"] + " " + detail.Rows[0]["LENT"]);
             }

@@ -1222,13 +1222,13 @@ namespace DorraNia
 				FileInfo fileInfo = new FileInfo(txt_folder.Text.Trim());
 				if (fileInfo.Exists)
 				{
-					text = Application.StartupPath + "\\UserImage\\" + txt_usercode.Text.Trim() + fileInfo.Extension;
+					text = Application.StartupPath + "/UserImage/" + txt_usercode.Text.Trim() + fileInfo.Extension;
 					if (text != txt_folder.Text.Trim())
 					{
 						// The preview background is cleared before the copy, so the box no longer
 						// shows that picture when its file is overwritten.
 						pictureBox1.BackgroundImage = null;
-						DirectoryInfo directoryInfo = new DirectoryInfo(Application.StartupPath + "\\UserImage\\");
+						DirectoryInfo directoryInfo = new DirectoryInfo(Application.StartupPath + "/UserImage/");
 						if (!directoryInfo.Exists)
 						{
 							directoryInfo.Create();

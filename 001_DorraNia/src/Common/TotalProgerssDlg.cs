@@ -822,7 +822,7 @@ namespace DorraNia.Common
             while (reader.Read())
             {
                 string bookname = reader[2].ToString();
-                if (reader[9].ToString().Trim() != "")
+                if (reader[10].ToString().Trim() != "")
                 {
                     bookname = bookname + ". " + reader[10].ToString();
                 }
@@ -891,7 +891,7 @@ namespace DorraNia.Common
             while (reader.Read())
             {
                 string bookname = reader[2].ToString();
-                if (reader[9].ToString().Trim() != "")
+                if (reader[10].ToString().Trim() != "")
                 {
                     bookname = bookname + ". " + reader[10].ToString();
                 }
@@ -964,7 +964,7 @@ namespace DorraNia.Common
             while (reader.Read())
             {
                 string bookname = reader[2].ToString();
-                if (reader[9].ToString().Trim() != "")
+                if (reader[10].ToString().Trim() != "")
                 {
                     bookname = bookname + ". " + reader[10].ToString();
                 }
@@ -1042,7 +1042,7 @@ namespace DorraNia.Common
             while (reader.Read())
             {
                 string bookname = reader[2].ToString();
-                if (reader[9].ToString().Trim() != "")
+                if (reader[10].ToString().Trim() != "")
                 {
                     bookname = bookname + ". " + reader[10].ToString();
                 }
@@ -1121,7 +1121,7 @@ namespace DorraNia.Common
             while (reader.Read())
             {
                 string bookname = reader[2].ToString();
-                if (reader[9].ToString().Trim() != "")
+                if (reader[10].ToString().Trim() != "")
                 {
                     bookname = bookname + ". " + reader[10].ToString();
                 }
@@ -1192,7 +1192,7 @@ namespace DorraNia.Common
             while (reader.Read())
             {
                 string bookname = reader[2].ToString();
-                if (reader[9].ToString().Trim() != "")
+                if (reader[10].ToString().Trim() != "")
                 {
                     bookname = bookname + ". " + reader[10].ToString();
                 }
@@ -1262,7 +1262,7 @@ namespace DorraNia.Common
             while (reader.Read())
             {
                 string bookname = reader[2].ToString();
-                if (reader[9].ToString().Trim() != "")
+                if (reader[10].ToString().Trim() != "")
                 {
                     bookname = bookname + ". " + reader[10].ToString();
                 }

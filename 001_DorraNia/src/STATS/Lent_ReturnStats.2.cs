@@ -548,7 +548,7 @@ namespace DorraNia.STATS
                 this.bookMonthlist.Rows.Add();
                 this.bookMonthlist.Rows[iIndex].Cells[0].Value = dbr[0].ToString();
                 strBOOKID.Add(dbr[0].ToString());
-                string strBook = dbr[2].ToString().Trim() == "" ? dbr[1].ToString() : dbr[1].ToString() + " ." + dbr[2].ToString();
+                string strBook = dbr[2].ToString().Trim() == "" ? dbr[1].ToString() : dbr[1].ToString() + ". " + dbr[2].ToString();
                 this.bookMonthlist.Rows[iIndex].Cells[1].Value = strBook; //BOOKNAME
                 this.bookMonthlist.Rows[iIndex].Cells[2].Value = GetCategory(dbr[3].ToString()); //CATEGORY
                 this.bookMonthlist.Rows[iIndex].Cells[3].Value = "0";

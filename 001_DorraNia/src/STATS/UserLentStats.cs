@@ -77,7 +77,7 @@ namespace DorraNia.STATS
 
             cmd.Parameters["@USERCODE"].Value = code;
 
-            // 반납기록이 없는 책은 서명이 비어 있어도 이력은 보인다.
+            // BOOK에 없는 등록번호도 서명만 빈 채로 이력에 보인다.
             sql = "SELECT H.REG_DATE, H.BOOK_STATE, H.BOOK_CODE, ";
             sql += "(SELECT MAX(B.BOOKNAME) FROM BOOK AS B WHERE B.BARCODE=H.BOOK_CODE) AS BOOKNAME ";
             sql += "FROM RENTAL_HISTORY AS H WHERE H.USER_CODE=@USERCODE ORDER BY H.REG_DATE, H.SEQ";
