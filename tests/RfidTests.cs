@@ -156,68 +156,99 @@ namespace Tests
             Harness.Exec("UPDATE BOOK_LENT SET STATS=1, USERS='U001', LENT_DATE='2024-03-01 10:00:00', RETURN_DATE='2099-03-15' WHERE BARCODE='EM0000001'");
             using (var reader = Reader(UID1))
             {
-                string eas = null;
-                bool returned = false;
-                OnUiThread(main =>
+                string eas = OnUiThread(main =>
                 {
                     Assert.Equal(0, main.RFID_Connect(7));
                     Assert.Equal("OK", main.RFID_WriteBook_Select("EM0000001", UID1));
                     Assert.Equal("OK", main.RFID_ResetEAS(UID1));
-                    var ret = new BookReturn(main);
-                    return ret;   // shown: VisibleChanged runs CheckRFID, which starts the polling thread
-                }, (main, ret) =>
-                {
-                    returned = Lent("EM0000001", "STATS") == "0";
-                    if (returned)
-                    {
-                        // The librarian steps through the member box: leaving it stops the
-                        // polling thread (txt_usercode_Leave); closing the view stops it again.
-                        Priv.Get<TextBox>(ret, "txt_usercode").Focus();
-                        Priv.Get<TextBox>(ret, "txt_bookcode").Focus();
-                    }
-                    return returned;
-                }, main => eas = main.RFID_GetEAS());
-                Assert.True(returned);
+                    return new BookReturn(main);   // VisibleChanged focuses the book box and starts the polling thread
+                }, ret => Lent("EM0000001", "STATS") == "0");
+                Assert.Equal("0", Lent("EM0000001", "STATS"));
                 Assert.Equal("S", eas);
             }
         }
 
-        /// <summary>
-        /// Runs a view the way the program does: on an STA thread with a message loop, so the
-        /// polling thread's Invoke calls are served. make builds the view (shown as the loop's
-        /// form), done is polled on the loop until true (at most 30 s), then the view is closed
-        /// (FormClosing stops the polling thread) and after runs on the same thread.
-        /// </summary>
-        static Form DBGview;
-        static void OnUiThread(Func<DorraNiaForm, Form> make, Func<DorraNiaForm, Form, bool> done, Action<DorraNiaForm> after)
+        [Fact]
+        public void PollingThread_LendsATaggedBook_AndClearsEas()
         {
+            UseReader(2, auto: "1", speed: "500");
+            using (var reader = Reader(UID1))
+            {
+                string eas = OnUiThread(main =>
+                {
+                    Assert.Equal(0, main.RFID_Connect(7));
+                    Assert.Equal("OK", main.RFID_WriteBook_Select("EM0000001", UID1));
+                    Assert.Equal("OK", main.RFID_SetEAS(UID1));
+                    return new BookLent(main);
+                }, lent =>
+                {
+                    // The member is entered, then the book box takes the focus: the thread reads books.
+                    Priv.Get<TextBox>(lent, "txt_usercode").Text = "U001";
+                    Priv.Get<TextBox>(lent, "txt_bookcode").Focus();
+                    return Lent("EM0000001", "STATS") == "1";
+                });
+                Assert.Equal("U001", Lent("EM0000001", "USERS"));
+                Assert.Equal("E", eas);
+            }
+        }
+
+        [Fact]
+        public void PollingThread_ReservesATaggedBook()
+        {
+            UseReader(2, auto: "1", speed: "500");
+            Harness.Exec("UPDATE BOOK_LENT SET STATS=1, USERS='U001', LENT_DATE='2024-03-01 10:00:00', RETURN_DATE='2099-03-15' WHERE BARCODE='EM0000001'");
+            Harness.Exec("INSERT INTO USERS (SEQ, USER_CODE, USER_NAME, USER_LEVEL, USER_STATE, DELETE_YN, PHONE_NUMBER, ADDRESS, EMAIL, REG_DATE, DISABLE_DATE, NOTICE, USER_IMAGE, DELAY_CHARGE, MOD_DATE, DELAY_DAY) " +
+                "VALUES (2, 'U002', '이예약', 0, 0, 'N', '', '', '', '2024-01-02 10:00:00', '', '', '', 0, '', 0)");
+            using (var reader = Reader(UID1))
+            {
+                OnUiThread(main =>
+                {
+                    Assert.Equal(0, main.RFID_Connect(7));
+                    Assert.Equal("OK", main.RFID_WriteBook_Select("EM0000001", UID1));
+                    return new BookReserve(main);
+                }, res =>
+                {
+                    Priv.Get<TextBox>(res, "txt_usercode").Text = "U002";
+                    Priv.Get<TextBox>(res, "txt_bookcode").Focus();
+                    return Lent("EM0000001", "RESERVE_USER") == "U002";
+                });
+                Assert.Equal("U002", Lent("EM0000001", "RESERVE_USER"));
+                Assert.Equal(1L, Convert.ToInt64(Harness.Scalar("SELECT COUNT(*) FROM RESERVATION WHERE USER_CODE='U002' AND BOOK_CODE='EM0000001'")));
+            }
+        }
+
+        /// <summary>
+        /// Runs a lending view as the program does: shown on an STA thread with a message loop,
+        /// so the polling thread's Invoke calls are served. step runs on the loop every 200 ms
+        /// (not while the view shows a message) until it gives true or 30 s pass; then the view is
+        /// left as on a menu switch (Hide: VisibleChanged stops the polling thread) and closed
+        /// (FormClosing stops it again). Gives the tag's EAS state read afterwards.
+        /// </summary>
+        static string OnUiThread(Func<DorraNiaForm, Form> make, Func<Form, bool> step)
+        {
+            string eas = null;
             Exception error = null;
             var ui = new System.Threading.Thread(() =>
             {
                 try
                 {
                     using (var main = new DorraNiaForm())
-                    using (Form view = DBGview = make(main))
-                    using (var answer = new AutoAnswer())   // answers modal dialogs only, not the view
+                    using (Form view = make(main))
+                    using (var answer = new AutoAnswer())
+                    using (var poll = new Timer { Interval = 200 })
                     {
                         int outer = 0;
                         Stopwatch watch = Stopwatch.StartNew();
-                        var poll = new Timer { Interval = 200 };
                         poll.Tick += (s, e) =>
                         {
-                            Console.Error.WriteLine("DBG tick " + new StackTrace().FrameCount + " " + watch.Elapsed + " " + Lent("EM0000001", "STATS") + " said:" + string.Join(";", answer.Said));
-                            // Close from the outer loop only, not from the loop of a message the view shows.
-                            int depth = new StackTrace().FrameCount;
+                            int depth = new StackTrace().FrameCount;   // deeper inside a message's own loop
                             if (outer == 0) outer = depth;
                             if (depth > outer) return;
-                            if (done(main, view) || watch.Elapsed > TimeSpan.FromSeconds(30)) { poll.Stop(); view.Close(); }
+                            if (step(view) || watch.Elapsed > TimeSpan.FromSeconds(30)) { poll.Stop(); view.Hide(); view.Close(); }
                         };
-                        view.Shown += (s, e) => { Console.Error.WriteLine("DBG shown"); poll.Start(); };
-                        view.FormClosing += (s, e) => Console.Error.WriteLine("DBG closing " + Environment.StackTrace);
+                        view.Shown += (s, e) => poll.Start();
                         Application.Run(view);
-                        poll.Dispose();
-                        Console.Error.WriteLine("DBG after run " + answer.Said.Count + string.Join(";", answer.Said));
-                        after(main);
+                        eas = main.RFID_GetEAS();
                         main.RFID_Disconnect();
                     }
                 }
@@ -225,9 +256,9 @@ namespace Tests
             });
             ui.SetApartmentState(System.Threading.ApartmentState.STA);
             ui.Start();
-            if (!ui.Join(TimeSpan.FromSeconds(20))) { var t = Priv.Get<System.Threading.Thread>(DBGview, "th"); Console.Error.WriteLine("DBG state " + t.ThreadState + " " + (int)t.ThreadState); }
             Assert.True(ui.Join(TimeSpan.FromSeconds(60)), "the view did not close");
             if (error != null) throw error;
+            return eas;
         }
 
         [Fact]

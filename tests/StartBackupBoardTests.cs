@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Login, backup and restore (D1, D2), automatic backup (D3), the silent backup (D4), the
+    /// The start to the main window and its close, login, backup and restore (D1, D2), automatic backup (D3), the silent backup (D4), the
     /// PUB_YEAR back-fill, the board connection and the remote-support window.
     /// </summary>
     public class StartBackupBoardTests : IDisposable
@@ -65,11 +65,13 @@ namespace Tests
             string seed = Path.Combine(Application.StartupPath, "DRABEZO.db");
             string configDir = Path.Combine(Application.StartupPath, "Config");
             bool laidSeed = !File.Exists(seed), laidConfig = !Directory.Exists(configDir);
-            File.Copy(Path.Combine(Harness.ProgramDir, "DRABEZO.db"), seed, true);
+            if (laidSeed)
+                File.Copy(Path.Combine(Harness.ProgramDir, "DRABEZO.db"), seed);
             Directory.CreateDirectory(configDir);
             // The machine has a network interface up: the version check and the notice go through
             // a proxy on a closed local port and fail as they do offline; no vendor host is reached.
             IWebProxy oldProxy = WebRequest.DefaultWebProxy;
+            string oldConn = SQLDB.config.AppSettings.Settings["DBCONN"].Value;
             WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", 1);
             if (SQLDB.conn != null)
                 SQLDB.conn.Close();
@@ -98,6 +100,16 @@ namespace Tests
                     Assert.Equal(new[] { strip }, strips.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.GetType().Name).ToArray());
                 }
 
+                // The board picture of a work screen: the board's SQL Server is a closed local port.
+                SQLDB.config.AppSettings.Settings["DBCONN"].Value = "server=127.0.0.1,1;database=DRABEZO;user id=sa;password=x;Connection Timeout=3";
+                using (AutoAnswer answer = new AutoAnswer())
+                {
+                    main.BoardClick();
+                    Assert.StartsWith("게시판에 연결할 수 없습니다.", Assert.Single(answer.Said));   // ConnectDB returned false
+                }
+                Assert.True(main.Visible);
+                Assert.Equal(new[] { "BoardMenu" }, strips.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.GetType().Name).ToArray());
+
                 main.Close();
                 Assert.True(File.Exists("C:\\DRABEZO\\Data\\AutoBackup/" + day + "_OFF.bak"));
                 Assert.True(File.Exists(Path.Combine(configDir, "DRABEZO.exe.Config")));
@@ -106,6 +118,7 @@ namespace Tests
             finally
             {
                 WebRequest.DefaultWebProxy = oldProxy;
+                SQLDB.config.AppSettings.Settings["DBCONN"].Value = oldConn;
                 File.Delete(Path.Combine(configDir, "DRABEZO.exe.Config"));
                 if (laidConfig)
                     Directory.Delete(configDir);
@@ -237,25 +250,6 @@ namespace Tests
             dlg.ShowDialog();
 
             Assert.StartsWith("2019", (string)Harness.Scalar("SELECT PUB_YEAR FROM BOOK WHERE SEQ=1"));
-        }
-
-        [Fact]
-        public void Board_ConnectDB_AgainstAnUnreachableServer_ReturnsFalse()
-        {
-            var settings = SQLDB.config.AppSettings.Settings;
-            string old = settings["DBCONN"].Value;
-            settings["DBCONN"].Value = "server=127.0.0.1,1;database=DRABEZO;user id=sa;password=x;Connection Timeout=3";
-            try
-            {
-                DorraNia.Board.Board board = new DorraNia.Board.Board();
-                using (new AutoAnswer())
-                    Assert.False(board.ConnectDB());
-                board.Dispose();
-            }
-            finally
-            {
-                settings["DBCONN"].Value = old;
-            }
         }
 
         [Fact]

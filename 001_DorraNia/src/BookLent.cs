@@ -1656,7 +1656,8 @@ namespace DorraNia
             // it. bRunth is cleared first so the loop will not start another pass.
             do
             {
-            } while (!((th.ThreadState == System.Threading.ThreadState.WaitSleepJoin) || (th.ThreadState == System.Threading.ThreadState.Aborted)));
+            } while (!((th.ThreadState == System.Threading.ThreadState.WaitSleepJoin) || (th.ThreadState == System.Threading.ThreadState.Aborted)
+                || (th.ThreadState & System.Threading.ThreadState.AbortRequested) != 0)); // Mono: an aborted thread is Stopped | AbortRequested
 
             th.Join(100);
             th.Abort();

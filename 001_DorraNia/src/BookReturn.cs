@@ -1702,6 +1702,7 @@ namespace DorraNia
                 do
                 {
                     if (th.ThreadState == ThreadState.WaitSleepJoin || th.ThreadState == ThreadState.Aborted || th.ThreadState == ThreadState.Stopped) break;
+                    if ((th.ThreadState & ThreadState.AbortRequested) != 0) break; // Mono reports an aborted thread as Stopped | AbortRequested
                 } while (true);
 
                 th.Join(200);

@@ -1085,7 +1085,7 @@ namespace BraviTec
             	do
             	{
             		
-            	} while(th.ThreadState != ThreadState.WaitSleepJoin && th.ThreadState != ThreadState.Aborted);
+            	} while(th.ThreadState != ThreadState.WaitSleepJoin && th.ThreadState != ThreadState.Aborted && (th.ThreadState & ThreadState.AbortRequested) == 0);
                 th.Join(100);
                 th.Abort();
             }
