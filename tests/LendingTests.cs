@@ -320,12 +320,14 @@ namespace Tests
                 }
                 finally { File.Delete(csv); File.Delete(xls); }
 
-                using (var answer = new AutoAnswer())
-                {
+                // The preview opens; its 인쇄 sends the pages to the stand-in printer (stubs/printer/setup.sh).
+                string[] before = MembersTests.Pdfs();
+                AutoAnswer printer = null;   // answers the printer choice
+                using (new Drive<CoolPrintPreviewDialog>(dlg => { printer = new AutoAnswer(); Field.Call(dlg, "btn_print_Click", null, EventArgs.Empty); dlg.Close(); }))
                     Field.Call(stats, "btn_print_Click", null, EventArgs.Empty);
-                    // The preview opens; without an installed printer the page set-up reports "No printers are installed."
-                    Assert.Equal("인쇄 미리보기", answer.Said[0]);
-                }
+                printer.Dispose();
+                Assert.Equal(new[] { "Print" }, printer.Said.ToArray());
+                Assert.Contains("/Count 1", MembersTests.PrintedPdf(before));
             }
             Assert.Equal("2", Convert.ToString(Harness.Scalar("SELECT LENTSTAT_SORT FROM LENT_OPTION")));
         }

@@ -317,16 +317,23 @@ namespace Tests
             Assert.True(ink);
         }
 
-        /// <summary>Waits for the PDF the stand-in printer (stubs/printer/setup.sh, cups-pdf) writes for a job sent after start.</summary>
-        internal static string PrintedPdf(DateTime start)
+        /// <summary>The PDFs the stand-in printer (stubs/printer/setup.sh, cups-pdf) has written so far.</summary>
+        internal static string[] Pdfs()
         {
-            string[] dirs = { Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), "/var/spool/cups-pdf/ANONYMOUS" };
+            var found = new System.Collections.Generic.List<string>();
+            foreach (string dir in new[] { Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), "/var/spool/cups-pdf/ANONYMOUS" })
+                if (Directory.Exists(dir))
+                    found.AddRange(Directory.GetFiles(dir, "*.pdf"));
+            return found.ToArray();
+        }
+
+        /// <summary>Waits for the next finished PDF (not among before) and returns its text.</summary>
+        internal static string PrintedPdf(string[] before)
+        {
             for (int i = 0; i < 300; i++, System.Threading.Thread.Sleep(100))
-                foreach (string dir in dirs)
-                    if (Directory.Exists(dir))
-                        foreach (string f in Directory.GetFiles(dir, "*.pdf"))
-                            if (File.GetLastWriteTime(f) >= start.AddSeconds(-1) && File.ReadAllText(f, Encoding.ASCII).Contains("%%EOF"))
-                                return File.ReadAllText(f, Encoding.ASCII);
+                foreach (string f in Pdfs())
+                    if (Array.IndexOf(before, f) < 0 && File.ReadAllText(f, Encoding.ASCII).Contains("%%EOF"))
+                        return File.ReadAllText(f, Encoding.ASCII);
             return "";
         }
 
@@ -336,18 +343,18 @@ namespace Tests
             // the page reads StartupPath/Sample/Join.jpg: in the test domain that is the runner's folder
             Directory.CreateDirectory(Path.Combine(Application.StartupPath, "Sample"));
             File.Copy(Path.Combine(Harness.ProgramDir, "Sample", "Join.jpg"), Path.Combine(Application.StartupPath, "Sample", "Join.jpg"), true);
-            DateTime start = DateTime.Now;
-            ModalAnswer printer = null;   // answers the printer choice once the count is given
+            string[] before = Pdfs();
+            AutoAnswer printer = null;   // answers the printer choice once the count is given
             using (new Drive<DorraNia.Print.JoinPrint>(dlg =>
             {
                 Priv.Get<NumericUpDown>(dlg, "numeric_count").Value = 2;
                 Priv.Call(dlg, "btn_ok_Click", null, EventArgs.Empty);
-                printer = new ModalAnswer();
+                printer = new AutoAnswer();
             }))
                 Priv.Call(users, "btn_joinPrint_Click", null, EventArgs.Empty);
             printer.Dispose();
-            Console.WriteLine("SAID: " + string.Join("|", printer.Said));
-            Assert.Contains("/Count 2", PrintedPdf(start));
+            Assert.Equal(new[] { "Print" }, printer.Said.ToArray());
+            Assert.Contains("/Count 2", PrintedPdf(before));   // two pages
         }
 
         [Fact]

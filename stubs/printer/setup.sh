@@ -4,6 +4,8 @@
 # this installs CUPS with cups-pdf, starts cupsd directly (no systemd needed) and adds a default
 # queue "PDF" that writes each job as a PDF under ~/PDF (cups-pdf's Out setting).
 # Idempotent: safe to run again, and when cupsd already runs. Run as root.
+# Known (libgdiplus 6.1): on these printer pages DrawString into a layout rectangle lands at
+# 1/72-inch instead of 1/100-inch positions and is clipped away; lines, fills and images are right.
 set -euo pipefail
 
 if ! dpkg -s cups printer-driver-cups-pdf >/dev/null 2>&1; then

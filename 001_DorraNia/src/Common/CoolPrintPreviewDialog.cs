@@ -12,6 +12,7 @@ namespace DorraNia.Common
     public partial class CoolPrintPreviewDialog : Form
     {
         private PrintDocument _doc;
+        private PrintController _controller;   // Mono's preview leaves its own controller on the document
         private ZoomMode _zoomMode = ZoomMode.FullPage;
 
         public CoolPrintPreviewDialog()
@@ -26,6 +27,7 @@ namespace DorraNia.Common
             set
             {
                 _doc = value;
+                _controller = value?.PrintController;
                 preview.Document = value;
             }
         }
@@ -108,6 +110,7 @@ namespace DorraNia.Common
             }
             try
             {
+                if (_controller != null) _doc.PrintController = _controller;
                 _doc.Print();
             }
             catch (Exception ex)

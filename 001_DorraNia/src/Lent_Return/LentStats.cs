@@ -404,7 +404,8 @@ namespace DorraNia.Lent_Return
 							num3 = (int)Math.Floor(num4 * ((double)e.MarginBounds.Width / (double)this.iTotalWidth));
 							// Each visible column overwrites this value, so the header height
 							// comes from the last visible column's text plus 11.
-							this.iHeaderHeight = (int)e.Graphics.MeasureString(dataGridViewColumn.HeaderText, dataGridViewColumn.InheritedStyle.Font, num3).Height + 11;
+							// (Mono leaves a column's inherited font null; the grid's cell font is what .NET inherits.)
+							this.iHeaderHeight = (int)e.Graphics.MeasureString(dataGridViewColumn.HeaderText, dataGridViewColumn.InheritedStyle.Font ?? this.printGrid.DefaultCellStyle.Font, num3).Height + 11;
 							this.arrColumnLefts.Add(num);
 							this.arrColumnWidths.Add(num3);
 							num += num3;
