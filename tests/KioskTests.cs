@@ -198,9 +198,13 @@ namespace Tests
 
             Enter(lent, USER);
             Assert.True(Field<Panel>(lent, "userpanel").Visible);
+            // the idle time runs out while the confirmation is open
+            typeof(LentBook).GetField("time", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(lent, 59);
+            Field<Timer>(lent, "timer1").Interval = 10;
             answers.Enqueue(DialogResult.Yes);   // lend this book?
             answers.Enqueue(DialogResult.No);    // lend another? no: home
-            Enter(lent, "EM1");
+            Field<TextBox>(lent, "txt_code").Text = "EM1";
+            Call(lent, "EnterCode");             // as the reader thread does, without a key
 
             Assert.Equal("1|" + USER + "|" + due.AddDays(1).ToString("yyyy-MM-dd"),
                 Text("SELECT STATS||'|'||USERS||'|'||RETURN_DATE FROM BOOK_LENT WHERE BARCODE=@p0", BOOK));
@@ -331,6 +335,15 @@ namespace Tests
         }
 
         [Fact]
+        public void UpkeepKeepsAReservationForTheLibrarysReserveDays()
+        {
+            Harness.Exec("UPDATE LENT_OPTION SET RESERVE_DAY=7");
+            Harness.Exec("UPDATE BOOK_LENT SET STATS=2, RESERVE_USER='U0002', RESERVE_DATE=@p0 WHERE BARCODE=@p1", DateTime.Today.AddDays(-5).ToString("yyyy-MM-dd"), BOOK2);
+            Start();
+            Assert.Equal("2|U0002", Text("SELECT STATS||'|'||RESERVE_USER FROM BOOK_LENT WHERE BARCODE=@p0", BOOK2));
+        }
+
+        [Fact]
         public void UpkeepRunsOnceAfterADayChange()
         {
             Start();
@@ -413,6 +426,38 @@ namespace Tests
                 PumpUntil(() => Screen<Home>().Visible);
                 Assert.Equal("0|", Text("SELECT STATS||'|'||USERS FROM BOOK_LENT WHERE BARCODE=@p0", BOOK));
                 Assert.Equal(new[] { "YesNo", "YesNo", "YesNo", "YesNo" }, dialogs);
+            }
+        }
+
+        [Fact]
+        public void BookRefusedByTagKeepsItsSecurityBit()
+        {
+            const string CARD = "E004010000000001", TAG = "E004010000000002";
+            Setting("ENABLE", "1");
+            Setting("READER", "2");
+            Setting("PORT", "7");
+            Setting("SPEED", "50");
+            using (ReaderStandIn reader = ReaderStandIn.At("COM7"))
+            {
+                Start();
+                DRADETEC.JALBEVIK100MR neo = Field<DRADETEC.JALBEVIK100MR>(kiosk, "NEO_RFID");
+                reader.Field(CARD);
+                Assert.Equal(0, neo.WriteUser_Select("000000", USER, CARD));
+                reader.Field(TAG);
+                Assert.Equal(0, neo.WriteBook_Select("000000", BOOK, TAG));
+                Assert.Equal(0, neo.SetEAS_Select(TAG));
+                reader.Field(CARD);
+
+                Call(Screen<Home>(), "pic_lent_MouseDown", null, Left);
+                LentBook lent = Screen<LentBook>();
+                PumpUntil(() => Field<Panel>(lent, "userpanel").Visible);
+                answers.Enqueue(DialogResult.No);    // the patron does not lend it
+                reader.Field(TAG);
+                PumpUntil(() => dialogs.Count == 1);
+                Call(lent, "pic_home_MouseDown", null, Left);
+
+                Assert.Equal("0", Text("SELECT STATS FROM BOOK_LENT WHERE BARCODE=@p0", BOOK));
+                Assert.Equal("S", kiosk.RFID_GetEAS());   // still secured
             }
         }
     }

@@ -248,6 +248,10 @@ namespace Tests
                         };
                         view.Shown += (s, e) => poll.Start();
                         Application.Run(view);
+                        // The aborted polling thread may still wait in an Invoke: serve it until the
+                        // thread is gone, before this thread (the controls' owner) ends.
+                        var th = Priv.Get<System.Threading.Thread>(view, "th");
+                        while (th != null && th.IsAlive && watch.Elapsed < TimeSpan.FromSeconds(45)) { Application.DoEvents(); th.Join(50); }
                         eas = main.RFID_GetEAS();
                         main.RFID_Disconnect();
                     }

@@ -476,7 +476,14 @@ namespace BraviTec
             // Today at midnight, so the subtraction below counts whole days only.
             DateTime dtNow = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
 
-            //BOOK_LENT 테이블에서 예약당일자가 현재날짜보다 3일 지난 자료
+            sql3 = "SELECT RESERVE_DAY FROM LENT_OPTION";
+            dbcmd.CommandText = sql3;
+            reader3 = dbcmd.ExecuteReader();
+            reader3.Read();
+            int nReserve = Convert.ToInt32(reader3[0].ToString());
+            reader3.Close();
+
+            //BOOK_LENT 테이블에서 예약당일자가 현재날짜보다 예약보관일(RESERVE_DAY) 지난 자료
             sql3 = "SELECT * FROM BOOK_LENT WHERE DELETE_YN='N' AND RESERVE_DATE!= '' AND RESERVE_DATE < '" + strNow + "'";
 
             dbcmd.CommandText = sql3;
@@ -494,9 +501,9 @@ namespace BraviTec
 
                 TimeSpan sp = dtNow - dt;
 
-                // Only more than three full days counts: a reservation made on the 1st expires on
-                // the 5th, not the 4th.
-                if (sp.Days > 3)
+                // Only more than RESERVE_DAY full days counts: with 3, a reservation made on the
+                // 1st expires on the 5th, not the 4th.
+                if (sp.Days > nReserve)
                 {
                     Books.Add(reader3["BARCODE"].ToString());
                     Users.Add(reader3["RESERVE_USER"].ToString());

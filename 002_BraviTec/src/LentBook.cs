@@ -483,7 +483,11 @@ namespace BraviTec
                 YesNoDlg chkDlg = new YesNoDlg(label_usercode.Text, label_username.Text, LentCODE, bookname, LentDATE, RetrunDATE, 0);
 
                 // Choosing No leaves every table unchanged. All writes come after this dialog.
-                if (chkDlg.ShowDialog() == DialogResult.No)
+                // The idle timer is held while it is open, so a time-out cannot empty the member.
+                timer1.Stop();
+                DialogResult chkResult = chkDlg.ShowDialog();
+                timer1.Start();
+                if (chkResult == DialogResult.No)
                 {
                     return;
                 }
@@ -1194,9 +1198,9 @@ namespace BraviTec
                                                 
                                                 // The EAS bit is cleared only after EnterCode
                                                 // returns, and it is tried at most three times until
-                                                // the reader answers "OK". This runs whether or not
-                                                // the lend went through.
-                                                while ((strEAS_sts != "OK") && (cnt < 3))
+                                                // the reader answers "OK". Only a lent book is
+                                                // cleared: a refused one keeps its code in the box.
+                                                while ((strEAS_sts != "OK") && (cnt < 3) && (txt_code.Text == ""))
                                                 {
                                                     strEAS_sts = UnSetEAS(data[0]);
                                                     Thread.Sleep(50);
