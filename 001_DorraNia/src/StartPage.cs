@@ -102,7 +102,7 @@ namespace DorraNia
             if (this.label1.InvokeRequired)
             {
                 SetLabelTextCallback d = new SetLabelTextCallback(SetLabelText);
-                this.Invoke(d, new object[] { text });
+                label1.Invoke(d, new object[] { text });
             }
             else
             {
