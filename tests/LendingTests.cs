@@ -285,6 +285,42 @@ namespace Tests
         }
 
         [Fact]
+        public void UsageStatusAttachedViewKeepsItsButtonColumnAfterSaveAndPrint()
+        {
+            Harness.Exec("UPDATE BOOK SET ATTACH='CD 1장' WHERE BARCODE='EM0000002'");
+            using (var answer = new AutoAnswer(DialogResult.Yes))
+            using (var lent = Ready(new BookLent(null)))
+            {
+                Field.Get<TextBox>(lent, "txt_usercode").Text = "U001";
+                Field.Get<TextBox>(lent, "txt_bookcode").Text = "EM0000002";
+                Field.Call(lent, "btn_lent_Click", null, EventArgs.Empty);
+            }
+            using (var stats = new LentStats())
+            {
+                stats.Show();
+                Field.Get<RadioButton>(stats, "radio_attach").Checked = true;
+                Field.Call(stats, "SwitchRadio");
+                DataGridView grid = ((DorraNia.Lent_Return.Stats.AttachFrm)Field.Get<SplitContainer>(stats, "splitContainer1").Panel2.Controls[2]).GetDataGrid();
+                using (new AutoAnswer(DialogResult.Cancel))   // the file dialog of 저장
+                {
+                    Field.Call(stats, "btn_save_Click", null, EventArgs.Empty);
+                    Field.Call(stats, "printDocument1_BeginPrint", null, new System.Drawing.Printing.PrintEventArgs());
+                }
+                Field.Call(stats, "btn_search_Click", null, EventArgs.Empty);
+                Assert.Equal(10, grid.Columns.Count);
+                Assert.Equal("반납처리", grid.Rows[0].Cells[9].Value);
+                Paint(grid);
+            }
+        }
+
+        /// <summary>Paints the grid as the screen does, row numbers included.</summary>
+        private static void Paint(DataGridView grid)
+        {
+            using (var bmp = new System.Drawing.Bitmap(grid.Width, grid.Height))
+                grid.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
+        }
+
+        [Fact]
         public void UsageStatusListsLoansAndReservationsAndKeepsTheSort()
         {
             LendByButton("U001", "EM0000001");
@@ -296,6 +332,7 @@ namespace Tests
                 DataGridView loans = ((DorraNia.Lent_Return.Stats.LentFrm)panel.Controls[0]).GetDataGrid();
                 Assert.Single(loans.Rows);
                 Assert.Equal("EM0000001", loans.Rows[0].Cells[1].Value);
+                Paint(loans);
 
                 Field.Get<RadioButton>(stats, "radio_reserve").Checked = true;
                 Field.Call(stats, "SwitchRadio");
@@ -303,6 +340,7 @@ namespace Tests
                 Assert.Single(reserves.Rows);
                 Assert.Equal("이예약", reserves.Rows[0].Cells[4].Value);
                 Assert.Equal("대출중", reserves.Rows[0].Cells[0].Value);
+                Paint(reserves);
 
                 Field.Get<ComboBox>(stats, "combo_sort").SelectedIndex = 2;
 

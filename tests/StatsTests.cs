@@ -65,7 +65,7 @@ namespace Tests
                 Assert.Equal(new[] { "대출", "3", "1", "2" }, new[] { Cell(f, "totallist", 0, 0), Cell(f, "totallist", 0, 1), Cell(f, "totallist", 0, 3), Cell(f, "totallist", 0, 10) });
                 Assert.Equal(new[] { "반납", "2", "1", "1" }, new[] { Cell(f, "totallist", 1, 0), Cell(f, "totallist", 1, 1), Cell(f, "totallist", 1, 3), Cell(f, "totallist", 1, 10) });
             }
-            using (var f = Stats("2024-03-01", "2024-04-30", 1))
+            using (var f = Stats("2024-03-15", "2024-04-02", 1))   // every month the range touches
             {
                 var month = Priv.Get<DataGridView>(f, "monthlist");
                 Assert.Equal(2, month.Rows.Count);

@@ -1,4 +1,4 @@
-using DorraNia.Common;
+﻿using DorraNia.Common;
 using DorraNia.Lent_Return.Stats;
 using System;
 using System.Collections;
@@ -243,9 +243,9 @@ namespace DorraNia.Lent_Return
 			else if (this.selectedStats == 2)
 			{
 				dataGridView = ((AttachFrm)control).GetDataGrid();
-				// For the accompanying-materials grid, the last column is removed from the grid
-				// that GetDataGrid returns before it is exported.
-				dataGridView.Columns.RemoveAt(dataGridView.Columns.Count - 1);
+				// For the accompanying-materials grid, the last column (the return buttons) is hidden
+				// so the export leaves it out; the screen keeps the column.
+				dataGridView.Columns[dataGridView.Columns.Count - 1].Visible = false;
 			}
 			else
 			{
@@ -330,9 +330,9 @@ namespace DorraNia.Lent_Return
 				else if (this.selectedStats == 2)
 				{
 					this.printGrid = ((AttachFrm)control).GetDataGrid();
-					// Same last-column removal as in the export path, applied to the grid being
+					// Same last-column hiding as in the export path, applied to the grid being
 					// printed.
-					this.printGrid.Columns.RemoveAt(this.printGrid.Columns.Count - 1);
+					this.printGrid.Columns[this.printGrid.Columns.Count - 1].Visible = false;
 				}
 				else
 				{

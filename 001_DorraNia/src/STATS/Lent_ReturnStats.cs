@@ -449,9 +449,9 @@ namespace DorraNia.STATS
                 sql = SearchMonthQuery_SQLite();
             }
 
-            // sDate keeps the picked day, and each step adds one month to it. The @DATE key is
-            // formatted as yyyy-MM, so only the month part of each step is used.
-            DateTime sDate = new DateTime(dateTimePicker1.Value.Year, dateTimePicker1.Value.Month, dateTimePicker1.Value.Day);
+            // sDate is the first day of the picked month, and each step adds one month to it, so
+            // every month the range touches is listed. The @DATE key is formatted as yyyy-MM.
+            DateTime sDate = new DateTime(dateTimePicker1.Value.Year, dateTimePicker1.Value.Month, 1);
             DateTime eDate = new DateTime(dateTimePicker2.Value.Year, dateTimePicker2.Value.Month, dateTimePicker2.Value.Day);
             int i = 0;
             monthlist.Rows.Clear();

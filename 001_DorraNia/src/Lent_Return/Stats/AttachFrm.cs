@@ -63,7 +63,7 @@ namespace DorraNia.Lent_Return.Stats
             using (SolidBrush b = new SolidBrush(LentGrid.RowHeadersDefaultCellStyle.ForeColor))
             {
                 // Draws the 1-based row number into the row header, so the third row shows "3".
-                e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 6);
+                e.Graphics.DrawString((e.RowIndex + 1).ToString(), LentGrid.Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 6);
             }
         }
 

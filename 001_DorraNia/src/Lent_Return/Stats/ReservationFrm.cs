@@ -97,7 +97,7 @@ namespace DorraNia.Lent_Return.Stats
         {
             using (SolidBrush b = new SolidBrush(LentGrid.RowHeadersDefaultCellStyle.ForeColor))
             {
-                e.Graphics.DrawString((e.RowIndex + 1).ToString(), e.InheritedRowStyle.Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 6);
+                e.Graphics.DrawString((e.RowIndex + 1).ToString(), LentGrid.Font, b, e.RowBounds.Location.X + 10, e.RowBounds.Location.Y + 6);
             }
         }
 
