@@ -227,6 +227,24 @@ namespace Tests
         }
 
         [Fact]
+        public void CheckedBooksSavedAsCsvEndWithTheRegistrationDate()
+        {
+            Harness.FreshDb();
+            BookManage bm = Worksheet();
+            Enter(bm, "SV0001", "빛의 제국", "김영하", "813.7");
+            bm.SelectMarc(0);
+            bm.BookListSelect(0);
+            Assert.Equal("Success", bm.SaveMarcDB(true, false));
+
+            string csv = Temp(".csv");
+            CheckAll(bm);
+            RunSave(bm, 1, csv);
+            string[] lines = File.ReadAllLines(csv, Encoding.Default);
+            Assert.EndsWith(",등록일", lines[0]);
+            Assert.EndsWith(",\"" + bm.GetBooklistValue(0, 17) + "\"", lines[1]);
+        }
+
+        [Fact]
         public void DuplicateIsbnAndCallNumberAreFoundAndLoaded()
         {
             Harness.FreshDb();
@@ -412,6 +430,7 @@ namespace Tests
         public void BookSettingsAreSavedAndReadBack()
         {
             Harness.FreshDb();
+            BookManage bm = Worksheet();   // the open cataloguing screen
             DorraNia.Book.Option.BookOptionDlg dlg = new DorraNia.Book.Option.BookOptionDlg();
             DataGridView location = Field<DataGridView>(dlg, "grid_location");
             DataGridView bookin = Field<DataGridView>(dlg, "grid_bookin");
@@ -421,11 +440,12 @@ namespace Tests
             Call(dlg, "btn_ok_Click", null, EventArgs.Empty);
             Assert.Equal(DialogResult.OK, dlg.DialogResult);
 
-            BookManage bm = Worksheet();
+            bm.Loading_Config();   // as the main window does after OK
             ComboBox combo = Field<ComboBox>(bm, "combo_bookLocation");
             Assert.Equal(2, combo.Items.Count);
             Assert.Equal("보존서고", combo.Items[1]);
             Assert.Equal(1, Field<ComboBox>(bm, "combo_bookin").Items.Count);
+            Assert.Equal(Convert.ToInt32(Harness.Scalar("SELECT COUNT(*) FROM CODE_SUB WHERE CODE_NUMBER='001'")), Field<ComboBox>(bm, "combo_bookstate").Items.Count);
             Assert.Equal(0L, Convert.ToInt64(Harness.Scalar("SELECT COUNT(*) FROM CODE_SUB WHERE CODE_NUMBER='004' AND SUB_CODE=1")));
         }
     }

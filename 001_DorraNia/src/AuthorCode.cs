@@ -75,37 +75,37 @@ namespace DorraNia
             switch (setting_AuthorComboCode)
             {
                 case 1:
-                    filename = "Code\\ljc1.csv";
+                    filename = "Code/ljc1.csv";
                     break;
                 case 2:
-                    filename = "Code\\ljc2.csv";
+                    filename = "Code/ljc2.csv";
                     break;
                 case 3:
                     if (Convert.ToString(STR_HANGUL1.chars[0]) == "ㅊ")
                     {
-                        filename = "Code\\ljc3_3.csv";
+                        filename = "Code/ljc3_3.csv";
                     }
                     else if (Convert.ToString(STR_HANGUL1.chars[0]) == "ㄱ" || Convert.ToString(STR_HANGUL1.chars[0]) == "ㄷ")
                     {
-                        filename = "Code\\ljc3_2.csv";
+                        filename = "Code/ljc3_2.csv";
                     }
                     else
                     {
-                        filename = "Code\\ljc3_1.csv";
+                        filename = "Code/ljc3_1.csv";
                     }
                     break;
                 case 4:
                     if (Convert.ToString(STR_HANGUL1.chars[0]) == "ㅊ")
                     {
-                        filename = "Code\\ljc4_3.csv";
+                        filename = "Code/ljc4_3.csv";
                     }
                     else if (Convert.ToString(STR_HANGUL1.chars[0]) == "ㄱ" || Convert.ToString(STR_HANGUL1.chars[0]) == "ㄷ")
                     {
-                        filename = "Code\\ljc4_2.csv";
+                        filename = "Code/ljc4_2.csv";
                     }
                     else
                     {
-                        filename = "Code\\ljc4_1.csv";
+                        filename = "Code/ljc4_1.csv";
                     }
                     break;
                 case 5:
@@ -121,39 +121,39 @@ namespace DorraNia
                 case 6:
                     if (Convert.ToString(STR_HANGUL1.chars[0]) == "ㅊ")
                     {
-                        filename = "Code\\ljc6_3.csv";
+                        filename = "Code/ljc6_3.csv";
                     }
                     else if (Convert.ToString(STR_HANGUL1.chars[0]) == "ㄱ" || Convert.ToString(STR_HANGUL1.chars[0]) == "ㄷ")
                     {
-                        filename = "Code\\ljc6_2.csv";
+                        filename = "Code/ljc6_2.csv";
                     }
                     else
                     {
-                        filename = "Code\\ljc6_1.csv";
+                        filename = "Code/ljc6_1.csv";
                     }
                     break;
                 case 7:
                     if (Convert.ToString(STR_HANGUL1.chars[0]) == "ㅈ" || Convert.ToString(STR_HANGUL1.chars[0]) == "ㄲ")
                     {
-                        filename = "Code\\ljc7_3.csv";
+                        filename = "Code/ljc7_3.csv";
                     }
                     else if (Convert.ToString(STR_HANGUL1.chars[0]) == "ㄱ" || Convert.ToString(STR_HANGUL1.chars[0]) == "ㄷ")
                     {
-                        filename = "Code\\ljc7_2.csv";
+                        filename = "Code/ljc7_2.csv";
                     }
                     else
                     {
-                        filename = "Code\\ljc7_1.csv";
+                        filename = "Code/ljc7_1.csv";
                     }
                     break;
                 case 8:
                     if (Convert.ToString(STR_HANGUL1.chars[0]) == "ㅈ" || Convert.ToString(STR_HANGUL1.chars[0]) == "ㄲ")
                     {
-                        filename = "Code\\ljc8_2.csv";
+                        filename = "Code/ljc8_2.csv";
                     }
                     else
                     {
-                        filename = "Code\\ljc8_1.csv";
+                        filename = "Code/ljc8_1.csv";
                     }
                     break;
                 default:
@@ -323,16 +323,16 @@ namespace DorraNia
             switch (setting_AuthorComboCode)
             {
                 case 0:
-                    filename = "Code\\동양서저자기호.csv";
+                    filename = "Code/동양서저자기호.csv";
                     break;
                 case 9:
-                    filename = "Code\\장일세.csv";
+                    filename = "Code/장일세.csv";
                     break;
                 case 10://cutter 
-                    filename = "Code\\CutterSanborn.csv";
+                    filename = "Code/CutterSanborn.csv";
                     break;
                 default:
-                    filename = "Code\\동양서저자기호.csv";
+                    filename = "Code/동양서저자기호.csv";
                     break;
             }
 

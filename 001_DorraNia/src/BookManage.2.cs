@@ -835,6 +835,7 @@ namespace DorraNia
 
             // Only this list is ordered, by SUB_CODE, so a state's index in the combo follows its
             // code order.
+            BookState.Clear();
             sql = "select sub_name from CODE_SUB where CODE_NUMBER = '001' order by SUB_CODE";
             cmd.CommandText = sql;
             rs = cmd.ExecuteReader();
@@ -880,9 +881,11 @@ namespace DorraNia
             // Items cannot be cleared while a DataSource is set, so the binding is dropped first.
             combo_bookLocation.DataSource = null;
             combo_bookLocation.Items.Clear();
+            combo_bookin.DataSource = null;
+            combo_bookstate.DataSource = null;
             
-            // A List<String> raises no change notifications, so each combo shows the list as it
-            // stood when it was bound.
+            // A List<String> raises no change notifications, so each combo is bound again and
+            // shows the list as it stands now.
             combo_bookin.DataSource = BookIn;
             combo_bookLocation.DataSource = BookLocation;
             combo_bookstate.DataSource = BookState;

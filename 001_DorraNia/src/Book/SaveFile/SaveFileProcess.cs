@@ -304,7 +304,7 @@ namespace DorraNia.Book.SaveFile
                             if (str != "" && str.Substring(0, 1) == ",") str = str.Remove(0, 1);
                             Data = Data + CheckComma(str) + ",";
                         }
-                        Data = Data + CheckComma(frm.GetBooklistValue(i, 16)) + "\r\n";
+                        Data = Data + CheckComma(frm.GetBooklistValue(i, 17)) + "\r\n";
                         frm.BookListCheck(i, false);
                         SetProgress(1);
                         cnt++;
