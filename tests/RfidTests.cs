@@ -93,10 +93,15 @@ namespace Tests
             using (var reader = Reader(UID1))
             using (var main = new DorraNiaForm())
             using (var tagging = new RFID_Tagging(main))
-            using (var answer = new ModalAnswer())
+            using (var answer = new AutoAnswer())   // modal boxes only: the shown screen stays
             {
-                var handle = tagging.Handle;
+                // shown in auto mode, the polling thread shows the tag; then manual 태그읽기 reads it on this thread
+                tagging.Show();
+                Stopwatch watch = Stopwatch.StartNew();
+                while (Priv.Get<TextBox>(tagging, "txt_UID").Text != UID1 && watch.Elapsed < TimeSpan.FromSeconds(20)) Application.DoEvents();
+                Assert.Equal(UID1, Priv.Get<TextBox>(tagging, "txt_UID").Text);
                 Priv.Get<CheckBox>(tagging, "chk_auto").Checked = false;   // manual: 태그읽기 and 입력 act at once
+                while (Priv.Get<System.ComponentModel.BackgroundWorker>(tagging, "RFID_BackGroud").IsBusy && watch.Elapsed < TimeSpan.FromSeconds(40)) Application.DoEvents();
                 Priv.Call(tagging, "btn_readTag_Click", null, EventArgs.Empty);
                 Assert.Equal(UID1, Priv.Get<TextBox>(tagging, "txt_UID").Text);
                 Assert.Equal("", Priv.Get<TextBox>(tagging, "txt_BookNo").Text);
@@ -303,14 +308,35 @@ namespace Tests
             {
                 Priv.Call(main, "InitControls");
                 BookManage book = Priv.Get<BookManage>(main, "BookView");
+                Priv.Get<TextBox>(book, "txt_barcode").Text = "EM0000009";   // not saved: refused, and the program goes on
+                Priv.Call(book, "btn_tagging_Click", null, EventArgs.Empty);
                 Priv.Get<TextBox>(book, "txt_barcode").Text = "EM0000001";
                 Priv.Call(book, "btn_tagging_Click", null, EventArgs.Empty);
 
-                Assert.Equal(new[] { "태깅 완료" }, answer.Said);
+                Assert.Equal(new[] { "저장되지 않은 도서입니다.\r\n도서를 저장 후 실행해 주세요.", "태깅 완료" }, answer.Said);
                 Assert.Equal(UID1, Priv.Get<TextBox>(book, "txt_UID").Text);
             }
             Assert.Equal(new[] { UID1 + " 1 EM0000001" }, File.ReadAllLines(tagFile));
             Assert.Equal(UID1, Harness.Scalar("SELECT RFID FROM BARCODE_UID WHERE BARCODE='EM0000001'"));
+        }
+
+        [Fact]
+        public void BlankTag_ReadsAsEmpty_AndLendsNothing()
+        {
+            UseReader(2);
+            using (var reader = Reader(UID1))   // a tag never written
+            using (var main = new DorraNiaForm())
+            using (var lent = new BookLent(main))
+            using (var answer = new ModalAnswer())
+            {
+                var handle = lent.Handle;
+                lent.CheckRFID();
+                Assert.Equal("1|" + UID1 + ",|", main.RFID_GetBookData());
+                Priv.Get<TextBox>(lent, "txt_usercode").Text = "U001";
+                Priv.Call(lent, "btn_RFID_Book_Click", null, EventArgs.Empty);
+                Assert.Equal("0", Lent("EM0000001", "STATS"));
+                main.RFID_Disconnect();
+            }
         }
 
         [Fact]

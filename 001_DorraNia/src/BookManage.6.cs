@@ -751,6 +751,7 @@ namespace DorraNia
             dbDataReader.Read();
             if (Convert.ToInt32(dbDataReader[0].ToString()) <= 0)
             {
+                dbDataReader.Close();
                 MessageBox.Show("저장되지 않은 도서입니다.\r\n도서를 저장 후 실행해 주세요.");
                 return;
             }

@@ -151,7 +151,7 @@ namespace DorraNia
         /// </summary>
         public void SetVisible(bool visible)
         {
-            if (this.label2.InvokeRequired)
+            if (this.InvokeRequired)
             {
                 SetVisibleCallback d = new SetVisibleCallback(SetVisible);
                 this.Invoke(d, new object[] { visible });
@@ -164,7 +164,7 @@ namespace DorraNia
 
         public void SetVisibleNoReader(bool visible)
         {
-            if (this.label_NoReader.InvokeRequired)
+            if (this.InvokeRequired)
             {
                 SetVisibleNoReaderCallback d = new SetVisibleNoReaderCallback(SetVisibleNoReader);
                 this.Invoke(d, new object[] { visible });
@@ -177,7 +177,7 @@ namespace DorraNia
 
         public void SetUID(string UID)
         {
-            if (this.label2.InvokeRequired)
+            if (this.InvokeRequired)
             {
                 SetUIDCallback d = new SetUIDCallback(SetUID);
                 this.Invoke(d, new object[] { UID });
@@ -190,7 +190,7 @@ namespace DorraNia
 
         public void SetBookNo(string BookNo)
         {
-            if (this.label2.InvokeRequired)
+            if (this.InvokeRequired)
             {
                 SetBookNoCallback d = new SetBookNoCallback(SetBookNo);
                 this.Invoke(d, new object[] { BookNo });
@@ -220,7 +220,7 @@ namespace DorraNia
 
         public void SetLabelText(string text)
         {
-            if (this.label2.InvokeRequired)
+            if (this.InvokeRequired)
             {
                 SetLabelTextCallback d = new SetLabelTextCallback(SetLabelText);
                 this.Invoke(d, new object[] { text });
@@ -303,7 +303,7 @@ namespace DorraNia
         
         public void SetVisiblePanel1(bool visible)
         {
-            if (panel1.InvokeRequired)
+            if (InvokeRequired)
             {
                 SetVisiblePanel1Callback d = new SetVisiblePanel1Callback(SetVisiblePanel1);
                 this.Invoke(d, new object[] { visible});

@@ -156,8 +156,7 @@ namespace DRADETEC
         }
 
         /// <summary>
-        /// Cuts the text at the first NUL. A NUL at index 0 is left in place, so all-zero data
-        /// keeps its full length instead of becoming empty.
+        /// Cuts the text at the first NUL, so all-zero data (a blank tag) becomes empty.
         /// </summary>
         public static string HexToChar(string data)
         {
@@ -176,7 +175,7 @@ namespace DRADETEC
 
             if (pos >= 0)
             {
-                if (pos > 0)
+                if (pos >= 0)
                 {
                     retVal = retVal.Substring(0, pos);
                 }
