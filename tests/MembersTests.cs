@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using DorraNia;
@@ -200,19 +201,43 @@ namespace Tests
         }
 
         /// <summary>
-        /// The batch worker of BatchProcess (mode 0 level, 1 state), run on the test thread: RunBatch
-        /// would start it on a thread of its own, whose closing box a test cannot answer.
+        /// 일괄변경 as the program runs it (mode 0 level, 1 state): RunBatch asks, answered Yes, and
+        /// starts its worker, whose totals box is closed; then the dialog must close by itself. A
+        /// dialog still open after 30 s fails the test: the watchdog ends FormClosing's wait for it.
         /// </summary>
         private void Batch(int mode, int code)
         {
-            using (var answer = new ModalAnswer())
+            var said = new System.Collections.Generic.List<string>();
+            var answered = new System.Collections.Generic.HashSet<Form>();
+            var batch = new DorraNia.User.Batch.BatchProcess(users, mode, code);
+            IntPtr h = batch.Handle;
+            bool hung = false;
+            using (var timer = new Timer { Interval = 100 })
+            using (new System.Threading.Timer(_ => { hung = true; SetField(batch, "th", Ended()); }, null, 30000, System.Threading.Timeout.Infinite))
             {
-                var batch = new DorraNia.User.Batch.BatchProcess(users, mode, code);
-                IntPtr h = batch.Handle;
-                SetField(batch, "bRunth", true);
-                Priv.Call(batch, mode == 0 ? "UserLevelFn" : "UserStateFn");
-                Assert.StartsWith("성공 : ", answer.Said[0]);
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                        if (f.GetType().Name == "MessageBoxForm" && f.Visible && answered.Add(f))
+                        {
+                            said.Add(Priv.Get<string>(f, "msgbox_text"));
+                            f.BeginInvoke((Action)(() => { f.DialogResult = DialogResult.Yes; f.Close(); }));   // the totals box runs on the worker
+                        }
+                };
+                timer.Start();
+                Assert.True(batch.RunBatch());
+                batch.ShowDialog();
             }
+            Assert.False(hung, "the batch dialog did not close");
+            Assert.StartsWith("성공 : ", said[1]);
+        }
+
+        private static System.Threading.Thread Ended()
+        {
+            var t = new System.Threading.Thread(() => { });
+            t.Start();
+            t.Join();
+            return t;
         }
 
         [Fact]
@@ -428,6 +453,29 @@ namespace Tests
             Assert.Equal("A100", Harness.Scalar("SELECT USERS FROM BOOK_LENT WHERE BARCODE='EM0000001'"));
             Assert.Equal("A100", Harness.Scalar("SELECT USER_CODE FROM RENTAL_HISTORY WHERE SEQ=1"));
             Assert.Equal("NO_USER", dlg.ChangeUserCode("M001", "B100", true));
+        }
+
+        [Fact]
+        public void ANewNumberingSchemeIsProposedByTheNextNew()
+        {
+            // 회원환경설정: numbers per level, the first level with the prefix "S"; the main window
+            // then reloads the member screen's config
+            var option = Priv.Get<DorraNia.User.Option.UserOption>(new DorraNia.User.Option.UserOptionDlg(), "option");
+            Priv.Get<RadioButton>(option, "radioButton1").Checked = true;
+            Priv.Get<DataGridView>(option, "dataGridView1")[2, 0].Value = "S";
+            try
+            {
+                Assert.True(option.SaveUserLevel(false));
+                users.Loading_Config();
+                Priv.Call(users, "btn_New_Click", null, EventArgs.Empty);
+                Assert.Equal("S00000001", Priv.Get<TextBox>(users, "txt_usercode").Text);
+            }
+            finally
+            {
+                var config = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None);
+                config.AppSettings.Settings["USERCODE"].Value = "1";
+                config.Save();
+            }
         }
 
         [Fact]

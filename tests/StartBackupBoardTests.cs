@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -210,6 +211,40 @@ namespace Tests
             Assert.Equal(DateTime.Now.ToString("yyyy-MM-dd"), settings.LAST);
             Assert.Single(Directory.GetFiles(folder, DateTime.Now.ToString("yyyyMMdd_") + "*.bak"));
             main.Dispose();
+        }
+
+        /// <summary>
+        /// The settings as the program has them: Mono's settings provider reads the entry
+        /// assembly's config, which a test domain has not, so it is pointed at DRABEZO.exe.config,
+        /// with the user's saved settings in this test's folder.
+        /// </summary>
+        DorraNia.Properties.Settings ProgramSettings()
+        {
+            const BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
+            var settings = new DorraNia.Properties.Settings();
+            object provider = settings.Properties["LOCALDB"].Provider;
+            object impl = provider.GetType().GetField("impl", all).GetValue(provider);
+            impl.GetType().GetMethod("CreateExeMap", all).Invoke(impl, null);
+            var map = (ExeConfigurationFileMap)impl.GetType().GetField("exeMapCurrent", all).GetValue(impl);
+            map.ExeConfigFilename = Path.Combine(Harness.ProgramDir, "DRABEZO.exe.config");
+            map.LocalUserConfigFilename = map.RoamingUserConfigFilename = Path.Combine(workDir, "user.config");
+            return settings;
+        }
+
+        [Fact]
+        public void UserSettings_SavedAreReadBackByTheNextStart()
+        {
+            var saved = ProgramSettings();
+            saved.AUTOBACKUP = true;
+            saved.BACKUPDATE = 3;
+            saved.BACKUPPATH = workDir;
+            saved.Save();
+
+            var next = ProgramSettings();
+            Assert.True(next.AUTOBACKUP);
+            Assert.Equal(3, next.BACKUPDATE);
+            Assert.Equal(workDir, next.BACKUPPATH);
+            Assert.Equal("Data Source=C:\\DRABEZO\\Data\\DRABEZO.db", next.LOCALDB);
         }
 
         [Fact]

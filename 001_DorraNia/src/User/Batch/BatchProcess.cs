@@ -154,7 +154,7 @@ namespace DorraNia.User.Batch
 
 			MessageBox.Show("성공 : "+succes.ToString()+" 명\r\n실패 : "+failed.ToString()+" 명");
 
-			this.Invoke(new Action(()=>{
+			this.BeginInvoke(new Action(()=>{
 				this.Close();	
 			}));
 		}
@@ -197,7 +197,7 @@ namespace DorraNia.User.Batch
 
 			MessageBox.Show("성공 : "+succes.ToString()+" 명\r\n실패 : "+failed.ToString()+" 명");
 
-			this.Invoke(new Action(()=>{
+			this.BeginInvoke(new Action(()=>{
 					this.Close();	
 			}));
 		}
