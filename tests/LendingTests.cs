@@ -271,30 +271,7 @@ namespace Tests
             Assert.Equal("Y", Lent("EM0000002", "ATTACH"));
             Assert.Equal("U001", Lent("EM0000002", "ATTACH_USER"));
 
-            using (var dlg = new AttachDlg())
-            using (var answer = new AutoAnswer(DialogResult.Yes))
-            {
-                var frm = (DorraNia.Lent_Return.Stats.AttachFrm)Field.Get<SplitContainer>(dlg, "splitContainer1").Panel2.Controls[0];
-                Assert.Single(frm.GetDataGrid().Rows);
-                Field.Call(frm, "LentGrid_CellClick", null, new DataGridViewCellEventArgs(9, 0));
-                Assert.Empty(frm.GetDataGrid().Rows);
-            }
-            Assert.Equal("N", Lent("EM0000002", "ATTACH"));
-            Assert.Equal("1", Lent("EM0000002", "STATS"));
-            Assert.Equal(1L, Convert.ToInt64(Harness.Scalar("SELECT COUNT(*) FROM ATTACH_HISTORY WHERE BOOK_CODE='EM0000002' AND STATE=1")));
-        }
-
-        [Fact]
-        public void UsageStatusAttachedViewKeepsItsButtonColumnAfterSaveAndPrint()
-        {
-            Harness.Exec("UPDATE BOOK SET ATTACH='CD 1장' WHERE BARCODE='EM0000002'");
-            using (var answer = new AutoAnswer(DialogResult.Yes))
-            using (var lent = Ready(new BookLent(null)))
-            {
-                Field.Get<TextBox>(lent, "txt_usercode").Text = "U001";
-                Field.Get<TextBox>(lent, "txt_bookcode").Text = "EM0000002";
-                Field.Call(lent, "btn_lent_Click", null, EventArgs.Empty);
-            }
+            // 이용현황, 딸림자료: saving and printing leave the return buttons on the screen
             using (var stats = new LentStats())
             {
                 stats.Show();
@@ -311,6 +288,18 @@ namespace Tests
                 Assert.Equal("반납처리", grid.Rows[0].Cells[9].Value);
                 Paint(grid);
             }
+
+            using (var dlg = new AttachDlg())
+            using (var answer = new AutoAnswer(DialogResult.Yes))
+            {
+                var frm = (DorraNia.Lent_Return.Stats.AttachFrm)Field.Get<SplitContainer>(dlg, "splitContainer1").Panel2.Controls[0];
+                Assert.Single(frm.GetDataGrid().Rows);
+                Field.Call(frm, "LentGrid_CellClick", null, new DataGridViewCellEventArgs(9, 0));
+                Assert.Empty(frm.GetDataGrid().Rows);
+            }
+            Assert.Equal("N", Lent("EM0000002", "ATTACH"));
+            Assert.Equal("1", Lent("EM0000002", "STATS"));
+            Assert.Equal(1L, Convert.ToInt64(Harness.Scalar("SELECT COUNT(*) FROM ATTACH_HISTORY WHERE BOOK_CODE='EM0000002' AND STATE=1")));
         }
 
         /// <summary>Paints the grid as the screen does, row numbers included.</summary>
