@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
@@ -207,8 +208,8 @@ namespace Tests
         /// </summary>
         private void Batch(int mode, int code)
         {
-            var said = new System.Collections.Generic.List<string>();
-            var answered = new System.Collections.Generic.HashSet<Form>();
+            var said = new List<string>();
+            var answered = new HashSet<Form>();
             var batch = new DorraNia.User.Batch.BatchProcess(users, mode, code);
             IntPtr h = batch.Handle;
             bool hung = false;
@@ -345,7 +346,7 @@ namespace Tests
         /// <summary>The PDFs the stand-in printer (stubs/printer/setup.sh, cups-pdf) has written so far.</summary>
         internal static string[] Pdfs()
         {
-            var found = new System.Collections.Generic.List<string>();
+            var found = new List<string>();
             foreach (string dir in new[] { Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF"), "/var/spool/cups-pdf/ANONYMOUS" })
                 if (Directory.Exists(dir))
                     found.AddRange(Directory.GetFiles(dir, "*.pdf"));

@@ -623,8 +623,8 @@ namespace DorraNia
 		/// <summary>
 		/// Reloads the program config (USERCODE, the member numbering), and the level names with
 		/// their codes, the state names, the library name and the fee option from the database.
-		/// UserLevel and UserLevelCode are filled in the same order, so a
-		/// combo index also indexes the code list. If the database cannot be opened, the lists stay
+		/// UserLevel and UserLevelCode are filled in the same order, so a combo index also indexes
+		/// the code list. If the database cannot be opened, the lists stay
 		/// empty and the combos are not refilled.
 		/// </summary>
 		public void Loading_Config()

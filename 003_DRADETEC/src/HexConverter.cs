@@ -175,10 +175,7 @@ namespace DRADETEC
 
             if (pos >= 0)
             {
-                if (pos >= 0)
-                {
-                    retVal = retVal.Substring(0, pos);
-                }
+                retVal = retVal.Substring(0, pos);
             }
 
             return retVal;

@@ -1,4 +1,4 @@
-﻿using DorraNia.Common;
+using DorraNia.Common;
 using DorraNia.Lent_Return.Stats;
 using System;
 using System.Collections;
