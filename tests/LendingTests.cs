@@ -271,7 +271,7 @@ namespace Tests
             Assert.Equal("Y", Lent("EM0000002", "ATTACH"));
             Assert.Equal("U001", Lent("EM0000002", "ATTACH_USER"));
 
-            // 이용현황, 딸림자료: saving and printing leave the return buttons on the screen
+            // 이용현황, 딸림자료: saving and printing leave the grid's columns on the screen (mode 0 shows no return buttons)
             using (var stats = new LentStats())
             {
                 stats.Show();
@@ -285,6 +285,7 @@ namespace Tests
                 }
                 Field.Call(stats, "btn_search_Click", null, EventArgs.Empty);
                 Assert.Equal(10, grid.Columns.Count);
+                Assert.False(grid.Columns[9].Visible);   // as the view was built
                 Assert.Equal("반납처리", grid.Rows[0].Cells[9].Value);
                 Paint(grid);
             }

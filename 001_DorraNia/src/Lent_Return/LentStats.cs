@@ -244,7 +244,8 @@ namespace DorraNia.Lent_Return
 			{
 				dataGridView = ((AttachFrm)control).GetDataGrid();
 				// For the accompanying-materials grid, the last column (the return buttons) is hidden
-				// so the export leaves it out; the screen keeps the column.
+				// so the export leaves it out. This view builds its AttachFrm in mode 0, where that
+				// column is already hidden, so the screen does not change.
 				dataGridView.Columns[dataGridView.Columns.Count - 1].Visible = false;
 			}
 			else
