@@ -337,8 +337,8 @@ namespace DorraNia
             }
 
             string readfindword = "";
-            // The path here is relative, so it depends on the current working directory instead of
-            // Application.StartupPath.
+            // The path here is resolved against Application.StartupPath.
+            filename = Application.StartupPath + "/" + filename;
             StreamReader sr = new StreamReader(filename, Encoding.Default);
             List<string> data = new List<string>();
             while ((readfindword = sr.ReadLine()) != null)
