@@ -140,6 +140,19 @@ namespace Tests
             }
             Assert.Equal(0L, Convert.ToInt64(Harness.Scalar("SELECT COUNT(*) FROM BANKBOOK_USER")));
             Assert.Equal(0L, Convert.ToInt64(Harness.Scalar("SELECT COUNT(*) FROM BANKBOOK_HISTORY")));
+
+            // Another number typed over the member shown, not searched: the member shown is reset.
+            Harness.Exec("INSERT INTO BANKBOOK_USER (USERCODE,BANKBOOK_COUNT,PAGENO,ROWNO,LENT_SEQ,MILIEAGE,BANKBOOK_REGDATE) VALUES ('P002',1,1,2,0,0,'2024-01-06 09:00:00')");
+            Harness.Exec("INSERT INTO BANKBOOK_HISTORY (SEQ,USER_CODE,USER_NAME,REG_DATE,LENT_STATE,CATEGORY,BOOKCODE,BOOKNAME,AUTHOR,RETURN_DATE,PRINT_OK,BANKBOOK_COUNT) VALUES (2,'P002','이독서','240106','대출','800','B2','책','저자','01/20','N',0)");
+            using (var issue = new DorraNia.BankBook.BankBookIssue())
+            {
+                Search(issue, "P001");
+                Priv.Get<TextBox>(issue, "textBox2").Text = "P002";
+                using (new ModalAnswer(DialogResult.Yes))
+                    Priv.Call(issue, "btn_init_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal("P002", Harness.Scalar("SELECT USERCODE FROM BANKBOOK_USER"));
+            Assert.Equal("P002", Harness.Scalar("SELECT USER_CODE FROM BANKBOOK_HISTORY"));
         }
 
         [Fact]

@@ -996,7 +996,7 @@ namespace DorraNia.BankBook
             }
             DbCommand cmd = SQLDB.GetCmd();
 
-            cmd.CommandText = string.Format("DELETE FROM BANKBOOK_HISTORY WHERE USER_CODE='{0:G}'", textBox2.Text.Trim().ToUpper().Replace("'", "''"));
+            cmd.CommandText = string.Format("DELETE FROM BANKBOOK_HISTORY WHERE USER_CODE='{0:G}'", label_code.Text.Trim().ToUpper().Replace("'", "''"));
 
             try
             {
@@ -1007,7 +1007,7 @@ namespace DorraNia.BankBook
                 MessageBox.Show(ex.Message);
             }
 
-            cmd.CommandText = string.Format("DELETE FROM BANKBOOK_USER WHERE USERCODE='{0:G}'", textBox2.Text.Trim().ToUpper().Replace("'", "''"));
+            cmd.CommandText = string.Format("DELETE FROM BANKBOOK_USER WHERE USERCODE='{0:G}'", label_code.Text.Trim().ToUpper().Replace("'", "''"));
 
             try
             {
