@@ -332,18 +332,18 @@ namespace DorraNia
                 nDrawX = nDrawX + WideWidth;
             }
 
-            // nDrawX is used here as a pixel width, even though the drawing above was done in
-            // millimetres. The result is cropped to the number of units walked, plus 5.
-            Bitmap b = new Bitmap(nDrawX + 5, RowHeight);
+            // nDrawX is in millimetres, so it is converted to pixels with the drawing resolution.
+            // The result is cropped to the width walked, plus 5 mm.
+            Bitmap b = new Bitmap((int)System.Math.Ceiling((nDrawX + 5) * BarcodeGraphics.DpiX / 25.4f), RowHeight);
             Graphics g = Graphics.FromImage(b);
-            g.PageUnit = GraphicsUnit.Millimeter;
+            g.PageUnit = GraphicsUnit.Pixel;
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             g.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
             g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
-            // Both the destination rectangle and the source rectangle are interpreted in
-            // millimetres. The crop therefore covers a different region than the pixel size of b.
-            g.DrawImage(BarcodePreImage, new Rectangle(0, 0, b.Width, b.Height), 0, 0, b.Width, b.Height, GraphicsUnit.Millimeter);
+            // Both the destination rectangle and the source rectangle are in pixels, matching the
+            // size of b.
+            g.DrawImage(BarcodePreImage, new Rectangle(0, 0, b.Width, b.Height), 0, 0, b.Width, b.Height, GraphicsUnit.Pixel);
             return b;
         }
 
@@ -354,9 +354,8 @@ namespace DorraNia
         /// <returns>변환된 Bitmap</returns>
         public static Bitmap DrawBarcodeFont(string CODE)
         {
-            // The font variant uses a fixed 3000x500 canvas. Anything drawn beyond 3000 pixels
-            // wide is cut off, and the result width comes from MeasureString rather than from the
-            // canvas.
+            // The font variant starts with a 3000x500 canvas and widens it when the measured text
+            // is wider. The result width comes from MeasureString rather than from the canvas.
             Bitmap BarcodePreImage = new Bitmap(3000, 500);
             Graphics BarcodeGraphics = Graphics.FromImage(BarcodePreImage);
 
@@ -370,6 +369,11 @@ namespace DorraNia
             // Code 39 fonts need the '*' start/stop character on both ends. The same string is
             // measured and drawn, so the crop width matches the drawing.
             SizeF bitMapSize = BarcodeGraphics.MeasureString("*" + CODE + "*", BarcodeFont);
+            if (System.Convert.ToInt32(bitMapSize.Width + 1) > BarcodePreImage.Width)
+            {
+                BarcodePreImage = new Bitmap(System.Convert.ToInt32(bitMapSize.Width + 1), BarcodePreImage.Height);
+                BarcodeGraphics = Graphics.FromImage(BarcodePreImage);
+            }
 
             BarcodeGraphics.DrawString("*" + CODE + "*", BarcodeFont, Brushes.Black, new Point(0, 0));
 
