@@ -178,8 +178,8 @@ namespace DorraNia.Board
             command.CommandText = strQuery;
             reader = command.ExecuteReader();
             reader.Read();
-            // For example, 25 matching posts at 10 per page give 25 / 10 + 1 = 3.
-            TOTALPAGE = (Convert.ToInt32(reader[0].ToString()) / view_count) + 1;
+            // For example, 25 matching posts at 10 per page give 3 pages, and 20 give 2. At least one page is kept.
+            TOTALPAGE = Math.Max(1, (Convert.ToInt32(reader[0].ToString()) + view_count - 1) / view_count);
             reader.Close();
 
             command.Parameters.Add("@STARTNUM", SqlDbType.Int);
