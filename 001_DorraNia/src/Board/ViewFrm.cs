@@ -355,6 +355,7 @@ namespace DorraNia.Board
                     catch (SqlException ex)
                     {
                         MessageBox.Show(ex.Message);
+                        return;
                     }
                     MessageBox.Show("삭제되었습니다.");
                     DialogResult = DialogResult.Cancel;
