@@ -57,7 +57,11 @@ namespace DorraNia.Board
             cmd.CommandText = sql;
 
             SqlDataReader reader = cmd.ExecuteReader();
-            reader.Read();
+            if (!reader.Read())
+            {
+                reader.Close();
+                return;
+            }
             txt_title.Text = reader[0].ToString();
             txt_users.Text = reader[1].ToString();
             if (reader[2].ToString() == "Y")
