@@ -56,6 +56,7 @@ namespace DorraNia.Book.RFID
                     MessageBox.Show("등록되지 않은 도서입니다.");
                     Reader2.Close();
                     this.DialogResult = DialogResult.Cancel;
+                    return;
                 }
                 Reader2.Close();
 
@@ -105,6 +106,7 @@ namespace DorraNia.Book.RFID
                 else if (sResult == "-3")
                     MessageBox.Show("태그가 두 개 이상 있습니다.");
                 this.DialogResult = DialogResult.Cancel;
+                return;
             }
 
             sResult = string.Empty;
@@ -196,6 +198,7 @@ namespace DorraNia.Book.RFID
             {
                 MessageBox.Show("보안 설정에 실패하였습니다.\r\n태깅을 다시 시도해주세요.");
                 this.DialogResult = DialogResult.Cancel;
+                return;
             }
 
             // The second field goes first and the first field second.
