@@ -64,6 +64,7 @@ namespace DorraNia.Book.SaveFile
 
         private void SaveWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null) MessageBox.Show(e.Error.Message);
             this.Close();
         }
 
