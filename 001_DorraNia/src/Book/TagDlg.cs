@@ -56,10 +56,10 @@ namespace DorraNia.Book
                 strtag = string.Empty;
 
                 // The name is the first line with its first 5 characters dropped, e.g. "abcdefgh"
-                // gives "fgh". If there is no break, or the break is at position 0, the name stays
-                // empty. A first line shorter than 5 characters makes Substring throw.
+                // gives "fgh". If there is no break, or the first line is shorter than 5
+                // characters, the name stays empty.
                 int iPos1 = listView1.Items[ListViewItemNum].SubItems[4].Text.IndexOf("\r\n");
-                if (iPos1 > 0)
+                if (iPos1 >= 5)
                 {
                     strtag = listView1.Items[ListViewItemNum].SubItems[4].Text.Substring(0, iPos1);
                     strtag = strtag.Substring(5, strtag.Length - 5);
