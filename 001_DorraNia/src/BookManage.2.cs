@@ -1048,6 +1048,7 @@ namespace DorraNia
         {
             // The second argument lets the reader pick the encoding from a byte order mark.
             StreamReader sr = new StreamReader(path, true);
+            sr.Peek();
 
             Encoding type = sr.CurrentEncoding;
             sr.Close();
