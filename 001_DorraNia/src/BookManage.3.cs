@@ -557,8 +557,7 @@ namespace DorraNia
             AddParameter(dbComm, "@SEQ", SEQ);
 
             DbDataReader dr = dbComm.ExecuteReader();
-            dr.Read();
-            string code = dr[0].ToString().Trim();
+            string code = dr.Read() ? dr[0].ToString().Trim() : "";
             dr.Close();
             dbComm.Parameters.Clear();
 
@@ -867,7 +866,7 @@ namespace DorraNia
             Byte[] tag_value_data = euc_kr.GetBytes(tag_field);
 
             if (tag_000.Length > 24)
-                tag_000 = tag_000.Remove(25);
+                tag_000 = tag_000.Remove(24);
             else if (tag_000.Length < 24)
             {
                 // Shorter leaders are brought to exactly 24 characters ending in " 4500". With 21
