@@ -83,19 +83,21 @@ namespace DorraNia
 				}
 			}
 			// A missing field is inserted before the first line whose numeric tag is equal or
-			// higher, so lines stay in ascending tag order. The new line carries the given
-			// indicators and only this subfield.
+			// higher, or last when there is none, so lines stay in ascending tag order. The new line
+			// carries the given indicators and only this subfield.
 			if (!flag)
 			{
 				string text = tag + " " + indicate + " ▼" + index + data + "▲\r\n";
+				int num5 = this.expertMarc.Count;
 				for (int num3 = 2; num3 < this.expertMarc.Count; num3++)
 				{
 					if (Convert.ToInt32(this.expertMarc[num3].Substring(0, 3)) >= Convert.ToInt32(tag))
 					{
-						this.expertMarc.Insert(num3, text);
+						num5 = num3;
 						break;
 					}
 				}
+				this.expertMarc.Insert(num5, text);
 			}
 			// The field exists but lacks this subfield. The terminator is stripped and the
 			// subfield is appended with a new terminator, so it always lands last on the line.
@@ -245,7 +247,7 @@ namespace DorraNia
 		{
 			TextBox textBox = (TextBox)sender;
 			this.ModifyExpertEdit("440", textBox.Text, "00", "a");
-			if (this.txt_booknum.Text != "")
+			if (textBox.Text.Trim() != "" && this.txt_booknum.Text != "")
 			{
 				this.ModifyExpertEdit("440", this.txt_booknum.Text, "00", "v");
 			}
@@ -653,7 +655,7 @@ namespace DorraNia
                 MessageBox.Show("3자리까지만 입력할 수 있습니다.");
                 return;
             }
-            for (int i = 0; i < 3 - text.Length; i++)
+            for (int i = text.Length; i < 3; i++)
             {
                 text += " ";
             }
@@ -730,7 +732,7 @@ namespace DorraNia
                 MessageBox.Show("4자리까지만 입력할 수 있습니다.");
                 return;
             }
-            for (int i = 0; i < 4 - text.Length; i++)
+            for (int i = text.Length; i < 4; i++)
             {
                 text += " ";
             }
@@ -750,7 +752,7 @@ namespace DorraNia
                 MessageBox.Show("4자리까지만 입력할 수 있습니다.");
                 return;
             }
-            for (int i = 0; i < 4 - text.Length; i++)
+            for (int i = text.Length; i < 4; i++)
             {
                 text += " ";
             }
@@ -881,7 +883,7 @@ namespace DorraNia
                 MessageBox.Show("2자리까지만 입력할 수 있습니다.");
                 return;
             }
-            for (int i = 0; i < 2 - text.Length; i++)
+            for (int i = text.Length; i < 2; i++)
             {
                 text += " ";
             }
