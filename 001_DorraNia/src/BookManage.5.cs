@@ -87,9 +87,10 @@ namespace DorraNia
 
         /// <summary>
         /// Saves the selected grid row as a BOOK, MARC and BOOK_LENT record. It returns "" when
-        /// nothing is selected or the database won't open, "Required" for missing items or an
-        /// unknown location, "Lent" when a loan or reservation blocks the change, "Overlap" for a
-        /// duplicate that is not overwritten, and "Success" otherwise.
+        /// nothing is selected, the database won't open or the BOOK row can't be written,
+        /// "Required" for missing items or an unknown location, "Lent" when a loan or reservation
+        /// blocks the change, "Overlap" for a duplicate that is not overwritten, and "Success"
+        /// otherwise.
         /// </summary>
         public string SaveMarcDB(bool bBatch, bool bOverlap, bool bBookCode = false)
         {
@@ -425,8 +426,8 @@ namespace DorraNia
                 lentQry += "(@SEQ, @BARCODE, @STATE, '', '', '', '', '', 0, 'N')";
             }
             _cmd.CommandText = qry;
-            // A failure on the BOOK statement is only shown; the MARC and lending statements below
-            // still run with the same seq.
+            // A failure on the BOOK statement is shown and the save stops before the MARC and
+            // lending statements run.
             try
             {
                 _cmd.ExecuteNonQuery();
@@ -434,6 +435,7 @@ namespace DorraNia
             catch(Exception ex)
             {
                 MessageBox.Show(ex.Message);
+                return "";
             }
             // Storing the seq in column 20 marks the grid row as saved, which DeleteMarcDB checks
             // before touching the database.
@@ -797,12 +799,13 @@ namespace DorraNia
             author = author.Replace("{", "");
             author = author.Replace("}", "");
             author = author.Trim();
-            // Removes the text from the first "(" up to but not including the first ")"; that ")"
-            // is stripped further down. E.g. "해리(개정판)포터" loses "(개정판" and becomes "해리포터".
+            // Removes the text from the first "(" up to but not including the first ")" after it;
+            // that ")" is stripped further down.
+            // E.g. "해리(개정판)포터" loses "(개정판" and becomes "해리포터".
             int bath = bookname.IndexOf("(", 0);
             if (bath >= 0)
             {
-                int bath2 = bookname.IndexOf(")", 0);
+                int bath2 = bookname.IndexOf(")", bath);
                 if (bath2 >= 0)
                 {
                     if (bath < bath2)
