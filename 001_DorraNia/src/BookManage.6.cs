@@ -866,7 +866,7 @@ namespace DorraNia
             }
             else
             {
-                text4 = frm.RFID_WriteBook_Select(txt_barcode.Text.Trim(), array[0]);
+                text4 = frm.RFID_WriteBook_Select(txt_barcode.Text.Trim().ToUpper(), array[0]);
             }
             System.Threading.Thread.Sleep(50);
             // -3 means more than one tag is in the field. Any other code that is not OK ends
