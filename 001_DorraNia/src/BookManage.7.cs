@@ -37,6 +37,8 @@ namespace DorraNia
             make = "SELECT SEQ,BARCODE,BOOKNAME,AUTHOR,PUBLISH,ISBN,COPYNUM,BOOKNUM FROM BOOK WHERE DELETE_YN='N' AND ISBN=@ISBN ORDER BY COPYNUM";
             cmd.CommandText = make;
             DbDataReader reader = cmd.ExecuteReader();
+            this.Invoke(new Action(() =>
+            {
             // Existing copies with this ISBN are offered first. Cancel falls through to the online
             // search, as when none exist.
             if (reader.HasRows)
@@ -144,6 +146,7 @@ namespace DorraNia
                     sid.Show();
                 }
             }
+            }));
         }
 
         private void picture_kyobo_Click(object sender, EventArgs e)
@@ -187,7 +190,8 @@ namespace DorraNia
             // MAX on a text column compares strings, so this is the numeric maximum only while
             // every number is "EM" plus six digits. For example, "EM000123" becomes 123, the next
             // number is 124, and the result is "EM000124".
-            int bar_count = Convert.ToInt32(reader[0].ToString().Replace("EM", ""));
+            string maxBarcode = reader[0].ToString().Replace("EM", "");
+            int bar_count = maxBarcode == "" ? 0 : Convert.ToInt32(maxBarcode);
             reader.Close();
 
             bar_count++;
@@ -480,6 +484,7 @@ namespace DorraNia
             if (Convert.ToInt32(reader[0].ToString()) <= 0)
             {
                 MessageBox.Show("저장되지 않은 도서입니다.\r\n도서를 저장 후 실행해 주세요.");
+                reader.Close();
                 return;
             }
             reader.Close();
@@ -773,7 +778,7 @@ namespace DorraNia
                 // gives 0001, 0002 and so on, and 0999 is followed by 1000.
                 int numbercount = iif.number.Length;
                 string readValue = iif.cat;
-                int number = Convert.ToInt32(iif.number);
+                int number = iif.number != "" ? Convert.ToInt32(iif.number) : 0;
 
                 if (iif.number != "")
                 {
@@ -781,13 +786,12 @@ namespace DorraNia
                     for (int i = 0; i < lstReadCode.Count; i++)
                     {
 
-                        SearchToISBNBatch(lstReadCode[i], "");
                         string b = number.ToString();
                         for (int j = 0; j < numbercount - number.ToString().Length; j++)
                         {
                             b = "0" + b;
                         }
-                        txt_barcode.Text = readValue + b;
+                        SearchToISBNBatch(lstReadCode[i], readValue + b);
                         number++;
 
                     }
