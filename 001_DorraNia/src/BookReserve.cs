@@ -547,12 +547,12 @@ namespace DorraNia
 				query += "FROM BOOK AS A, BOOK_LENT AS B ";
 				query += "WHERE A.DELETE_YN='N' AND B.DELETE_YN='N' AND B.BARCODE=A.BARCODE AND B.DELETE_YN='N'";
 
-				// Spaces are stripped from the typed title, and the name is matched with TRIM
-				// applied to the stored title.
+				// Spaces are stripped from the typed title, and the name is matched with spaces
+				// removed from the stored title.
 				if (SQLDB.mode == 0)
-					query += " AND TRIM(A.BOOKNAME) like N'%" + txt_bookName.Text.Trim().Replace(" ", "").Replace("'", "''") + "%' ";
+					query += " AND REPLACE(A.BOOKNAME, ' ','') like N'%" + txt_bookName.Text.Trim().Replace(" ", "").Replace("'", "''") + "%' ";
 				else
-					query += " AND TRIM(A.BOOKNAME) like '%" + txt_bookName.Text.Trim().Replace(" ", "").Replace("'", "''") + "%' ";
+					query += " AND REPLACE(A.BOOKNAME, ' ','') like '%" + txt_bookName.Text.Trim().Replace(" ", "").Replace("'", "''") + "%' ";
 
 				query += "ORDER BY A.BARCODE";
 
@@ -1367,13 +1367,13 @@ namespace DorraNia
 
 			if (th != null)
             {
-                // Waits until the worker is sleeping or aborted before joining. bRunth was cleared
-                // first, so the loop ends after its current pass; Abort covers a worker still
-                // running after 200 ms.
+                // Waits until the worker is sleeping, stopped or aborted before joining. bRunth was
+                // cleared first, so the loop ends after its current pass; Abort covers a worker
+                // still running after 200 ms.
                 do
                 {
 
-                } while (th.ThreadState != System.Threading.ThreadState.WaitSleepJoin && th.ThreadState != System.Threading.ThreadState.Aborted);
+                } while (th.ThreadState != System.Threading.ThreadState.WaitSleepJoin && th.ThreadState != System.Threading.ThreadState.Aborted && th.ThreadState != System.Threading.ThreadState.Stopped);
                 th.Join(200);
                 th.Abort();
                 th = null;
