@@ -1051,12 +1051,12 @@ namespace DorraNia.Common
                 string _ReqNo = String.Format("{0:X2}", block++);
 
                 //청구번호 이후 error발생하면 이상무
-                ReadReqNo += _ReadMemory_TagSelect(_ReqNo, uid);
+                string _block = _ReadMemory_TagSelect(_ReqNo, uid);
+                ReadReqNo += _block;
 
-                // The NAK test compares the accumulated string, not the block just read. Once one
-                // block has been read, later failures still add NAK text but are counted as
-                // successes.
-                if (!ReadReqNo.Equals(RESULT_STATUS_NAK))
+                // The NAK test looks at the block just read, so each failed block is left out of
+                // the success count.
+                if (!_block.Equals(RESULT_STATUS_NAK))
                 {
                     success += 1;
                 }
@@ -1136,9 +1136,10 @@ namespace DorraNia.Common
                 string _ReqNo = String.Format("{0:X2}", block++);
 
                 //사용자번호 이후 error발생하면 이상무
-                ReadReqNo += _ReadMemory_TagSelect(_ReqNo, uid);
+                string _block = _ReadMemory_TagSelect(_ReqNo, uid);
+                ReadReqNo += _block;
 
-                if (!ReadReqNo.Equals(RESULT_STATUS_NAK))
+                if (!_block.Equals(RESULT_STATUS_NAK))
                 {
                     success += 1;
                 }
@@ -1195,10 +1196,11 @@ namespace DorraNia.Common
                 // Each call-number block is read inside its own open/close pair. The other read
                 // methods keep a single open session for all blocks.
                 _Reader_Open();//강제 개방과 폐쇄(중요루틴)
-                ReadReqNo += _ReadMemory_TagSelect(_ReqNo, uid);
+                string _block = _ReadMemory_TagSelect(_ReqNo, uid);
+                ReadReqNo += _block;
                 _Reader_Close();
 
-                if (!ReadReqNo.Equals(RESULT_STATUS_NAK))
+                if (!_block.Equals(RESULT_STATUS_NAK))
                 {
                     success += 1;
                 }
@@ -1254,9 +1256,10 @@ namespace DorraNia.Common
                 string _ReqNo = String.Format("{0:X2}", block++);
 
                 //사용자번호 이후 error발생하면 이상무
-                ReadReqNo += _ReadMemory_TagSelect(_ReqNo, uid);
+                string _block = _ReadMemory_TagSelect(_ReqNo, uid);
+                ReadReqNo += _block;
 
-                if (!ReadReqNo.Equals(RESULT_STATUS_NAK))
+                if (!_block.Equals(RESULT_STATUS_NAK))
                 {
                     success += 1;
                 }
@@ -1704,7 +1707,8 @@ namespace DorraNia.Common
                 else
                 {
                     // A data reply holds the 4 block bytes as 8 hex characters at offset 8. A
-                    // reply shorter than 16 characters throws here.
+                    // reply shorter than 16 characters is treated as NAK.
+                    if (g_strData.Length < 16) return RESULT_STATUS_NAK;
                     return g_strData.Substring(8, 8);
                 }
             }
@@ -1768,6 +1772,7 @@ namespace DorraNia.Common
                 if (this.g_strData.Equals(READER_MULTI_TAG_READ)) return RESULT_STATUS_NAK;
                 else
                 {
+                    if (g_strData.Length < 16) return RESULT_STATUS_NAK;
                     return g_strData.Substring(8, 8);
                 }
             }
