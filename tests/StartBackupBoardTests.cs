@@ -168,6 +168,15 @@ namespace Tests
 
             SQLDB.ConnectionDatabase();
             Assert.Equal(name, Harness.Scalar("SELECT NAME FROM LIBRARY"));
+
+            // A backup that cannot be written is not reported as done.
+            var failed = new DoWorkEventArgs(Path.Combine(workDir, "no-such-folder", "x.bak"));
+            using (var answer = new AutoAnswer())
+            {
+                Field.Call(main, "backgroundWorker1_DoWork", null, failed);
+                Field.Call(main, "backgroundWorker1_RunWorkerCompleted", null, new RunWorkerCompletedEventArgs(failed.Result, null, false));
+                Assert.DoesNotContain("백업 완료", answer.Said);
+            }
             main.Dispose();
         }
 

@@ -639,6 +639,7 @@ namespace DorraNia
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
             string path = (string)e.Argument;
+            e.Result = false;
          
             if (!SQLDB.DBOpen())
                 return;
@@ -657,6 +658,7 @@ namespace DorraNia
                 try
                 {
                     cmd.ExecuteNonQuery();
+                    e.Result = true;
                 }
                 catch (DbException ex)
                 {
@@ -669,6 +671,7 @@ namespace DorraNia
                 {
                     FileInfo file_src = new FileInfo("C:\\DRABEZO\\Data\\DRABEZO.db");
                     file_src.CopyTo(path, true);
+                    e.Result = true;
                 }
                 catch (Exception ex)
                 {
@@ -684,7 +687,8 @@ namespace DorraNia
             if (msgDlg != null)
                 msgDlg.Close();
 
-            MessageBox.Show("백업 완료");
+            if (e.Error == null && (bool)e.Result)
+                MessageBox.Show("백업 완료");
         }
 
         private void AddBackupPath(DbCommand cmd, string path)
@@ -732,6 +736,8 @@ namespace DorraNia
 
                     System.Windows.Forms.Application.Exit();
                 }
+                else
+                    System.Windows.Forms.Application.Exit();
             }
             else
             {
