@@ -200,7 +200,7 @@ namespace DorraNia.Lent_Return
                         
                         if (CODE_LEN > 0) {
                             // The parameter now holds a LIKE pattern. The exact-match query is
-                            // rebuilt below before it is used again.
+                            // put back in strQuery as soon as this one is set.
                             cmd.Parameters["@BARCODE"].Value = CheckString.ToUpper() + "%";
                             if (SQLDB.mode == 0) strQuery = "SELECT DISTINCT(LEN(BARCODE)) AS CODE_LEN FROM BOOK WHERE BARCODE LIKE @BARCODE ORDER BY CODE_LEN";
                             else strQuery = "SELECT DISTINCT(LENGTH(BARCODE)) AS CODE_LEN FROM BOOK WHERE BARCODE LIKE @BARCODE ORDER BY CODE_LEN";
@@ -211,6 +211,8 @@ namespace DorraNia.Lent_Return
                         }
 
                         cmd.CommandText = strQuery;
+                        strQuery = "SELECT A.BOOKNAME, A.BOOKNUM, (SELECT SUB_NAME FROM CODE_SUB WHERE CODE_NUMBER = '001' AND SUB_CODE=B.STATS) AS BOOKSTATE ";
+                        strQuery += "FROM BOOK AS A, BOOK_LENT AS B WHERE A.DELETE_YN='N' AND B.BARCODE=A.BARCODE AND A.BARCODE=@BARCODE";
                         reader = cmd.ExecuteReader();
 
                         while (reader.Read())
