@@ -220,7 +220,11 @@ namespace DorraNia.Lent_Return.Stats
                 cmd.CommandText = commandText;
                 var reader = cmd.ExecuteReader();
 
-                reader.Read();
+                if (!reader.Read())
+                {
+                    reader.Close();
+                    return;
+                }
 
                 string stats = reader[0].ToString();
 
