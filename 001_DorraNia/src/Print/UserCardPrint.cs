@@ -320,6 +320,8 @@ namespace DorraNia.Print
             cmd.CommandText = sql;
 
             cmd.ExecuteNonQuery();
+
+            bInsertInfo = false;
         }
 
         private void printDocument1_BeginPrint(object sender, PrintEventArgs e)
