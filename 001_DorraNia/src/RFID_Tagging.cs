@@ -381,10 +381,10 @@ namespace DorraNia
                     szUID = frm.RFID_GetBookData_Single();
                 }
 
-                // "-1", "-2" and "-3" are the reader error codes, and any of them clears every tag
-                // field. Only "-1" (no reader) shows the no-reader banner. The others just blank
-                // the display until the next poll.
-                if (szUID == "-1" || szUID == "-2" || szUID == "-3")
+                // "-1", "-2" and "-3" are the reader error codes, and any of them, or a reply without
+                // a pipe, clears every tag field. Only "-1" (no reader) shows the no-reader banner.
+                // The others just blank the display until the next poll.
+                if (szUID == "-1" || szUID == "-2" || szUID == "-3" || szUID.IndexOf("|") < 0)
                 {
                     EnableBarcode(false);
                     EnableInput(false);
@@ -408,8 +408,7 @@ namespace DorraNia
                     // the number of tags in the field, and only a count of exactly 1 is handled.
                     // For example, with "1|ABC,B001|" nStart is 1 and nEnd is 10, so Substring(2,
                     // 8) gives "ABC,B001". buff[0] is then the UID and buff[1] the number stored
-                    // on the tag. A reply without any pipe makes nStart -1, and Substring(0, -1)
-                    // throws on this worker thread.
+                    // on the tag. A reply without any pipe is cleared above like an error code.
                     if (Convert.ToInt32(szUID.Substring(0, nStart)) == 1)
                     {
                         if (nEnd < 0)
@@ -824,7 +823,8 @@ namespace DorraNia
 
         private void btn_search_Click(object sender, EventArgs e)
         {
-            // Polling is stopped while the modal search dialog is open and restarted afterwards.
+            // Polling is stopped while the modal search dialog is open and restarted afterwards in
+            // auto mode.
             StopThread();
             DorraNia.Book.RFID.SearchRFID _searchRFID = new DorraNia.Book.RFID.SearchRFID();
             
@@ -832,7 +832,10 @@ namespace DorraNia
             {
                 LoadTaggingData(_searchRFID.index, _searchRFID.sData, _searchRFID.eData);
             }
-            StartThread();
+            if (chk_auto.Checked)
+            {
+                StartThread();
+            }
         }
 
         private void btn_new_Click(object sender, EventArgs e)
@@ -947,7 +950,10 @@ namespace DorraNia
             TagginFileOpen tagginFileOpen = new TagginFileOpen(this);
             
             tagginFileOpen.ShowDialog();
-            StartThread();
+            if (chk_auto.Checked)
+            {
+                StartThread();
+            }
         }
 
         public void InsertTaggingData(string BookNo, string UID, bool bDelete)
@@ -992,6 +998,7 @@ namespace DorraNia
                 listView1.Items[lcount].SubItems.Add(BookNo);
                 listView1.Items[lcount].SubItems.Add(UID);
                 listView1.Items[lcount].SubItems.Add("태그삭제");
+                listView1.Items[lcount].SubItems.Add(szNow.Substring(0, 10));
                 return;
             }
 
@@ -1103,7 +1110,10 @@ namespace DorraNia
 
                 }
             }
-            StartThread();
+            if (chk_auto.Checked)
+            {
+                StartThread();
+            }
         }
 
         /// <summary>
@@ -1261,9 +1271,10 @@ namespace DorraNia
 
                 _xls.Visible = false;
                 _xls.UserControl = false;
-                // xlWorkbookNormal saves in the Excel 97–2003 binary format whatever extension the
-                // user chose.
-                _doc.SaveAs(FileName, XlFileFormat.xlWorkbookNormal, missing, missing, missing, missing, XlSaveAsAccessMode.xlNoChange, missing, missing, missing, missing, missing);
+                // A ".xlsx" name is saved as an Open XML workbook. Any other name uses the Excel
+                // 97–2003 binary format.
+                XlFileFormat saveFormat = FileName.EndsWith(".xlsx", StringComparison.OrdinalIgnoreCase) ? XlFileFormat.xlOpenXMLWorkbook : XlFileFormat.xlWorkbookNormal;
+                _doc.SaveAs(FileName, saveFormat, missing, missing, missing, missing, XlSaveAsAccessMode.xlNoChange, missing, missing, missing, missing, missing);
                 _doc.Close(false, missing, missing);
                 _wbs.Close();
                 _xls.Quit();
@@ -1461,9 +1472,11 @@ namespace DorraNia
 
             this.Invoke(new System.Action(
                             () => System.Windows.Forms.MessageBox.Show("보안설정")));
-            // Set directly, not through Invoke, even though SetEAS can run on the polling worker.
-            txt_barcode.Text = string.Empty;
-            txt_barcode.Focus();
+            // Set through Invoke, because SetEAS can run on the polling worker.
+            this.Invoke(new System.Action(
+                            () => txt_barcode.Text = string.Empty));
+            this.Invoke(new System.Action(
+                            () => txt_barcode.Focus()));
         }
 
         private void btn_UnSecure_Click(object sender, EventArgs e)
