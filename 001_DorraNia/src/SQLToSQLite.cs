@@ -235,7 +235,7 @@ namespace DorraNia
 
         private void backgroundWorker1_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            DialogResult = DialogResult.OK;
+            DialogResult = e.Error == null ? DialogResult.OK : DialogResult.Abort;
         }
 
 
@@ -364,17 +364,26 @@ namespace DorraNia
         {
             Encoding euc = Encoding.GetEncoding("ks_c_5601-1987");
 
-            // 총길이(5)
-            int strLen = Convert.ToInt32(strMarc.Substring(0, 5)) -1;
+            int strLen, base_adno;
+            string strContent;
+            try
+            {
+                // 총길이(5)
+                strLen = Convert.ToInt32(strMarc.Substring(0, 5)) -1;
 
-            // 내용(시작분류기호(5) 데이타길이(4) 시작위치(7)
-            int base_adno = Convert.ToInt32(strMarc.Substring(12, 5));
+                // 내용(시작분류기호(5) 데이타길이(4) 시작위치(7)
+                base_adno = Convert.ToInt32(strMarc.Substring(12, 5));
 
-            // 내용
-            string strContent = strMarc.Substring(24, (base_adno - 25));
+                // 내용
+                strContent = strMarc.Substring(24, (base_adno - 25));
 
-            // 데이터
-            strMarc = strMarc.Remove(0, base_adno);
+                // 데이터
+                strMarc = strMarc.Remove(0, base_adno);
+            }
+            catch
+            {
+                return "";
+            }
 
             // EUC-KR 로 정보 다시 저장함.
             byte[] tempBuf = euc.GetBytes(strMarc);
@@ -675,7 +684,7 @@ namespace DorraNia
 
         private void PubYearLocal_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            DialogResult = DialogResult.OK;
+            DialogResult = e.Error == null ? DialogResult.OK : DialogResult.Abort;
         }
 
         /// <summary>
@@ -812,7 +821,7 @@ namespace DorraNia
 
         private void PubYearNet_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            DialogResult = DialogResult.OK;
+            DialogResult = e.Error == null ? DialogResult.OK : DialogResult.Abort;
         }
 
     }
