@@ -720,7 +720,7 @@ namespace DorraNia.STATS
             cmd.CommandText = query;
             reader = cmd.ExecuteReader();
 
-            detaillist.Rows.Clear();
+            this.ClearDetailList();
 
             int row = 0;
 
@@ -790,7 +790,7 @@ namespace DorraNia.STATS
             cmd.CommandText = query;
             DbDataReader reader = cmd.ExecuteReader();
 
-            detaillist.Rows.Clear();
+            this.ClearDetailList();
 
             int row = 0;
 
@@ -843,7 +843,7 @@ namespace DorraNia.STATS
             cmd.CommandText = query;
             DbDataReader reader = cmd.ExecuteReader();
 
-            detaillist.Rows.Clear();
+            this.ClearDetailList();
 
             int row = 0;
 
@@ -906,7 +906,7 @@ namespace DorraNia.STATS
             cmd.CommandText = query;
             reader = cmd.ExecuteReader();
 
-            detaillist.Rows.Clear();
+            this.ClearDetailList();
 
             int row = 0;
 
@@ -966,7 +966,7 @@ namespace DorraNia.STATS
             cmd.CommandText = query;
             reader = cmd.ExecuteReader();
 
-            detaillist.Rows.Clear();
+            this.ClearDetailList();
 
             int row = 0;
 
