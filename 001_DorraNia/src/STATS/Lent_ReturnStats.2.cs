@@ -372,7 +372,7 @@ namespace DorraNia.STATS
                     for (int i = 0; i < iMonth; i++)
                     {
                         string strDate = dt1.AddMonths(i).ToString("yyyy-MM");
-                        strSQL += "REPLACE(CAST((SELECT COUNT(*) FROM RENTAL_HISTORY AS X, USERS AS B WHERE X.BOOK_CODE=BARCODE AND BOOK_STATE=1 AND SUBSTRING(X.REG_DATE,1,7)='" + strDate + "' AND B.DELETE_YN='N' AND X.USER_CODE=B.USER_CODE) AS TEXT),' ','') + '/' +";
+                        strSQL += "REPLACE(CAST((SELECT COUNT(*) FROM RENTAL_HISTORY AS X, USERS AS B WHERE X.BOOK_CODE=BARCODE AND BOOK_STATE=1 AND SUBSTRING(X.REG_DATE,1,7)='" + strDate + "' AND B.DELETE_YN='N' AND X.USER_CODE=B.USER_CODE) AS TEXT),' ','') || '/' ||";
                         strSQL += "REPLACE(CAST((SELECT COUNT(*) FROM RENTAL_HISTORY AS X, USERS AS B WHERE X.BOOK_CODE=BARCODE AND BOOK_STATE=0 AND SUBSTRING(X.REG_DATE,1,7)='" + strDate + "' AND B.DELETE_YN='N' AND X.USER_CODE=B.USER_CODE) AS TEXT),' ','') ";
                         if (i < iMonth - 1)
                             strSQL += ",";
@@ -594,7 +594,7 @@ namespace DorraNia.STATS
                 }
                 strBookCode += ") ";
 
-                strSQL += strBookCode;
+                strSQL += "AND " + strBookCode;
             }
             // Format runs before GROUP BY is appended, so the keyword IN list is the only text
             // added between the placeholders and the grouping.
