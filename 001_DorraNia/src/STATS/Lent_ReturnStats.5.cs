@@ -97,7 +97,10 @@ namespace DorraNia.STATS
 
 		private void backgroundWorker2_DoWork(object sender, DoWorkEventArgs e)
 		{
-			// Runs on the worker thread, but the controls are read here directly.
+			// Runs on the worker thread, so the control reads and grid filling are marshalled to
+			// the UI thread.
+			this.Invoke((MethodInvoker)delegate
+			{
 			if(radio_summary.Checked)
 			{
 				if(combo_period.SelectedIndex == 0)
@@ -123,6 +126,7 @@ namespace DorraNia.STATS
 			{
 				SearchDetail(radio_Lent.Checked);
 			}
+			});
 		}
 
 		private void backgroundWorker2_ProgressChanged(object sender, ProgressChangedEventArgs e)
