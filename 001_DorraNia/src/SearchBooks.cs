@@ -381,6 +381,10 @@ namespace DorraNia
 
         private void RunSearch()
         {
+            if (bRunth == true)
+            {
+                return;
+            }
             btn_sel.Text = "전체선택";
             booklist.Items.Clear();
             if(SQLDB.DBOpen() == true)
@@ -576,7 +580,7 @@ namespace DorraNia
 
                 try
                 {
-                    th = new Thread(() => SearchBookFn(SQLDB.conn, BOOK_READ));
+                    th = new Thread(() => SearchBookRun(SQLDB.conn, BOOK_READ));
                     th.IsBackground = true;
                     bRunth = true;
                     th.Start();
@@ -594,6 +598,31 @@ namespace DorraNia
         {
             RunSearch();
 
+        }
+
+        private void SearchBookRun(DbConnection conn, DbDataReader read)
+        {
+            try
+            {
+                SearchBookFn(conn, read);
+            }
+            catch (Exception)
+            {
+                read.Close();
+                bRunth = false;
+                try
+                {
+                    BookListEndUpdate();
+                    this.Invoke(new MethodInvoker(() =>
+                    {
+                        dlg.Hide();
+                    }));
+                    ChangeCursorDefault();
+                }
+                catch (Exception)
+                {
+                }
+            }
         }
 
         private void SearchBookFn(DbConnection conn, DbDataReader read)
