@@ -380,6 +380,7 @@ namespace DorraNia
             {
                 this.combo_exCate.Items.Add(reader[0].ToString());
             }
+            reader.Close();
         }
         /// <summary>
         /// 검색 인덱스 초기화
@@ -651,7 +652,7 @@ namespace DorraNia
         }
         private void SearchDBNormal()
         {
-            if (SQLDB.DBOpen() == true)
+            if (SQLDB.DBOpen() == false)
             {
                 return;
             }
@@ -675,7 +676,7 @@ namespace DorraNia
                     string keyword = txt_keyword.Text.Replace("'", "''").Replace(" ","").Trim();
                     if (combo_index.Text == "전체")
                     {
-                        strWhere = " and REPLACE(b.MARC_DATA,' ','') like '%" + keyword + "%'" + strWhere;
+                        strWhere = " and REPLACE((select marc_data from marc where seq=a.seq),' ','') like '%" + keyword + "%'" + strWhere;
                     }
                     else if (combo_index.Text == "서명")
                     {
@@ -829,7 +830,7 @@ namespace DorraNia
                 booklist.Visible = true;
                 return;
             }
-            if (SQLDB.DBOpen() == true)
+            if (SQLDB.DBOpen() == false)
             {
                 return;
             }
