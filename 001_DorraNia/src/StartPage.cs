@@ -31,6 +31,7 @@ namespace DorraNia
         public bool bChkDB, bUpdate;
 
         bool bUpdateDatabase;
+        private bool bDbFailed;
 
         public StartPage()
         {
@@ -47,16 +48,21 @@ namespace DorraNia
                 }
                 if (Convert.ToInt32(rootConfig.AppSettings.Settings["EXT_IP"].Value) != 0)
                 {
-                    string strMyExternalIp = GetExternalIp().ToString();
-                    string strConnection = rootConfig.AppSettings.Settings["DBCONN"].Value.ToString();
-                    int idx = strConnection.IndexOf("\\");
-                    int length = strConnection.Length - idx;
-                    string strRight = strConnection.Substring(idx, (length));
+                    try
+                    {
+                        string strMyExternalIp = GetExternalIp().ToString();
+                        string strConnection = rootConfig.AppSettings.Settings["DBCONN"].Value.ToString();
+                        int idx = strConnection.IndexOf("\\");
+                        int length = strConnection.Length - idx;
+                        string strRight = strConnection.Substring(idx, (length));
 
-                    strConnection = "server=" + strMyExternalIp + strRight;
-                    rootConfig.AppSettings.Settings["DBCONN"].Value = strConnection;
-                    rootConfig.Save();
-
+                        strConnection = "server=" + strMyExternalIp + strRight;
+                        rootConfig.AppSettings.Settings["DBCONN"].Value = strConnection;
+                        rootConfig.Save();
+                    }
+                    catch (FormatException)
+                    {
+                    }
                 }
             }
             bUpdateDatabase = false;
@@ -207,6 +213,8 @@ namespace DorraNia
                 }
             }
             CheckDatabase();
+            if (bDbFailed)
+                return;
 
             CheckDelayBooks();
             Thread.Sleep(500);
@@ -248,7 +256,7 @@ namespace DorraNia
 
         bool CheckPrevVersion()
         {
-            RegistryKey rk = Registry.LocalMachine.CreateSubKey("SOFTWARE").CreateSubKey("MICROSOFT").CreateSubKey("Microsoft SQL Server Local DB").CreateSubKey("Installed Versions").CreateSubKey("11.0");
+            RegistryKey rk = Registry.LocalMachine.OpenSubKey("SOFTWARE\\MICROSOFT\\Microsoft SQL Server Local DB\\Installed Versions\\11.0");
             if (rk == null)
                 return false;
 
@@ -337,6 +345,7 @@ namespace DorraNia
             {
                 MessageBox.Show("데이터 베이스 연결이 정상적이지 않습니다.");
                 Application.Exit();
+                bDbFailed = true;
                 return;
             }
 
@@ -942,7 +951,7 @@ namespace DorraNia
             {
                 do
                 {
-
+                    Application.DoEvents();
                 } while (th.ThreadState == System.Threading.ThreadState.WaitSleepJoin || th.ThreadState == System.Threading.ThreadState.Aborted);
                 th = null;
             }
