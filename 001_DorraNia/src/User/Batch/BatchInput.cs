@@ -185,6 +185,9 @@ namespace DorraNia.User.Batch
 			// Starts at 1 so the header line is skipped.
 			for(int ii=1;ii<list.Count;ii++)
 			{
+				if(list[ii].Length==0)
+					continue;
+
 				string[] strarr=SplitData(list[ii]);
 
 				for(int jj=0;jj<6;jj++)
@@ -297,7 +300,7 @@ namespace DorraNia.User.Batch
 
 			foreach(DataGridViewRow dv in userlist.Rows)
 			{
-				if(dv.Cells[6].Value.ToString().Trim()=="삭제된 회원번호")
+				if(dv.Cells[6].Value!=null && dv.Cells[6].Value.ToString().Trim()=="삭제된 회원번호")
 				{
 					for(int ii=0;ii<5;ii++)
 					{
@@ -327,7 +330,7 @@ namespace DorraNia.User.Batch
 			{
 				foreach(DataGridViewRow row in userlist.Rows)
 				{
-					if(row.Cells[6].Value.ToString().Trim()=="삭제된 회원번호")
+					if(row.Cells[6].Value!=null && row.Cells[6].Value.ToString().Trim()=="삭제된 회원번호")
 					{
 						btn_Delete.Visible=true;
 						break;
@@ -350,7 +353,7 @@ namespace DorraNia.User.Batch
 
 			foreach(DataGridViewRow dv in userlist.Rows)
 			{
-				if(dv.Cells[6].Value.ToString().Trim()=="사용중인 회원번호")
+				if(dv.Cells[6].Value!=null && dv.Cells[6].Value.ToString().Trim()=="사용중인 회원번호")
 				{
 					for(int ii=0;ii<5;ii++)
 					{
@@ -378,7 +381,7 @@ namespace DorraNia.User.Batch
 			{
 				foreach(DataGridViewRow row in userlist.Rows)
 				{
-					if(row.Cells[6].Value.ToString().Trim()=="사용중인 회원번호")
+					if(row.Cells[6].Value!=null && row.Cells[6].Value.ToString().Trim()=="사용중인 회원번호")
 					{
 						btn_Overlap.Visible=true;
 						break;
