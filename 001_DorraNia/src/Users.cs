@@ -1599,7 +1599,7 @@ namespace DorraNia
 			{
 				if (new FileInfo(dbDataReader["USER_IMAGE"].ToString().Trim()).Exists)
 				{
-					Bitmap bitmap = new Bitmap(dbDataReader["USER_IMAGE"].ToString());
+					Bitmap bitmap = new Bitmap(new MemoryStream(File.ReadAllBytes(dbDataReader["USER_IMAGE"].ToString())));
 					// Scales the photo to fit the 44×44 box while keeping its aspect ratio. The
 					// longer side is fitted to the box and the other side is scaled by the same
 					// factor. Example: a 200×100 image gets width 44 and height 100 × 0.22 = 22. A
@@ -2115,11 +2115,11 @@ namespace DorraNia
 			{
 				if (Convert.ToBoolean(userlist.Rows[i].Cells[0].Value))
 				{
-					userlist.ClearSelection();
 					Invoke(new System.Action(() => {
+						userlist.ClearSelection();
 						SelectUser(i);
+						userlist.Rows[i].Selected = true;
 					}));
-					userlist.Rows[i].Selected = true;
 					// A successful delete removes the row, so the next row slides into index i.
 					// Stepping i back and shrinking the upper bound checks that row next instead
 					// of skipping it. Rows that fail their checks (loans, reservations, attached
