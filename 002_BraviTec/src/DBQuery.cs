@@ -76,7 +76,7 @@ namespace BraviTec {
                      "(SELECT USER_NAME FROM USERS WHERE USER_CODE=B.RESERVE_USER AND DELETE_YN='N') AS RESERVE_NAME " +
                      "FROM BOOK AS A, BOOK_LENT AS B " +
                      "WHERE A.DELETE_YN='N' AND B.DELETE_YN='N' AND B.BARCODE=A.BARCODE " +
-                     "AND A.BARCODE = '" + EscapeQuote(BOOKCODE.Trim()) + "' " +
+                     "AND A.BARCODE LIKE '%" + EscapeQuote(BOOKCODE.Trim()) + "%' " +
                      "ORDER BY A.BARCODE";
             return strSql;
         }
