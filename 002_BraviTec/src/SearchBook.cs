@@ -372,7 +372,7 @@ namespace BraviTec
 
                 reader.Close();
             }
-            catch (DbException ex)
+            catch (Exception ex)
             {
                 if (reader != null && !reader.IsClosed)
                 {
@@ -449,12 +449,21 @@ namespace BraviTec
         {
             Encoding encode = Encoding.GetEncoding("ks_c_5601-1987");
 
-            Convert.ToInt32(strMarc.Substring(0, 5));
-            int pos = Convert.ToInt32(strMarc.Substring(12, 5));
+            int pos;
+            string strLine;
+            try
+            {
+                Convert.ToInt32(strMarc.Substring(0, 5));
+                pos = Convert.ToInt32(strMarc.Substring(12, 5));
 
-            string strLine = strMarc.Substring(24, pos - 25);
+                strLine = strMarc.Substring(24, pos - 25);
 
-            strMarc = strMarc.Remove(0, pos);
+                strMarc = strMarc.Remove(0, pos);
+            }
+            catch
+            {
+                return "";
+            }
 
             byte[] byteMarc = encode.GetBytes(strMarc);
 
