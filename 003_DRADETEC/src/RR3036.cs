@@ -483,6 +483,7 @@ namespace DRADETEC
 				_Output(string.Format("==> action : {0}, command : {1}",_action,HexConverter.DecToHex(bufffer,length)),0);
         
 				Waiting = true;
+				this.Reader.DiscardInBuffer();
 				this.Reader.Write(bufffer,0,length);
 				// Wait gives up after about 100 ms even if the handler has not cleared Waiting, so
 				// a reader that does not reply cannot hang the call.
@@ -721,7 +722,9 @@ namespace DRADETEC
 			buffer[idx++] = (byte)17;
 
 			// A failed send is tried once more before the read gives up with an empty list.
-			if(_Reader_WriteFile(buffer,idx) == false && this._Reader_WriteFile(buffer,idx) == false)
+			byte[] cmd = (byte[])buffer.Clone();
+			int cmdLen = idx;
+			if(_Reader_WriteFile(cmd,cmdLen) == false && this._Reader_WriteFile(cmd,cmdLen) == false)
 			{
 				return _uidList;
 			}
@@ -736,6 +739,7 @@ namespace DRADETEC
 
 			//Output : [len] [D0] [D1] [tag data (9 bytes each) .......]
 			taglen = ((int)(Convert.ToByte(g_strData.Substring(0, 2), 16)) - 4) / 9;
+			taglen = Math.Min(taglen, (g_strData.Length - 6) / 18);
 
             for (int i = 0; i < taglen; i++)
             {
@@ -873,9 +877,13 @@ namespace DRADETEC
 			}
 			data[len++] = Convert.ToByte(number,16);
 			// Each character of writeData is UTF-8 encoded, so with ASCII text the 4 characters
-			// fill the 4 data bytes; a non-ASCII character gives more than 4 bytes and overruns
-			// data.
+			// fill the 4 data bytes; a non-ASCII character gives more than 4 bytes and is
+			// rejected as a wrong data length.
 			writebyte = System.Text.Encoding.UTF8.GetBytes(writeData);
+			if(writebyte.Length != 4)
+			{
+				return -1;
+			}
 			for(int i = 0; i< writebyte.Length;i++)
 			{
 				data[len++] = writebyte[i];
