@@ -192,6 +192,8 @@ namespace Tests
                 r.Epc("BOOK00000001", "BOOK00000002");
                 Assert.Equal("MultiTag", d.GetEPC_SingleEx());
                 Assert.Equal("BOOK00000001|BOOK00000002", d.GetEPC());
+                r.Epc("BOOK1", "BOOK00000002");     // identifiers of unequal length
+                Assert.Equal("BOOK1|BOOK00000002", d.GetEPC());
                 d.Disconnect();
             }
         }

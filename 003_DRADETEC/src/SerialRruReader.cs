@@ -260,16 +260,20 @@ namespace DRADETEC {
                     // followed by that many bytes, starting at offset 5.
                     int multiTagNum = gRetbuffer[4];
                     int frmeLen = gRetbuffer[5];
+                    int pos = 5;
 
                     for (int f = 0; f < multiTagNum; f++)
                     {
-                        // The offset uses the length of the previous tag, so it is correct only
-                        // when all tags have the same length.
-                        frmeLen = gRetbuffer[5 + f * (frmeLen + 1)];
+                        // The offset advances by each tag's own length, and parsing stops when
+                        // the received bytes run out.
+                        if (pos >= gRetbuffer.Count) break;
+                        frmeLen = gRetbuffer[pos];
+                        if (pos + 1 + frmeLen > gRetbuffer.Count) break;
 
                         byte[] newArr = new byte[frmeLen];
 
-                        gRetbuffer.CopyTo(6 + (f * (frmeLen + 1)), newArr, 0, frmeLen);
+                        gRetbuffer.CopyTo(pos + 1, newArr, 0, frmeLen);
+                        pos += frmeLen + 1;
 
                         string UID = "";
                         foreach (byte i1 in newArr)
@@ -340,14 +344,18 @@ namespace DRADETEC {
                 {
                     int multiTagNum = gRetbuffer[4];
                     int frmeLen = gRetbuffer[5];
+                    int pos = 5;
 
                     for (int f = 0; f < multiTagNum; f++)
                     {
-                        frmeLen = gRetbuffer[5 + f * (frmeLen + 1)];
+                        if (pos >= gRetbuffer.Count) break;
+                        frmeLen = gRetbuffer[pos];
+                        if (pos + 1 + frmeLen > gRetbuffer.Count) break;
 
                         byte[] newArr = new byte[frmeLen];
 
-                        gRetbuffer.CopyTo(6 + (f * (frmeLen + 1)), newArr, 0, frmeLen);
+                        gRetbuffer.CopyTo(pos + 1, newArr, 0, frmeLen);
+                        pos += frmeLen + 1;
 
                         string UID = "";
                         foreach (byte i1 in newArr)
