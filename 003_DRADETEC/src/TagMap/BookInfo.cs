@@ -13,7 +13,7 @@ namespace DRADETEC.TagMap
     {
         #region 변수선언
         /// <summary>
-        /// Set by a successful push and reset by clear. No shown member reads it.
+        /// Set by a successful push and reset by clear. pop reads it to keep the pushed buffers.
         /// </summary>
         private bool _isPOP = false;
         /// <summary>
@@ -299,9 +299,8 @@ namespace DRADETEC.TagMap
         {
             try
             {
-                // A field is written only when param.Length exceeds its number. With 8 values,
-                // field 8 is never written, and with more than 8 the call is rejected, so at most
-                // seven fields can be stored.
+                // A field is written only when param.Length reaches its number. With more than 8
+                // values the call is rejected.
                 if (param.Length > 8)
                     return ResultState.RESULT_INPUT_ERROR;
                 // clear already reallocates, so the buffers are reset twice. Either way, fields
@@ -313,7 +312,7 @@ namespace DRADETEC.TagMap
                 int nBlock = 0;
                 byte[] bufByte = null;
                 bTagMap[47] = Convert.ToByte(_tagSplit);
-                if (param.Length > 1)
+                if (param.Length > 0)
                 {
                     // For example, field 2 with block 12 and start 0 begins at 12 * 4 + 0 = 48.
                     nBlock = _nParam1_Block * 4 + _nParam1_Start;
@@ -331,7 +330,7 @@ namespace DRADETEC.TagMap
                             bTagMap[nBlock++] = bufParam1[nCounter] = bufByte[nCounter];
                     }
                 }
-                if (param.Length > 2)
+                if (param.Length > 1)
                 {
                     nBlock = _nParam2_Block * 4 + _nParam2_Start;
                     bufByte = SetEncoding(param[nIndex++], _nParam2_Length, _nParam2_EncodingType);
@@ -343,7 +342,7 @@ namespace DRADETEC.TagMap
                             bTagMap[nBlock++] = bufParam2[nCounter] = bufByte[nCounter];
                     }
                 }
-                if (param.Length > 3)
+                if (param.Length > 2)
                 {
                     nBlock = _nParam3_Block * 4 + _nParam3_Start;
                     bufByte = SetEncoding(param[nIndex++], _nParam3_Length, _nParam3_EncodingType);
@@ -355,7 +354,7 @@ namespace DRADETEC.TagMap
                             bTagMap[nBlock++] = bufParam3[nCounter] = bufByte[nCounter];
                     }
                 }
-                if (param.Length > 4)
+                if (param.Length > 3)
                 {
                     nBlock = _nParam4_Block * 4 + _nParam4_Start;
                     bufByte = SetEncoding(param[nIndex++], _nParam4_Length, _nParam4_EncodingType);
@@ -367,7 +366,7 @@ namespace DRADETEC.TagMap
                             bTagMap[nBlock++] = bufParam4[nCounter] = bufByte[nCounter];
                     }
                 }
-                if (param.Length > 5)
+                if (param.Length > 4)
                 {
                     nBlock = _nParam5_Block * 4 + _nParam5_Start;
                     bufByte = SetEncoding(param[nIndex++], _nParam5_Length, _nParam5_EncodingType);
@@ -379,7 +378,7 @@ namespace DRADETEC.TagMap
                             bTagMap[nBlock++] = bufParam5[nCounter] = bufByte[nCounter];
                     }
                 }
-                if (param.Length > 6)
+                if (param.Length > 5)
                 {
                     nBlock = _nParam6_Block * 4 + _nParam6_Start;
                     bufByte = SetEncoding(param[nIndex++], _nParam6_Length, _nParam6_EncodingType);
@@ -391,7 +390,7 @@ namespace DRADETEC.TagMap
                             bTagMap[nBlock++] = bufParam6[nCounter] = bufByte[nCounter];
                     }
                 }
-                if (param.Length > 7)
+                if (param.Length > 6)
                 {
                     nBlock = _nParam7_Block * 4 + _nParam7_Start;
                     bufByte = SetEncoding(param[nIndex++], _nParam7_Length, _nParam7_EncodingType);
@@ -403,7 +402,7 @@ namespace DRADETEC.TagMap
                             bTagMap[nBlock++] = bufParam7[nCounter] = bufByte[nCounter];
                     }
                 }
-                if (param.Length > 8)
+                if (param.Length > 7)
                 {
                     nBlock = _nParam8_Block * 4 + _nParam8_Start;
                     bufByte = SetEncoding(param[nIndex++], _nParam8_Length, _nParam8_EncodingType);
@@ -457,9 +456,10 @@ namespace DRADETEC.TagMap
         /// <returns></returns>
         public Return_BookInfo pop()
         {
-            // This reallocates every buffer, so pop always decodes zero-filled buffers and does
-            // not return what push stored.
-            AllocateMeomory();
+            // Buffers are reallocated only when nothing has been pushed since the last clear,
+            // so pop returns what push stored.
+            if (!_isPOP)
+                AllocateMeomory();
             Return_BookInfo _returnBook = new Return_BookInfo();
             try
             {
