@@ -167,9 +167,9 @@ namespace Tests
                 Assert.Equal(1, new RR3036 { Debug_Mode = false }.Connect(r.Port));
                 Assert.Equal(1, new SerialRruReader().Connect(r.Port));
 
-                // As on .NET, JALBEVIK100MR takes a silent port (info " ") but finds no tag on it.
+                // JALBEVIK100MR refuses a silent port too (its info reply comes back as " ").
                 var d = new JALBEVIK100MR { Debug_Mode = false };
-                Assert.Equal(0, d.Connect(r.Port));
+                Assert.Equal(1, d.Connect(r.Port));
                 Assert.Equal("", d.GetUID());
                 Assert.Equal(-2, d.WriteBook("000123", "AB-1234"));
                 d.Disconnect();

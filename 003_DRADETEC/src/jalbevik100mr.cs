@@ -237,9 +237,9 @@ namespace DRADETEC
                 // ports that have some other device on them.
                 string info = this.GetReaderInfo();
 
-                // An info reply shorter than 16 characters comes back as " ", which is neither
-                // empty nor UnKown, so it passes this check.
-                if (info == string.Empty || info == RESULT_STATUS_UNKNOW)
+                // An info reply shorter than 16 characters comes back as " ", which is rejected
+                // here as well.
+                if (info.Trim() == string.Empty || info == RESULT_STATUS_UNKNOW)
                 {
                     this.Reader.Close();
                     this.Reader = null;
@@ -875,8 +875,8 @@ namespace DRADETEC
         }
         /// <summary>
         /// The returned text is: the library number from block 0B in decimal, Multi, a 2-hex type
-        /// code, Multi, then the text from blocks 0C-0E. The text becomes empty when it holds a
-        /// NUL. A failed block is left out rather than failing the whole call.
+        /// code, Multi, then the text from blocks 0C-0E. The text is cut at the first NUL. A
+        /// failed block is left out rather than failing the whole call.
         /// </summary>
         public string ReadBook(string uid)
         {
@@ -960,7 +960,7 @@ namespace DRADETEC
 
             if (Libcode.IndexOf('\0') >= 0)
             {
-                Libcode = RESULT_STATUS_NONE;
+                Libcode = Libcode.Substring(0, Libcode.IndexOf('\0'));
             }
 
             return readPacket1 + g_MultiTag + Libcode;
@@ -994,13 +994,13 @@ namespace DRADETEC
             for (int i = 0; i < (readLength / 8); i++)
             {
                 data = string.Format("{0:X2}", startBlockNo++);
-                Libcode += this._ReadMemory_TagSelect(data.ToString(), uid);
+                string blockData = this._ReadMemory_TagSelect(data.ToString(), uid);
 
-                // Libcode holds all the blocks read so far, so it equals NAK only when the first
-                // block failed; the count does not show a failure in a later block.
-                if (!Libcode.Equals(RESULT_STATUS_NAK))
+                // Only a block that reads is counted and added to Libcode.
+                if (!blockData.Equals(RESULT_STATUS_NAK))
                 {
                     Init_cnt++;
+                    Libcode += blockData;
                 }
                 readtag_cnt += 8;
             }
@@ -1317,10 +1317,11 @@ namespace DRADETEC
             for (int i = 0; i < (readLength / 8); i++)
             {
                 data = string.Format("{0:X2}", addressNo++);
-                userID += _ReadMemory_TagSelect(data.ToString(), Memberinfo1);
-                if (!userID.Equals(RESULT_STATUS_NAK))
+                string blockData = _ReadMemory_TagSelect(data.ToString(), Memberinfo1);
+                if (!blockData.Equals(RESULT_STATUS_NAK))
                 {
                     Init_cnt++;
+                    userID += blockData;
                 }
                 readtag_cnt += 8;
                 Thread.Sleep(DEFAULT_SLEEP);
@@ -1375,10 +1376,11 @@ namespace DRADETEC
             for (int i = 0; i < (readLength / 8); i++)
             {
                 data = string.Format("{0:X2}", addressNo++);
-                userID += _ReadMemory_TagSelect(data.ToString(), uid);
-                if (!userID.Equals(RESULT_STATUS_NAK))
+                string blockData = _ReadMemory_TagSelect(data.ToString(), uid);
+                if (!blockData.Equals(RESULT_STATUS_NAK))
                 {
                     Init_cnt++;
+                    userID += blockData;
                 }
                 readtag_cnt += 8;
             }
@@ -1564,11 +1566,19 @@ namespace DRADETEC
         public void Wait()
         {
 
-            // Waits at most about 100 ms (10 x 10 ms) for the receive handler, then clears Waiting
-            // itself so a missing reply cannot block forever.
+            // Waits for the receive handler until about 100 ms (10 x 10 ms) pass with no new
+            // bytes, then clears Waiting itself so a missing reply cannot block forever.
+            int lastCount = 0;
             for (int i = 0; Waiting && i < 10; i++)
-
+            {
                 Thread.Sleep(10);
+                int count = (this.Reader != null && this.Reader.IsOpen) ? this.Reader.BytesToRead : 0;
+                if (count > lastCount)
+                {
+                    lastCount = count;
+                    i = -1;
+                }
+            }
 
             Waiting = false;
         }
@@ -1821,8 +1831,8 @@ namespace DRADETEC
             {
                 return RESULT_STATUS_NAK;
             }
-            // The reply must hold at least 16 hex characters, or Substring throws.
-            if (g_strData.Equals(READER_MULTI_TAG_READ))
+            // A reply shorter than 16 hex characters holds no block data.
+            if (g_strData.Equals(READER_MULTI_TAG_READ) || g_strData.Length < 16)
             {
                 return RESULT_STATUS_NAK;
             }
@@ -2145,9 +2155,11 @@ namespace DRADETEC
 
             for (int i = 0x0B; i <= 0x1B; i++)
             {
-                pData += this._ReadMemory_TagSelect(string.Format("{0:X2}", i), uid);
+                string blockData = this._ReadMemory_TagSelect(string.Format("{0:X2}", i), uid);
+                if (blockData.Equals(RESULT_STATUS_NAK)) return null;
+                pData += blockData;
             }
-            // A failed block adds "NAK" to the hex string, which HexToDec then receives as is.
+            // A block that fails to read gives null, so HexToDec receives hex text only.
             if (!string.IsNullOrEmpty(pData)) readData = HexConverter.HexToDec(pData);
             return readData;
         }
