@@ -1652,12 +1652,12 @@ namespace DorraNia
 
             if (th == null) return;
 
-            // Spins until the worker is sleeping or aborted, then waits up to 100 ms and aborts
+            // Spins until the worker is sleeping, stopped or aborted, then waits up to 100 ms and aborts
             // it. bRunth is cleared first so the loop will not start another pass.
             do
             {
             } while (!((th.ThreadState == System.Threading.ThreadState.WaitSleepJoin) || (th.ThreadState == System.Threading.ThreadState.Aborted)
-                || (th.ThreadState & System.Threading.ThreadState.AbortRequested) != 0)); // Mono: an aborted thread is Stopped | AbortRequested
+                || (th.ThreadState & (System.Threading.ThreadState.AbortRequested | System.Threading.ThreadState.Stopped)) != 0)); // Mono: an aborted thread is Stopped | AbortRequested
 
             th.Join(100);
             th.Abort();

@@ -1084,12 +1084,12 @@ namespace BraviTec
             RFID_list.Clear();
             if (th != null)
             {
-            	// This waits until the thread is sleeping or aborted, so Abort is not raised in
+            	// This waits until the thread is sleeping, stopped or aborted, so Abort is not raised in
             	// the middle of a reader call or an Invoke.
             	do
             	{
             		
-            	} while(th.ThreadState != ThreadState.WaitSleepJoin && th.ThreadState != ThreadState.Aborted && (th.ThreadState & ThreadState.AbortRequested) == 0);
+            	} while(th.ThreadState != ThreadState.WaitSleepJoin && th.ThreadState != ThreadState.Aborted && (th.ThreadState & (ThreadState.AbortRequested | ThreadState.Stopped)) == 0);
                 th.Join(100);
                 th.Abort();
             }

@@ -1186,8 +1186,8 @@ namespace BraviTec
                 do
                 {
 
-                } while (th.ThreadState != ThreadState.WaitSleepJoin && th.ThreadState != ThreadState.Aborted && (th.ThreadState & ThreadState.AbortRequested) == 0);
-                // The busy-wait above holds until the reader thread is sleeping or already
+                } while (th.ThreadState != ThreadState.WaitSleepJoin && th.ThreadState != ThreadState.Aborted && (th.ThreadState & (ThreadState.AbortRequested | ThreadState.Stopped)) == 0);
+                // The busy-wait above holds until the reader thread is sleeping, stopped or already
                 // aborted, so it is not stopped in the middle of a read or of a BookReturn it
                 // marshalled to the UI thread. It is then given 100 ms to leave its loop before
                 // Abort is called.
