@@ -463,7 +463,7 @@ namespace DorraNia.STATS
 
                         // The month cell keeps the same "lent/returned" layout as the server
                         // query, so the grid reads both the same way.
-                        sql += "REPLACE(CAST((SELECT COUNT(*) FROM RENTAL_HISTORY AS X, BOOK AS Z WHERE X.USER_CODE=A.USER_CODE AND X.BOOK_STATE=1 AND SUBSTRING(X.REG_DATE,1,7)='" + mon + "' AND Z.DELETE_YN='N' AND X.BOOK_CODE=Z.BARCODE) AS TEXT),' ','') + '/' +";
+                        sql += "REPLACE(CAST((SELECT COUNT(*) FROM RENTAL_HISTORY AS X, BOOK AS Z WHERE X.USER_CODE=A.USER_CODE AND X.BOOK_STATE=1 AND SUBSTRING(X.REG_DATE,1,7)='" + mon + "' AND Z.DELETE_YN='N' AND X.BOOK_CODE=Z.BARCODE) AS TEXT),' ','') || '/' ||";
                         sql += "REPLACE(CAST((SELECT COUNT(*) FROM RENTAL_HISTORY AS X, BOOK AS Z WHERE X.USER_CODE=A.USER_CODE AND X.BOOK_STATE=0 AND SUBSTRING(X.REG_DATE,1,7)='" + mon + "' AND Z.DELETE_YN='N' AND X.BOOK_CODE=Z.BARCODE) AS TEXT),' ','') ";
                         if (i < month_count - 1) { sql += ","; }
                     }

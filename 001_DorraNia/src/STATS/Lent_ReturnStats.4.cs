@@ -169,7 +169,7 @@ namespace DorraNia.STATS
 						}
 					}
 					strIn += ") ";
-					query += strIn.Replace("{", "{{").Replace("}", "}}");
+					query += "AND " + strIn.Replace("{", "{{").Replace("}", "}}");
 				}
 
 				// The month bounds are formatted before the IN list is appended, which is why any
