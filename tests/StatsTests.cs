@@ -105,6 +105,17 @@ namespace Tests
                 Assert.Single(Priv.Get<DataGridView>(f, "bookTotallist").Rows);
                 Assert.Equal("EM1 책EM1. 2 2 1", string.Join(" ", Cell(f, "bookTotallist", 0, 0), Cell(f, "bookTotallist", 0, 1), Cell(f, "bookTotallist", 0, 3), Cell(f, "bookTotallist", 0, 4)));
 
+                // By month, with the keyword: each month cell holds "lent/returned".
+                Priv.Get<ComboBox>(f, "combo_period").SelectedIndex = 1;
+                Priv.Call(f, "btn_stats_Click", null, EventArgs.Empty);
+                Assert.Equal("EM1 2 1 1/1 1/0", string.Join(" ", Cell(f, "bookMonthlist", 0, 0), Cell(f, "bookMonthlist", 0, 3), Cell(f, "bookMonthlist", 0, 4), Cell(f, "bookMonthlist", 0, 5), Cell(f, "bookMonthlist", 0, 6)));
+                Priv.Get<ComboBox>(f, "combo_index").SelectedIndex = 2;     // 회원별
+                Priv.Get<TextBox>(f, "txt_keyword").Text = "s2";
+                Priv.Call(f, "btn_stats_Click", null, EventArgs.Empty);
+                Assert.Equal("S2 2 1 1/0 1/1", string.Join(" ", Cell(f, "userMonthlist", 0, 0), Cell(f, "userMonthlist", 0, 3), Cell(f, "userMonthlist", 0, 4), Cell(f, "userMonthlist", 0, 5), Cell(f, "userMonthlist", 0, 6)));
+                Priv.Get<ComboBox>(f, "combo_index").SelectedIndex = 1;
+                Priv.Get<TextBox>(f, "txt_keyword").Text = "em1";
+
                 Priv.Get<ComboBox>(f, "combo_view").SelectedIndex = 1;      // members a day, by month
                 Priv.Get<ComboBox>(f, "combo_period").SelectedIndex = 1;
                 Priv.Call(f, "btn_stats_Click", null, EventArgs.Empty);
