@@ -609,7 +609,7 @@ namespace DorraNia
             }
             else
             {
-                writeData = frm.RFID_WriteBook_Select(txt_barcode.Text.Trim(), sArray[0]);
+                writeData = frm.RFID_WriteBook_Select(txt_barcode.Text.Trim().ToUpper(), sArray[0]);
             }
 
             Thread.Sleep(50);
