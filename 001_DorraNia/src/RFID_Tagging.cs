@@ -1345,6 +1345,7 @@ namespace DorraNia
             {
                 processDlg.Close();
             }
+            if (e.Error != null) MessageBox.Show(e.Error.Message);
         }
 
         private void btn_SetSecure_Click(object sender, EventArgs e)

@@ -307,7 +307,7 @@ namespace DorraNia.Lent_Return
 			// The completion message is marshalled through Invoke onto the form's UI thread.
 			base.Invoke(new Action(delegate
 			{
-				MessageBox.Show("파일저장 완료");
+				MessageBox.Show(e.Error != null ? e.Error.Message : "파일저장 완료");
 			}));
 		}
 

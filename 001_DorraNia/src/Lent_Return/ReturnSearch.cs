@@ -361,7 +361,7 @@ namespace DorraNia.Lent_Return {
             // Closing the progress dialog releases the ShowDialog call in btn_save_Click.
             if (this.processDlg != null)
                 this.processDlg.Close();
-            this.Invoke(new Action(() => { MessageBox.Show("파일저장 완료"); }));
+            this.Invoke(new Action(() => { MessageBox.Show(e.Error != null ? e.Error.Message : "파일저장 완료"); }));
         }
 
         private void ReturnSearch_FormClosing(object sender, FormClosingEventArgs e) {
