@@ -19,7 +19,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Book files and book tools (issue 7): MARC/Excel/CSV import, MARC/Excel export, ISBN and
+    /// Book files and book tools: MARC/Excel/CSV import, MARC/Excel export, ISBN and
     /// call-number duplicate checks, inventory, batch edits, shelving order, labels, settings.
     /// </summary>
     public class BookFilesTests

@@ -12,7 +12,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Cataloguing (issue 6) through the BookManage view of the main window: MARC entry, load by
+    /// Cataloguing through the BookManage view of the main window: MARC entry, load by
     /// number, renumber, delete, MARC parsing, author codes, batch save, loading saved books
     /// through SearchMarc, the ISBN copy/online dialogs.
     /// </summary>
@@ -65,7 +65,7 @@ namespace Tests
                 Assert.Equal("빛의 제국", Harness.Scalar("SELECT BOOKNAME FROM BOOK WHERE BARCODE='EM0001' AND DELETE_YN='N'"));
                 Assert.Contains("빛의 제국", (string)Harness.Scalar("SELECT MARC_DATA FROM MARC WHERE SEQ=(SELECT SEQ FROM BOOK WHERE BARCODE='EM0001')"));
 
-                // 새작업, then B7: "em1" is found at the stored width as EM0001.
+                // 새작업, then 불러오기 by number: "em1" is found at the stored width as EM0001.
                 using (new AutoAnswer(DialogResult.Yes))
                     Click(bm, "btn_new_Click");
                 Assert.Equal(0, bm.BookListTotalCount());
@@ -322,7 +322,7 @@ namespace Tests
                     Assert.Contains("검색 중 오류가 발생하였습니다.\r\n다시 검색해주세요.", answer.Said);
                 }
 
-                // 파일입력 (B3) takes the number prefix and the first number as typed.
+                // 파일입력 takes the number prefix and the first number as typed.
                 InputIsbnFile input = new InputIsbnFile();
                 Field.Get<TextBox>(input, "txt_cat").Text = "em";
                 Field.Get<TextBox>(input, "txt_number").Text = "0001";

@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Lending, returns, reservations and their settings (issue 5), through the program's own
+    /// Lending, returns, reservations and their settings, through the program's own
     /// screens on a fresh copy of the database. Modal boxes are answered by AutoAnswer.
     /// </summary>
     public class LendingTests

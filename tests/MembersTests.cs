@@ -14,7 +14,7 @@ using Excel = Microsoft.Office.Interop.Excel;
 namespace Tests
 {
     /// <summary>
-    /// Members (issue 9): the Users view and its dialogs on a fresh copy of the database. Users
+    /// Members: the Users view and its dialogs on a fresh copy of the database. Users
     /// sits in a host form as it does in the main window (its code reads ParentForm).
     /// </summary>
     public class MembersTests : IDisposable

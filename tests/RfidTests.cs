@@ -14,7 +14,7 @@ using Excel = Microsoft.Office.Interop.Excel;
 namespace Tests
 {
     /// <summary>
-    /// RFID in the main program (issue 8): tagging, lending and returning by tag, the security
+    /// RFID in the main program: tagging, lending and returning by tag, the security
     /// check, a silent reader and several tags at once, through the main window's RFID_* methods
     /// and the screens. READER 2 runs against the serial reader stand-in (stubs/rfid-reader, so
     /// the tests run under stubs/rfid-reader/with-shim), READER 1 against libRfidDll3M.so whose

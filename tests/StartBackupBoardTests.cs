@@ -13,7 +13,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The start to the main window and its close, login, backup and restore (D1, D2), automatic backup (D3), the silent backup (D4), the
+    /// The start to the main window and its close, login, backup and restore, automatic backup, the silent backup, the
     /// PUB_YEAR back-fill, the board connection and the remote-support window.
     /// </summary>
     public class StartBackupBoardTests : IDisposable
