@@ -117,7 +117,7 @@ namespace DorraNia.Book
             Excel._Workbook workbook = workbooks.Open(fileName);
             try
             {
-                Excel._Worksheet worksheet = (Excel._Worksheet)workbook.Worksheets[(object)1];
+                Excel._Worksheet worksheet = (Excel._Worksheet)workbook.Worksheets[1];
                 Excel.Range used = worksheet.UsedRange;
                 int nRow = used.Rows.Count;
                 int nCol = used.Columns.Count;

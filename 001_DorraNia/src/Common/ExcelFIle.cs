@@ -34,23 +34,23 @@ namespace DorraNia.Common
             {
                 application = new Excel.Application();
                 workbooks = application.Workbooks;
-                workbook = workbooks.Add((object)Missing.Value);
+                workbook = workbooks.Add(Missing.Value);
 
                 for (int t = 0; t < DS.Tables.Count; t++)
                 {
                     DataTable table = DS.Tables[t];
                     Excel._Worksheet worksheet;
                     if (t == 0)
-                        worksheet = (Excel._Worksheet)workbook.Worksheets[(object)1];
+                        worksheet = (Excel._Worksheet)workbook.Worksheets[1];
                     else
-                        worksheet = (Excel._Worksheet)workbook.Worksheets.Add(missing, workbook.Worksheets[(object)t], missing, missing);
+                        worksheet = (Excel._Worksheet)workbook.Worksheets.Add(missing, workbook.Worksheets[t], missing, missing);
                     if (table.TableName != string.Empty)
                         worksheet.Name = table.TableName;
 
                     for (int col = 0; col < table.Columns.Count; col++)
                     {
-                        Excel.Range range = (Excel.Range)worksheet.Cells[(object)1, (object)(col + 1)];
-                        range.set_Value((object)Missing.Value, (object)table.Columns[col].ColumnName);
+                        Excel.Range range = (Excel.Range)worksheet.Cells[1, col + 1];
+                        range.set_Value(Missing.Value, table.Columns[col].ColumnName);
                         range.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
                         range.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
                     }
@@ -60,9 +60,9 @@ namespace DorraNia.Common
                         for (int col = 0; col < table.Columns.Count; col++)
                         {
                             object value = table.Rows[row][col];
-                            Excel.Range range = (Excel.Range)worksheet.Cells[(object)(row + 2), (object)(col + 1)];
+                            Excel.Range range = (Excel.Range)worksheet.Cells[row + 2, col + 1];
                             // 등록번호, ISBN 의 앞자리 0 이 없어지지 않도록 글자로 넣는다.
-                            range.set_Value((object)Missing.Value, (object)("'" + Convert.ToString(value)));
+                            range.set_Value(Missing.Value, "'" + Convert.ToString(value));
                             range.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
                             range.HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;
                         }
@@ -75,7 +75,7 @@ namespace DorraNia.Common
 
                 application.Visible = false;
                 application.UserControl = false;
-                workbook.SaveAs((object)FileName, format, missing, missing, missing, missing, Excel.XlSaveAsAccessMode.xlExclusive, missing, missing, missing, missing, missing);
+                workbook.SaveAs(FileName, format, missing, missing, missing, missing, Excel.XlSaveAsAccessMode.xlExclusive, missing, missing, missing, missing, missing);
                 workbook.Close(false, missing, missing);
                 workbooks.Close();
                 application.Quit();

@@ -22,8 +22,8 @@ namespace DorraNia.Common
             {
                 application = new Excel.Application();
                 workbooks = application.Workbooks;
-                workbook = workbooks.Add((object)Missing.Value);
-                worksheet = (Excel._Worksheet)workbook.Worksheets[(object)1];
+                workbook = workbooks.Add(Missing.Value);
+                worksheet = (Excel._Worksheet)workbook.Worksheets[1];
 
                 int row = 1;
                 int col;
@@ -34,7 +34,7 @@ namespace DorraNia.Common
                     {
                         if (!dgGrid.Columns[i].Visible) continue;
                         Excel.Range range = worksheet.get_Range(ColumnName(col) + row.ToString(), Missing.Value);
-                        range.set_Value((object)Missing.Value, (object)dgGrid.Columns[i].HeaderText);
+                        range.set_Value(Missing.Value, dgGrid.Columns[i].HeaderText);
                         range.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
                         range.VerticalAlignment = Excel.XlVAlign.xlVAlignCenter;
                         range.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
@@ -53,7 +53,7 @@ namespace DorraNia.Common
                         object value = dgGrid.Rows[r].Cells[i].Value;
                         Excel.Range range = worksheet.get_Range(ColumnName(col) + row.ToString(), Missing.Value);
                         // 등록번호, 전화번호의 앞자리 0 이 없어지지 않도록 글자로 넣는다.
-                        range.set_Value((object)Missing.Value, (object)("'" + (value == null ? "" : value.ToString())));
+                        range.set_Value(Missing.Value, "'" + (value == null ? "" : value.ToString()));
                         range.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
                         range.VerticalAlignment = Excel.XlVAlign.xlVAlignCenter;
                         range.HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;
@@ -64,7 +64,7 @@ namespace DorraNia.Common
 
                 application.Visible = false;
                 application.UserControl = false;
-                workbook.SaveAs((object)FileName, Excel.XlFileFormat.xlWorkbookNormal, missing, missing, missing, missing, Excel.XlSaveAsAccessMode.xlExclusive, missing, missing, missing, missing, missing);
+                workbook.SaveAs(FileName, Excel.XlFileFormat.xlWorkbookNormal, missing, missing, missing, missing, Excel.XlSaveAsAccessMode.xlExclusive, missing, missing, missing, missing, missing);
                 workbook.Close(false, missing, missing);
                 workbooks.Close();
                 application.Quit();

@@ -61,7 +61,7 @@ namespace DorraNia.Lent_Return {
                     // 14.
                     int Integer = Convert.ToInt32(dataReader[0].ToString());
                     for (int i = 1; i <= Integer; ++i)
-                        this.combo_date.Items.Add((object)(i.ToString() + "일 후 반납"));
+                        this.combo_date.Items.Add(i.ToString() + "일 후 반납");
                 }
                 dataReader.Close();
             }
@@ -110,11 +110,11 @@ namespace DorraNia.Lent_Return {
                 int index = 0;
                 while (dataReader.Read()) {
                     this.dataGridView1.Rows.Add();
-                    this.dataGridView1.Rows[index].Cells[0].Value = (object)(index + 1).ToString();
+                    this.dataGridView1.Rows[index].Cells[0].Value = (index + 1).ToString();
                     for (int i = 0; i < dataReader.FieldCount; i++) {
                         // The nine selected fields fill grid cells 1 to 9 in query order. Cell 0
                         // holds the running number and cell 10 the status text.
-                        this.dataGridView1.Rows[index].Cells[i + 1].Value = (object)dataReader[i].ToString();
+                        this.dataGridView1.Rows[index].Cells[i + 1].Value = dataReader[i].ToString();
                     }
                     // Cell 9 is RETURN_DATE. Year, month and day are read at the fixed offsets 0,
                     // 5 and 8, so the value must start in yyyy-MM-dd form.
@@ -126,13 +126,13 @@ namespace DorraNia.Lent_Return {
                     int num = (d1 - d2).Days;
 
                     if (num < 0) {
-                        this.dataGridView1.Rows[index].Cells[10].Value = (object)((num * -1).ToString() + "일 연체중");
+                        this.dataGridView1.Rows[index].Cells[10].Value = (num * -1).ToString() + "일 연체중";
                     }
                     else if (num == 0) {
-                        this.dataGridView1.Rows[index].Cells[10].Value = (object)"오늘 반납";
+                        this.dataGridView1.Rows[index].Cells[10].Value = "오늘 반납";
                     }
                     else {
-                        this.dataGridView1.Rows[index].Cells[10].Value = (object)(num.ToString() + "일 후 반납");
+                        this.dataGridView1.Rows[index].Cells[10].Value = num.ToString() + "일 후 반납";
                     }
                     ++index;
                 }
@@ -150,14 +150,14 @@ namespace DorraNia.Lent_Return {
                     TimeSpan timeSpan = new DateTime(Convert.ToInt32(str.Substring(0, 4)), Convert.ToInt32(str.Substring(5, 2)), Convert.ToInt32(str.Substring(8, 2))) - DateTime.Now;
                     var num = timeSpan.Days;
                     if (num < 0) {
-                        this.dataGridView1.Rows[index].Cells[10].Value = (object)"연체중";
+                        this.dataGridView1.Rows[index].Cells[10].Value = "연체중";
                     }
                     else {
                         if (num == 0) {
-                            this.dataGridView1.Rows[index].Cells[10].Value = (object)"오늘 반납";
+                            this.dataGridView1.Rows[index].Cells[10].Value = "오늘 반납";
                         }
                         else {
-                            this.dataGridView1.Rows[index].Cells[10].Value = (object)(num.ToString() + "일 후 반납");
+                            this.dataGridView1.Rows[index].Cells[10].Value = num.ToString() + "일 후 반납";
                         }
                     }
                 }
@@ -192,13 +192,13 @@ namespace DorraNia.Lent_Return {
             // 0 to the worker, and anything else sends mode 1 for Excel.
             if (saveFileDialog.FileName.Substring(saveFileDialog.FileName.Length - 3, 3) == "csv") {
                 this.processDlg = new SaveProgress("저장중...");
-                this.backgroundWorker1.RunWorkerAsync((object)new object[3] { (object)0, (object)saveFileDialog.FileName, (object)this.dataGridView1 });
+                this.backgroundWorker1.RunWorkerAsync(new object[] { 0, saveFileDialog.FileName, this.dataGridView1 });
                 // ShowDialog blocks here until RunWorkerCompleted closes the progress dialog.
                 this.processDlg.ShowDialog();
             }
             else {
                 this.processDlg = new SaveProgress("저장중...");
-                this.backgroundWorker1.RunWorkerAsync((object)new object[3] { (object)1, (object)saveFileDialog.FileName, (object)this.dataGridView1 });
+                this.backgroundWorker1.RunWorkerAsync(new object[] { 1, saveFileDialog.FileName, this.dataGridView1 });
                 this.processDlg.ShowDialog();
             }
         }
@@ -206,13 +206,13 @@ namespace DorraNia.Lent_Return {
         private void backgroundWorker1_DoWork(object sender, DoWorkEventArgs e) {
             var objArray = (object[])e.Argument;
             // Mode 0 writes CSV and any other value writes through Excel.
-            int int32 = Convert.ToInt32(objArray[0]);
-            string str = objArray[1].ToString();
+            int mode = Convert.ToInt32(objArray[0]);
+            string fileName = objArray[1].ToString();
             var gridView = (DataGridView)objArray[2];
-            if (int32 == 0)
-                this.SaveCSVFile(str, gridView);
+            if (mode == 0)
+                this.SaveCSVFile(fileName, gridView);
             else
-                this.SaveFile(str, gridView);
+                this.SaveFile(fileName, gridView);
         }
 
         private void SaveFile(string FileName, DataGridView dgGrid) {
@@ -245,42 +245,42 @@ namespace DorraNia.Lent_Return {
             try {
                 application = new Excel.Application();
                 workbooks = application.Workbooks;
-                workbook = workbooks.Add((object)Missing.Value);
-                worksheet = (Excel._Worksheet)workbook.Worksheets[(object)1];
+                workbook = workbooks.Add(Missing.Value);
+                worksheet = (Excel._Worksheet)workbook.Worksheets[1];
                 int index1 = 0;
                 for (int index2 = 0; index2 < columnCount; ++index2) {
                     if (dgGrid.Columns[index2].Visible) {
                         // The border is drawn from A1 across to the current header column, so each
                         // pass widens the bordered header row by one cell.
-                        var range1 = application.get_Range(application.Cells[(object)1, (object)1], application.Cells[(object)1, (object)(index1 + 1)]);
+                        var range1 = application.get_Range(application.Cells[1, 1], application.Cells[1, index1 + 1]);
                         range1.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
                         var range2 = worksheet.get_Range(strArray2[index1] + "1", Missing.Value);
-                        range2.set_Value((object)Missing.Value, (object)strArray1[index1]);
+                        range2.set_Value(Missing.Value, strArray1[index1]);
                         range2.VerticalAlignment = Excel.XlVAlign.xlVAlignCenter;
                         range2.HorizontalAlignment = Excel.XlHAlign.xlHAlignCenter;
                         ++index1;
                     }
                 }
                 for (int index2 = 0; index2 < rowCount; ++index2) {
-                    var range1 = application.get_Range(application.Cells[(object)(index2 + 2), (object)1], application.Cells[(object)(index2 + 2), (object)1]);
+                    var range1 = application.get_Range(application.Cells[index2 + 2, 1], application.Cells[index2 + 2, 1]);
                     range1.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
                     // Column A of each data row first gets the 1-based row number. The
                     // visible-column loop below then writes the grid's own No cell into the same
                     // place.
                     var range2 = worksheet.get_Range(strArray2[0] + Convert.ToString(index2 + 2), Missing.Value);
-                    range2.set_Value((object)Missing.Value, (object)(index2 + 1).ToString());
+                    range2.set_Value(Missing.Value, (index2 + 1).ToString());
                     range2.VerticalAlignment = Excel.XlVAlign.xlVAlignCenter;
                     range2.HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;
                     index1 = 0;
                     for (int index3 = 0; index3 < columnCount; ++index3) {
                         if (dgGrid.Columns[index3].Visible) {
-                            var range3 = application.get_Range(application.Cells[(object)(index2 + 2), (object)1], application.Cells[(object)(index2 + 2), (object)(index1 + 1)]);
+                            var range3 = application.get_Range(application.Cells[index2 + 2, 1], application.Cells[index2 + 2, index1 + 1]);
                             range3.Borders.LineStyle = Excel.XlLineStyle.xlContinuous;
                             var range4 = worksheet.get_Range(strArray2[index1] + Convert.ToString(index2 + 2), Missing.Value);
                             // The leading apostrophe makes Excel store the value as text, so
                             // barcodes and phone numbers keep leading zeros and are not turned
                             // into numbers or dates.
-                            range4.set_Value((object)Missing.Value, (object)("'" + dgGrid.Rows[index2].Cells[index3].Value.ToString()));
+                            range4.set_Value(Missing.Value, "'" + dgGrid.Rows[index2].Cells[index3].Value.ToString());
                             range4.VerticalAlignment = Excel.XlVAlign.xlVAlignCenter;
                             range4.HorizontalAlignment = Excel.XlHAlign.xlHAlignLeft;
                             ++index1;
@@ -292,7 +292,7 @@ namespace DorraNia.Lent_Return {
                 application.UserControl = false;
                 // xlWorkbookNormal saves in the workbook format of the running Excel, whatever
                 // extension was typed.
-                workbook.SaveAs((object)FileName, Excel.XlFileFormat.xlWorkbookNormal, missing, missing, missing, missing, Excel.XlSaveAsAccessMode.xlExclusive, missing, missing, missing, missing, missing);
+                workbook.SaveAs(FileName, Excel.XlFileFormat.xlWorkbookNormal, missing, missing, missing, missing, Excel.XlSaveAsAccessMode.xlExclusive, missing, missing, missing, missing, missing);
                 workbook.Close(false, missing, missing);
                 workbooks.Close();
                 application.Quit();
@@ -442,7 +442,7 @@ namespace DorraNia.Lent_Return {
             this.label1.Text = "반납기한";
             this.combo_date.DropDownStyle = ComboBoxStyle.DropDownList;
             this.combo_date.FormattingEnabled = true;
-            this.combo_date.Items.AddRange((object[])new object[1] { (object)"오늘 반납" });
+            this.combo_date.Items.AddRange(new object[] { "오늘 반납" });
             this.combo_date.Location = new Point(89, 13);
             this.combo_date.Name = "combo_date";
             this.combo_date.Size = new Size(152, 21);
