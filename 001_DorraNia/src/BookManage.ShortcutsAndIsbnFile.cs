@@ -778,10 +778,10 @@ namespace DorraNia
                 // gives 0001, 0002 and so on, and 0999 is followed by 1000.
                 int numbercount = iif.number.Length;
                 string readValue = iif.cat;
-                int number = iif.number != "" ? Convert.ToInt32(iif.number) : 0;
 
                 if (iif.number != "")
                 {
+                    int number = Convert.ToInt32(iif.number);
 
                     for (int i = 0; i < lstReadCode.Count; i++)
                     {

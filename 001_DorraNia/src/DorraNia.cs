@@ -733,11 +733,9 @@ namespace DorraNia
                     arg = "/i update.msi /passive";
 
                     System.Diagnostics.Process.Start("msiexec", arg);
-
-                    System.Windows.Forms.Application.Exit();
                 }
-                else
-                    System.Windows.Forms.Application.Exit();
+
+                System.Windows.Forms.Application.Exit();
             }
             else
             {
