@@ -284,6 +284,11 @@ namespace Tests
                 DataGridView found = Field.Get<DataGridView>(search, "booklist");
                 Assert.Equal(1, found.Rows.Count);
 
+                // The search dialog's 전체 looks in the MARC text.
+                var all = new DorraNia.Common.TotalProgerssDlg("조회중..", search, 5, "전체", 0, "퀴즈", "");
+                all.ShowDialog();
+                Assert.Single(all.dt.Rows);
+
                 // 불러오기 answered No (keep duplicates): the mode-7 load it runs.
                 found.Rows[0].Cells[0].Value = true;
                 new DorraNia.Common.TotalProgerssDlg("불러오는 중..", search, bm, 7, false).ShowDialog();

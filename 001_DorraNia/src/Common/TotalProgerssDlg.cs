@@ -1627,9 +1627,9 @@ namespace DorraNia.Common
                     if (searchIndex == "전체")
                     {
                         if (SQLDB.mode == 0)
-                            searchSql = " and REPLACE(b.MARC_DATA,' ','') like N'%" + bookname + "%'" + searchSql;
+                            searchSql = " and REPLACE((select marc_data from marc where seq=a.seq),' ','') like N'%" + bookname + "%'" + searchSql;
                         else
-                            searchSql = " and REPLACE(b.MARC_DATA,' ','') like '%" + bookname + "%'" + searchSql;
+                            searchSql = " and REPLACE((select marc_data from marc where seq=a.seq),' ','') like '%" + bookname + "%'" + searchSql;
                     }
                     else if (searchIndex == "서명")
                     {
