@@ -295,6 +295,13 @@ namespace Tests
             {
                 var frm = (DorraNia.Lent_Return.Stats.AttachFrm)Field.Get<SplitContainer>(dlg, "splitContainer1").Panel2.Controls[0];
                 Assert.Single(frm.GetDataGrid().Rows);
+                // A search for another number: the reload on activation keeps its filter.
+                Field.Get<TextBox>(dlg, "txt_keyword").Text = "EM0000001";
+                Field.Call(dlg, "btn_search_Click", null, EventArgs.Empty);
+                Field.Call(frm, "AttachFrm_Activated", null, EventArgs.Empty);
+                Assert.Empty(frm.GetDataGrid().Rows);
+                Field.Get<TextBox>(dlg, "txt_keyword").Text = "";
+                Field.Call(dlg, "btn_search_Click", null, EventArgs.Empty);
                 Field.Call(frm, "LentGrid_CellClick", null, new DataGridViewCellEventArgs(9, 0));
                 Assert.Empty(frm.GetDataGrid().Rows);
             }

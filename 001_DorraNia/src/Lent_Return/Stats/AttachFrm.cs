@@ -27,6 +27,9 @@ namespace DorraNia.Lent_Return.Stats
         private System.Windows.Forms.DataGridViewTextBoxColumn UserAddress;
         private System.Windows.Forms.DataGridViewTextBoxColumn LENTDATE;
         private System.Windows.Forms.DataGridViewButtonColumn RETURNCHK;
+        // The last search, which a reload repeats.
+        private int searchIndex, searchIndex2;
+        private string searchKeyword = "";
 
         public AttachFrm()
         {
@@ -35,7 +38,7 @@ namespace DorraNia.Lent_Return.Stats
 
         /// <summary>
         /// mode 0 hides the return button column; any other value shows it. The search runs once
-        /// here and again on every activation.
+        /// here and again, with the last search's filter, on every activation.
         /// </summary>
         public AttachFrm(int _index, int _index2, string _keyword, int mode)
         {
@@ -73,6 +76,7 @@ namespace DorraNia.Lent_Return.Stats
         /// </summary>
         public void SearchData(int index, int index2, string keyword)
         {
+            searchIndex = index; searchIndex2 = index2; searchKeyword = keyword;
             LentGrid.Rows.Clear();
 
             //db connect
@@ -307,15 +311,15 @@ namespace DorraNia.Lent_Return.Stats
                 }
 
 
-                // Reloads unfiltered, dropping any keyword the caller had applied.
-                SearchData(0, 0, "");
+                // Reloads with the filter of the last search.
+                SearchData(searchIndex, searchIndex2, searchKeyword);
             }
         }
 
         // 활성화될떄마다 새로 고침
         private void AttachFrm_Activated(object sender, EventArgs e)
         {
-            SearchData(0, 0, "");
+            SearchData(searchIndex, searchIndex2, searchKeyword);
         }
 
         protected override void Dispose(bool disposing)
