@@ -166,7 +166,10 @@ namespace Tests
                     Assert.Equal(0, main.RFID_Connect(7));
                     Assert.Equal("OK", main.RFID_WriteBook_Select("EM0000001", UID1));
                     Assert.Equal("OK", main.RFID_ResetEAS(UID1));
-                    return new BookReturn(main);   // VisibleChanged focuses the book box and starts the polling thread
+                    var ret = new BookReturn(main);   // VisibleChanged focuses the book box and starts the polling thread
+                    // as after a member card: the focus leaves the member box for the book box, and the thread reads on
+                    ret.Shown += (s, e) => { Priv.Get<TextBox>(ret, "txt_usercode").Focus(); Priv.Get<TextBox>(ret, "txt_bookcode").Focus(); };
+                    return ret;
                 }, ret => Lent("EM0000001", "STATS") == "0");
                 Assert.Equal("0", Lent("EM0000001", "STATS"));
                 Assert.Equal("S", eas);

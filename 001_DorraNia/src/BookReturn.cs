@@ -2211,7 +2211,8 @@ namespace DorraNia
 
         private void txt_usercode_Leave(object sender, EventArgs e)
         {
-            StopThread();
+            // In automatic mode the thread goes on reading the books after the member.
+            if (!bRFIDAuto) StopThread();
         }
 
         private void txt_bookcode_Leave(object sender, EventArgs e)
