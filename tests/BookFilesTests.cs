@@ -412,6 +412,9 @@ namespace Tests
             Bitmap page = DrawPage(Field<PrintDocument>(barcode, "printDocument1"), barcode, out more);
             Assert.False(more);
             Assert.True(DarkPixels(page) > 200);
+            // a number in lower case or with a hyphen keeps all its characters in the bars
+            Assert.Equal(6 * 9, DorraNia.Barcode39.BarcodeString("lb-0001").Length);
+            Assert.Equal(DorraNia.Barcode39.BarcodeString("LB-0001"), DorraNia.Barcode39.BarcodeString("lb-0001"));
 
             CheckAll(bm);
             DorraNia.Print.ClaimPrint claim = new DorraNia.Print.ClaimPrint(bm);

@@ -28,7 +28,7 @@ namespace DorraNia
             for (int i = 0; i < CODE.Length; i++)
             {
                 // 입력문자 하나가 넘어옴
-                switch (CODE[i])
+                switch (char.ToUpper(CODE[i]))
                 {
                     // Each character maps to a 6-symbol pattern: 'B' is a black bar three units
                     // wide, 'b' a black bar one unit wide, 'W' a gap three units wide and 'w' a
@@ -176,9 +176,21 @@ namespace DorraNia
 
                     case '9':
                         BarcodeString = BarcodeString + "bBwbBb";
-                        // Only A-Z and 0-9 have patterns. Any other character, including lowercase
-                        // letters, matches no case and is silently dropped, so the barcode can
-                        // encode less than the caller passed. A null CODE throws at CODE.Length.
+                        break;
+
+                    case '-':
+                        BarcodeString = BarcodeString + "bwbbBB";
+                        break;
+
+                    case '.':
+                        BarcodeString = BarcodeString + "BwbbBb";
+                        break;
+
+                    case ' ':
+                        BarcodeString = BarcodeString + "bwBbBb";
+                        // Lowercase letters are drawn as their capitals. Any other character
+                        // ($ / + %) has no pattern here and is dropped. A null CODE throws at
+                        // CODE.Length.
                         break;
                 }
             }
