@@ -218,6 +218,7 @@ namespace Tests
         public void LendIsRefusedToASuspendedMember()
         {
             Harness.Exec("UPDATE USERS SET USER_STATE=2, DISABLE_DATE=@p0", DateTime.Today.AddDays(3).ToString("yyyy-MM-dd"));
+            Harness.Exec("UPDATE LENT_OPTION SET DELAY_LENT=NULL");   // counts as off
             Start();
             Call(Screen<Home>(), "pic_lent_MouseDown", null, Left);
             LentBook lent = Screen<LentBook>();

@@ -705,9 +705,8 @@ namespace BraviTec
             reader = Cmd.ExecuteReader();
             reader.Read();
 
-            // A column that is present is never null as an object. DBNull reads as "", which the
-            // conversion rejects.
-            if (reader[0] == null)
+            // A null or blank column counts as off.
+            if (reader[0] == null || reader[0].ToString().Trim() == "")
             {
                 bDelayLent = false;
             }
