@@ -212,10 +212,7 @@ namespace DorraNia.STATS
 								{
 									int count1 = Convert.ToInt32(userMonthlist.Rows[inx1].Cells[4].Value.ToString());
 									userMonthlist.Rows[inx1].Cells[4].Value = (count1 + Convert.ToInt32(rev[3].ToString()));
-									count1 = Convert.ToInt32(count2[0]);
-									// The return count is added to count2[0], the loan part, not
-									// to count2[1], and the loan part is written back unchanged;
-									// for "2/1" plus 3 returns the cell becomes "2/5".
+									count1 = Convert.ToInt32(count2[1]);
 									userMonthlist.Rows[inx1].Cells[inx2].Value = count2[0] + "/" + (count1 + Convert.ToInt32(rev[3].ToString())).ToString();
 								}
 							}
