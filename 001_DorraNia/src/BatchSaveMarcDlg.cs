@@ -575,12 +575,12 @@ namespace DorraNia
             bRunTh = false;
             if (th != null)
             {
-                // Spins on the UI thread while the worker is sleeping or blocked, for example
-                // inside Invoke or a modal box. This only checks those two exact states, not
-                // combined flags.
+                // Waits on the UI thread while the worker is sleeping or blocked, for example
+                // inside Invoke or a modal box, and serves its messages meanwhile so that an
+                // Invoke can finish. This only checks those two exact states, not combined flags.
                 while (th.ThreadState == ThreadState.WaitSleepJoin ||
                         th.ThreadState == ThreadState.Aborted)
-                { }
+                { Application.DoEvents(); }
 
                 th = null;
             }
