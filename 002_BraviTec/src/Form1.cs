@@ -60,19 +60,26 @@ namespace BraviTec
                 // DRABEZO.exe.Config before the connection is opened.
                 if (Convert.ToInt32(BConfig.AppSettings.Settings["EXT_IP"].Value) != 0)
                 {
-                    string strExternalIp = GetExternalIp().ToString();
-                    string DBConn = BConfig.AppSettings.Settings["DBCONN"].Value.ToString();
-                    // Everything from the first backslash onward is kept. For example,
-                    // "server=<old host>\INST;..." becomes "server=<current IP>\INST;...". DBCONN
-                    // must contain a backslash, because IndexOf returns -1 otherwise and Substring
-                    // throws.
-                    int PortStart = DBConn.IndexOf(@"\");
-                    string strPort = DBConn.Substring(PortStart, DBConn.Length - PortStart);
+                    // When the address cannot be found, DBCONN keeps its saved host.
+                    try
+                    {
+                        string strExternalIp = GetExternalIp().ToString();
+                        string DBConn = BConfig.AppSettings.Settings["DBCONN"].Value.ToString();
+                        // Everything from the first backslash onward is kept. For example,
+                        // "server=<old host>\INST;..." becomes "server=<current IP>\INST;...". DBCONN
+                        // must contain a backslash, because IndexOf returns -1 otherwise and Substring
+                        // throws.
+                        int PortStart = DBConn.IndexOf(@"\");
+                        string strPort = DBConn.Substring(PortStart, DBConn.Length - PortStart);
 
-                    DBConn = "server=" + strExternalIp + strPort;
-                    BConfig.AppSettings.Settings["DBCONN"].Value = DBConn;
-                    // Saving writes to the mapped file, so later reads of DBCONN see the new host.
-                    BConfig.Save();
+                        DBConn = "server=" + strExternalIp + strPort;
+                        BConfig.AppSettings.Settings["DBCONN"].Value = DBConn;
+                        // Saving writes to the mapped file, so later reads of DBCONN see the new host.
+                        BConfig.Save();
+                    }
+                    catch (FormatException)
+                    {
+                    }
                 }
             }
             #endregion
