@@ -97,7 +97,7 @@ namespace DorraNia
         /// </summary>
         public bool GetUserFocus()
         {
-            if (txt_usercode.InvokeRequired)
+            if (InvokeRequired)
             {
                 GetUserFocusCallback d = new GetUserFocusCallback(GetUserFocus);
                 return (bool)this.Invoke(d);
@@ -110,7 +110,7 @@ namespace DorraNia
 
         public bool GetBookFocus()
         {
-            if (txt_bookcode.InvokeRequired)
+            if (InvokeRequired)
             {
                 GetBookFocusCallback d = new GetBookFocusCallback(GetBookFocus);
                 return (bool)this.Invoke(d);

@@ -57,7 +57,7 @@ namespace DorraNia
         /// </summary>
         public bool GetUserFocus()
         {
-            if (this.txt_usercode.InvokeRequired)
+            if (this.InvokeRequired)
             {
                 GetUserFocusCallback d = new GetUserFocusCallback(GetUserFocus);
                 return (bool)this.Invoke(d);
@@ -68,7 +68,7 @@ namespace DorraNia
         private delegate bool GetBookFocusCallback();
         public bool GetBookFocus()
         {
-            if (this.txt_bookcode.InvokeRequired)
+            if (this.InvokeRequired)
             {
                 GetBookFocusCallback d = new GetBookFocusCallback(GetBookFocus);
                 return (bool)this.Invoke(d);

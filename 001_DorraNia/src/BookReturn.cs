@@ -50,7 +50,7 @@ namespace DorraNia
         }
         public bool GetUserFocus()
         {
-            if (this.txt_usercode.InvokeRequired)
+            if (this.InvokeRequired)
             {
                 GetUserFocusCallback z = new GetUserFocusCallback(GetUserFocus);
                 return Convert.ToBoolean(this.Invoke(z, null));
@@ -62,7 +62,7 @@ namespace DorraNia
         }
         public bool GetBookFocus()
         {
-            if (this.txt_bookcode.InvokeRequired)
+            if (this.InvokeRequired)
             {
                 GetBookFocusCallback z = new GetBookFocusCallback(GetBookFocus);
                 return Convert.ToBoolean(this.Invoke(z, null));
